@@ -1,6 +1,5 @@
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {
-    using jalmeBex.Base.Global.Common;
 
     /// <summary>
     /// Values are separate bits and can be OR-ed: HasFalsePositive | HasTruePositive is 3.

@@ -1,8 +1,6 @@
 using System;
 using jalmeBex.Base.ValueObject;
 using jalmeBex.JalmeBexGlobal.ValueObject;
-using jalmeBex.Ris.Common;
-using jalmeBex.Ris.Common.Ris_AI;
 using jalmeBex.Ris.ValueObject;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui

@@ -164,6 +164,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         if (intIndex > 0)//0，为良性
                         {
                             m_objDomain.m_lngAddBI_RADSClassification(intIndex, m_objViewer.m_txtEdit.Text.Trim());
+                            AddStatus = false;
                             m_mthGetBI_RADSLevel();
                         }
                     }

@@ -8,7 +8,6 @@ using jalmeBex.Pub.Utility;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Base.ValueObject;
 using jalmeBex.Base.ObjectGenerator;
-using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Base.Global.Info;
 using System.Security.Principal;
 

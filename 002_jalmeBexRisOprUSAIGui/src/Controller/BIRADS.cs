@@ -1,6 +1,5 @@
 namespace jalmeBex.Ris.Opr.US_AI.Gui.Controller
 {
-    using jalmeBex.Base.Global.Common;
     /// <summary>
     /// Each value equals its digit, 0 to 6, so (BIRADS)4 is BIRADS4.
     /// </summary>

@@ -1,7 +1,6 @@
 namespace jalmeBex.Ris.Opr.US_AI.Gui.Controller
 {
 
-    using jalmeBex.Base.Global.Common;
     /// <summary>
     /// Values follow declaration order from 0, so CLS_NO is also the default of an unset field;
     /// reordering changes each member's number.

@@ -1,0 +1,23 @@
+-- The plainest data that a start needs.
+insert into t_bse_hospital (hospitalid_chr, hospital_name_chr) values ('0001', '示范医院');
+
+insert into t_bse_employee (empid_chr, empno_chr, lastname_vchr, hospitalid_chr) values ('1001', '0001', '张医生', '0001');
+
+insert into t_bse_deptdesc (deptid_chr, deptname_vchr, attributeid_int, hospitalid_chr) values
+    ('2001', '超声科', 1, '0001'),
+    ('2002', '乳腺科', 2, '0001');
+insert into t_bse_deptemp (empid_chr, deptid_chr, default_int) values ('1001', '2001', 1), ('1001', '2002', 0);
+
+insert into t_sys_role (roleid_chr, name_vchr) values ('3001', 'B超医生'), ('3002', '乳腺AI标注'), ('3003', '乳腺AI审核');
+insert into t_sys_emprole (empid_chr, roleid_chr) values ('1001', '3001'), ('1001', '3002'), ('1001', '3003');
+
+insert into t_bse_ris_checktype (typeid_chr, attach_vchr, typename_vchr, hospitalid_chr) values ('01', 'US', '超声', '0001');
+insert into t_bse_ris_checkpart (partid_chr, assistcode_chr, partname_vchr, typeid_chr, pycode_vchr, wbcode_vchr, biradsstatus_int, hospitalid_chr) values
+    ('0101', 'RX', '乳腺', '01', 'RX', 'EE', 1, '0001'),
+    ('0102', 'JZX', '甲状腺', '01', 'JZX', 'GUI', 0, '0001'),
+    ('0103', 'FB', '腹部', '01', 'FB', 'EU', 0, '0001'),
+    ('0104', 'XZ', '心脏', '01', 'XZ', 'NE', 0, '0001');
+
+insert into t_bse_bi_rads (hospitalid_chr, index_int, level_vchr) values
+    ('0001', 0, '0'), ('0001', 1, '1'), ('0001', 2, '2'), ('0001', 3, '3'),
+    ('0001', 4, '4a'), ('0001', 5, '4b'), ('0001', 6, '4c'), ('0001', 7, '5'), ('0001', 8, '6');

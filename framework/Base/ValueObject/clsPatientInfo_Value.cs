@@ -1,0 +1,13 @@
+using System;
+
+namespace jalmeBex.Base.ValueObject
+{
+    /// <summary>
+    /// A patient as the registration tables hold them.
+    /// </summary>
+    [Serializable]
+    public class clsPatientInfo_Value
+    {
+        public string m_StrPatientID;
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+
+namespace jalmeBex.Ris.ValueObject
+{
+    /// <summary>
+    /// A report template.
+    /// </summary>
+    [Serializable]
+    public class clsTemplate
+    {
+    }
+
+    /// <summary>
+    /// An ultrasound apply form.
+    /// </summary>
+    [Serializable]
+    public class clsBultraSoundApplyVO
+    {
+    }
+
+    /// <summary>
+    /// A doctor's workstation defaults.
+    /// </summary>
+    [Serializable]
+    public class clsRis_DefaultItemVO
+    {
+    }
+
+    /// <summary>
+    /// An AI capture device with its valid image region.
+    /// </summary>
+    [Serializable]
+    public class clsAIEquipmentInfo
+    {
+        public string m_strValidRect;
+    }
+}

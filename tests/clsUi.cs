@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace jalmeBex.Ris.Tests
+{
+    /// <summary>
+    /// Does what a user's click or key does: raises the control's own event, so that the
+    /// handlers the Designer wired run.
+    /// </summary>
+    public static class clsUi
+    {
+        public static void Raise(Control p_ctl, string p_strOnMethod, EventArgs p_objArgs)
+        {
+            MethodInfo objMethod = p_ctl.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == p_strOnMethod && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(p_objArgs));
+            objMethod.Invoke(p_ctl, new object[] { p_objArgs });
+            Application.DoEvents();
+        }
+
+        public static void Click(Control p_ctl)
+        {
+            Raise(p_ctl, "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Selects the first row whose cell in the column has the value, and clicks that cell.
+        /// </summary>
+        public static void ClickRow(DataGridView p_dgv, string p_strColumn, string p_strValue)
+        {
+            DataGridViewRow objRow = p_dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[p_strColumn].Value) == p_strValue);
+            p_dgv.ClearSelection();
+            objRow.Selected = true;
+            Raise(p_dgv, "OnCellClick", new DataGridViewCellEventArgs(p_dgv.Columns[p_strColumn].Index, objRow.Index));
+        }
+
+        public static string[] Column(DataGridView p_dgv, string p_strColumn)
+        {
+            return p_dgv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[p_strColumn].Value)).ToArray();
+        }
+    }
+}

@@ -95,3 +95,44 @@ create table t_bse_bi_rads (
     level_vchr      varchar(50) not null,
     primary key (hospitalid_chr, index_int)
 );
+
+-- issue 6
+-- Patients and their patient cards (outpatient quick registration).
+create sequence seq_patientid;
+create sequence seq_patientcard;
+
+create table t_bse_patient (
+    patientid_chr   varchar(20) primary key,
+    name_vchr       varchar(50) not null,
+    sex_chr         varchar(10),
+    birth_dat       timestamp,
+    idcard_chr      varchar(20),
+    mobile_vchr     varchar(20),
+    firstdate_dat   timestamp not null default localtimestamp,
+    creatorid_chr   varchar(20),
+    hospitalid_chr  varchar(20) not null references t_bse_hospital
+);
+
+create table t_bse_patientcard (
+    patientcardid_chr varchar(20) primary key,
+    patientid_chr     varchar(20) not null references t_bse_patient,
+    status_int        integer not null default 1,      -- 1 in use
+    issue_date        timestamp not null default localtimestamp,
+    hospitalid_chr    varchar(20) not null references t_bse_hospital
+);
+
+-- Report templates of a form (clsTemplateClient): the text of each template box.
+create table t_ris_template (
+    templateid_int    serial primary key,
+    formid_vchr       varchar(100) not null,
+    templatename_vchr varchar(100) not null,
+    empid_chr         varchar(20),
+    deptid_chr        varchar(20),
+    hospitalid_chr    varchar(20) not null references t_bse_hospital
+);
+
+create table t_ris_templatedetail (
+    templateid_int  integer not null references t_ris_template,
+    controlid_vchr  varchar(100) not null,
+    content_vchr    text
+);

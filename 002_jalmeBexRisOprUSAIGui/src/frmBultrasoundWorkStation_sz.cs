@@ -605,7 +605,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 m_objThreadPool = null;
             }
             m_objThreadPool = new clsImageThreadPool();
-            m_objThreadPool.UserControlGarrotraUploadProgressMsg += new clsImageThreadPool.GarrotraUploadProgressMessageHandler(this.m_mthThreadGarrotraUploadProgressMsg);
+            m_objThreadPool.UserControlSyyUploadProgressMsg += new clsImageThreadPool.SyyUploadProgressMessageHandler(this.m_mthThreadSyyUploadProgressMsg);
 
             string OKImageIP = "";
             OKImageIP = jalmeBex.Base.Global.Info.clsGlobalParameterSettingTool.s_strGetSysParameterValue("9500", jalmeBex.Base.Global.Info.clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);

@@ -136,3 +136,11 @@ create table t_ris_templatedetail (
     controlid_vchr  varchar(100) not null,
     content_vchr    text
 );
+
+-- A doctor's common values (frmCommonTemplate_AI).
+create table t_ris_commonvalue (
+    valueid_int     serial primary key,
+    empid_chr       varchar(20) not null,
+    content_vchr    varchar(500) not null,
+    hospitalid_chr  varchar(20) not null references t_bse_hospital
+);

@@ -175,8 +175,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         protected void m_mthPrintLogo(PrintPageEventArgs e)
         {
-            string strLocal;
-            Image objImage = clsCommon.m_mthGetLogo(out strLocal);
+            string strLocal = "";
+            Image objImage = clsCommon.m_mthGetLogo(Application.StartupPath + @"\Logo", ref strLocal);
             if (objImage == null)
             {
                 return;

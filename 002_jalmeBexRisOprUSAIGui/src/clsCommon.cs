@@ -241,14 +241,24 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// _lopen returns -1 when the open fails.
         /// </summary>
         public static readonly IntPtr HFILE_ERROR = new IntPtr(-1);//HFILE_ERROR为文件打开失败的标志
-        [DllImport("kernel32.dll")]
-        public static extern IntPtr _lopen(string lpPathName, int iReadWrite);//调用Win32 API函数
+        /// <summary>
+        /// Opens the file for read and write as Win32 _lopen does, in managed code so that it
+        /// also runs under Mono; the file is closed again at once.
+        /// </summary>
+        public static IntPtr _lopen(string lpPathName, int iReadWrite)
+        {
+            try { using (new FileStream(lpPathName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite)) return IntPtr.Zero; }
+            catch (Exception) { return HFILE_ERROR; }
+        }
 
-        [DllImport("kernel32.dll")]
-        public static extern bool CloseHandle(IntPtr hObject);//调用Win32 API函数
+        public static bool CloseHandle(IntPtr hObject) { return true; }
 
         public const int OF_READWRITE = 2;//用以读写方式打开
         public const int OF_SHARE_DENY_NONE = 0x40;//不屏蔽任何操作
+
+        public static System.Drawing.Image m_mthGetLogo(string p_strFolder, ref string p_strPath) { return jalmeBex.Pub.Utility.clsCommon.m_mthGetLogo(p_strFolder, ref p_strPath); }
+
+        public static bool m_blnIdentityCardChecking(string p_strIDCard, ref string p_strBirth, ref int p_intGender) { return jalmeBex.Pub.Utility.clsCommon.m_blnIdentityCardChecking(p_strIDCard, ref p_strBirth, ref p_intGender); }
 
         private string m_strStartupPath = "";//程序启动路径
         private string m_strDefaultArchiveFolder = "DcmImageArchive\\";//文件缓存文件夹名称

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using jalmeBex;
 using OfficeOpenXml;
 
-using Ris.Base.Common;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.ObjectGenerator;
 using jalmeBex.Base.ValueObject;
@@ -84,8 +83,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 return;
 
             FileInfo newFile = new FileInfo(p_strFilePath);
-            // EPPlus needs a license context set before a package is opened.
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             using (ExcelPackage package = new ExcelPackage(newFile))
             {
                 ExcelWorkbook workBook = package.Workbook;
@@ -94,11 +91,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     int worksheetCount = workBook.Worksheets.Count - 1;
                     for (int iCounter = 0; iCounter < worksheetCount; iCounter++)
                     {
-                        TabPage page = new TabPage(workBook.Worksheets[iCounter].Name);
+                        TabPage page = new TabPage(workBook.Worksheets[iCounter + 1].Name);
                     }
 
                     // Only the first worksheet is loaded into the grid.
-                    ExcelWorksheet worksheet = workBook.Worksheets[0];
+                    ExcelWorksheet worksheet = workBook.Worksheets[1];
                     this.WorksheetToTable(worksheet);
                 }
             }

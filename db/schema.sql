@@ -95,3 +95,27 @@ create table t_bse_bi_rads (
     level_vchr      varchar(50) not null,
     primary key (hospitalid_chr, index_int)
 );
+
+-- issue 3
+-- Each doctor's workstation defaults (B超工作站用户默认设置); the workstation reads them at start.
+-- defaultpart_vchr: check part IDs joined with "*"; defaultsex_vchr: the index of 男/女/未知.
+create table t_ris_workstationdefault (
+    hospitalid_chr     varchar(20) not null references t_bse_hospital,
+    empid_chr          varchar(20) not null references t_bse_employee,
+    deptid_vchr        varchar(20),
+    deptname_vchr      varchar(50),
+    defaultpart_vchr   varchar(500),
+    defaultsex_vchr    varchar(10),
+    videocardindex_int integer not null default 0,
+    videocardname_vchr varchar(50),
+    modifydate_dat     timestamp not null default localtimestamp(0),
+    primary key (hospitalid_chr, empid_chr)
+);
+
+-- Capture modes, index_int in the order of the workstation's list.
+create table t_bse_ris_videocard (
+    index_int          integer primary key,
+    name_vchr          varchar(50) not null
+);
+
+alter table t_bse_deptdesc add column code_vchr varchar(20);

@@ -21,3 +21,11 @@ insert into t_bse_ris_checkpart (partid_chr, assistcode_chr, partname_vchr, type
 insert into t_bse_bi_rads (hospitalid_chr, index_int, level_vchr) values
     ('0001', 0, '0'), ('0001', 1, '1'), ('0001', 2, '2'), ('0001', 3, '3'),
     ('0001', 4, '4a'), ('0001', 5, '4b'), ('0001', 6, '4c'), ('0001', 7, '5'), ('0001', 8, '6');
+
+-- issue 3
+update t_bse_deptdesc set code_vchr = 'CSK' where deptid_chr = '2001';
+update t_bse_deptdesc set code_vchr = 'RXK' where deptid_chr = '2002';
+insert into t_bse_employee (empid_chr, empno_chr, lastname_vchr, hospitalid_chr) values ('1301', '0301', '李医生', '0001');
+insert into t_bse_deptemp (empid_chr, deptid_chr, default_int) values ('1301', '2002', 1);
+insert into t_bse_ris_videocard (index_int, name_vchr) values
+    (0, 'Capture Card'), (1, '手持探头[专用]'), (2, '手持探头[通用]'), (3, 'USB Convex Probe');

@@ -112,7 +112,18 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetCheckPartListByLike(string m_strLike,string p_strType, string p_strHospitalID,out DataTable m_objDataTable)
         {
-            throw new NotImplementedException();
+            m_objDataTable = null;
+            try
+            {
+                m_objDataTable = clsDbHelper.Query(@"select partid_chr as partid, assistcode_chr, partname_vchr as partname, typeid_chr as typeid, pycode_vchr, wbcode_vchr, 0 as default_int
+                    from t_bse_ris_checkpart where hospitalid_chr = ? and typeid_chr = any(?) and (partname_vchr like ? or upper(pycode_vchr) like upper(?) or upper(assistcode_chr) like upper(?)) order by partid_chr",
+                    p_strHospitalID, Array.ConvertAll((p_strType ?? "").Split(','), strType => strType.Trim()), "%" + m_strLike + "%", "%" + m_strLike + "%", "%" + m_strLike + "%");
+                return m_objDataTable.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetBSTypeID(string p_strAttach,string p_strHospitalID,out string p_strTypeID)
@@ -212,7 +223,17 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetBultraSoundWorkStationDefaultInfo(string p_strEmpID, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query(@"select empid_chr, deptid_vchr, deptname_vchr, defaultpart_vchr, defaultsex_vchr, videocardindex_int, videocardname_vchr, modifydate_dat
+                    from t_ris_workstationdefault where empid_chr = ? and hospitalid_chr = ?", p_strEmpID, p_strHospitalID);
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetLocalFilePathBySerialID(string p_strSerialID, string p_strModality, ref DataTable p_dtbResult, string p_strHospitalID)
@@ -285,7 +306,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetDeptData(out DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query("select deptid_chr, deptname_vchr, code_vchr from t_bse_deptdesc where hospitalid_chr = ? order by deptid_chr", p_strHospitalID);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetMechineData(out DataTable p_dtbResult, string p_strHospitalID)
@@ -305,17 +335,44 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetDefaultEmpData(string p_strCriteria, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query(string.Format(c_strDefaultEmpSql, "left join", "and (e.empno_chr like ? or e.lastname_vchr like ?)"), p_strHospitalID, "%" + p_strCriteria + "%", "%" + p_strCriteria + "%");
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetDefaultEmpData(out DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query(string.Format(c_strDefaultEmpSql, "join", ""), p_strHospitalID);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetVideoCardData(out DataTable p_dtbResult)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query("select index_int as videocardindex, name_vchr as videocardname from t_bse_ris_videocard order by index_int");
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetRetrialReasonByReportID(string p_strReportID, out DataTable p_dtbResult, string p_strHospitalID)
@@ -332,6 +389,20 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
         {
             throw new NotImplementedException();
         }
+
+        /// <summary>
+        /// The employees of a hospital with their sign-in default department and their workstation
+        /// defaults: {0} is the join on the defaults ("join": only doctors who have them), {1} more conditions.
+        /// </summary>
+        private const string c_strDefaultEmpSql = @"select e.empid_chr as empid, e.empno_chr as empno, e.lastname_vchr as empname,
+            dd.deptid_chr as default_deptid, dd.deptname_vchr as default_deptname, w.deptid_vchr as deptid, w.deptname_vchr as deptname,
+            w.defaultpart_vchr as defaultpart, w.defaultsex_vchr as defaultsex, w.videocardindex_int as videocardindex, w.videocardname_vchr as videocardname,
+            to_char(w.modifydate_dat, 'yyyy-mm-dd hh24:mi:ss') as modifydate
+            from t_bse_employee e
+            left join t_bse_deptemp de on de.empid_chr = e.empid_chr and de.default_int = 1
+            left join t_bse_deptdesc dd on dd.deptid_chr = de.deptid_chr
+            {0} t_ris_workstationdefault w on w.empid_chr = e.empid_chr and w.hospitalid_chr = e.hospitalid_chr
+            where e.hospitalid_chr = ? and e.status_int = 1 {1} order by e.empno_chr";
 
         private static long m_lngLogError(Exception p_objEx)
         {

@@ -77,22 +77,26 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngSaveBultraSoundWorkStationDefaultInfo(clsRis_DefaultItemVO p_objDefaultVO, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngExecute(@"insert into t_ris_workstationdefault (hospitalid_chr, empid_chr, deptid_vchr, deptname_vchr, defaultpart_vchr, defaultsex_vchr, videocardindex_int, videocardname_vchr, modifydate_dat)
+                values (?, ?, ?, ?, ?, ?, ?, ?, localtimestamp(0)) on conflict (hospitalid_chr, empid_chr) do update set deptid_vchr = excluded.deptid_vchr, deptname_vchr = excluded.deptname_vchr,
+                defaultpart_vchr = excluded.defaultpart_vchr, defaultsex_vchr = excluded.defaultsex_vchr, videocardindex_int = excluded.videocardindex_int, videocardname_vchr = excluded.videocardname_vchr, modifydate_dat = excluded.modifydate_dat",
+                p_strHospitalID, p_objDefaultVO.m_strEmpID, p_objDefaultVO.m_strDefaultDeptID, p_objDefaultVO.m_strDefaultDeptName, p_objDefaultVO.m_strCheckPartID,
+                p_objDefaultVO.m_intDefaultPatSex.ToString(), p_objDefaultVO.m_intDefaultVideoCardIndex, p_objDefaultVO.m_strDefaultVideoCardName);
         }
 
         public long m_lngUpdateDefaultPart(string p_strEmpID, string p_strPartID, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngExecute("update t_ris_workstationdefault set defaultpart_vchr = ?, modifydate_dat = localtimestamp(0) where empid_chr = ? and hospitalid_chr = ?", p_strPartID, p_strEmpID, p_strHospitalID);
         }
 
         public long m_lngUpdateDefaultCaptureType(string p_strEmpID, int p_intVideoTypeIndex, string p_strVideoType, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngExecute("update t_ris_workstationdefault set videocardindex_int = ?, videocardname_vchr = ?, modifydate_dat = localtimestamp(0) where empid_chr = ? and hospitalid_chr = ?", p_intVideoTypeIndex, p_strVideoType, p_strEmpID, p_strHospitalID);
         }
 
         public long m_lngUpdateDefaultSex(string p_strEmpID, int p_intSex, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngExecute("update t_ris_workstationdefault set defaultsex_vchr = ?, modifydate_dat = localtimestamp(0) where empid_chr = ? and hospitalid_chr = ?", p_intSex.ToString(), p_strEmpID, p_strHospitalID);
         }
 
         public long m_lngUpdateBI_RADSClassification(int p_intIndex, string p_strLevel, string p_strHospitalID)
@@ -132,12 +136,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngAddRisDefaultConfig(clsRis_DefaultItemVO p_objData, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngExecute(@"insert into t_ris_workstationdefault (hospitalid_chr, empid_chr, deptid_vchr, deptname_vchr, defaultpart_vchr, defaultsex_vchr, videocardindex_int, videocardname_vchr, modifydate_dat)
+                values (?, ?, ?, ?, ?, ?, ?, ?, localtimestamp(0))", p_strHospitalID, p_objData.m_strEmpID, p_objData.m_strDefaultDeptID, p_objData.m_strDefaultDeptName,
+                p_objData.m_strCheckPartID, p_objData.m_intDefaultPatSex.ToString(), p_objData.m_intDefaultVideoCardIndex, p_objData.m_strDefaultVideoCardName);
         }
 
         public long m_lngEditRisDefaultConfig(clsRis_DefaultItemVO p_objData, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngExecute(@"update t_ris_workstationdefault set deptid_vchr = ?, deptname_vchr = ?, defaultpart_vchr = ?, defaultsex_vchr = ?, videocardindex_int = ?, videocardname_vchr = ?,
+                modifydate_dat = localtimestamp(0) where empid_chr = ? and hospitalid_chr = ?", p_objData.m_strDefaultDeptID, p_objData.m_strDefaultDeptName, p_objData.m_strCheckPartID,
+                p_objData.m_intDefaultPatSex.ToString(), p_objData.m_intDefaultVideoCardIndex, p_objData.m_strDefaultVideoCardName, p_objData.m_strEmpID, p_strHospitalID);
         }
 
         public long m_lngReBindingPic(string p_strReportId, List<clsRISImageInfo> p_lstImages, string p_strHospitalID)

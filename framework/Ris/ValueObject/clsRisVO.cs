@@ -19,14 +19,6 @@ namespace jalmeBex.Ris.ValueObject
     }
 
     /// <summary>
-    /// A doctor's workstation defaults.
-    /// </summary>
-    [Serializable]
-    public class clsRis_DefaultItemVO
-    {
-    }
-
-    /// <summary>
     /// An AI capture device with its valid image region.
     /// </summary>
     [Serializable]

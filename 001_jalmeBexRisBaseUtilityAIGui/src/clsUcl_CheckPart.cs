@@ -49,7 +49,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_dgvPart.BackgroundColor = Color.White;
             m_dgvPart.Columns.Add(new DataGridViewCheckBoxColumn { Name = c_strChecked, DataPropertyName = c_strChecked, HeaderText = "选择", FillWeight = 20, ReadOnly = true });
             m_dgvPart.Columns.Add(new DataGridViewTextBoxColumn { Name = "partname", DataPropertyName = "partname", HeaderText = "检查部位", ReadOnly = true });
-            m_dgvPart.Columns.Add(new DataGridViewCheckBoxColumn { Name = "default_int", DataPropertyName = "default_int", HeaderText = "默认", FillWeight = 20, TrueValue = 1, FalseValue = 0, ReadOnly = true });
+            m_dgvPart.Columns.Add(new DataGridViewCheckBoxColumn { Name = "default_int", HeaderText = "默认", FillWeight = 20, ReadOnly = true });
             m_dgvPart.CellClick += m_dgvPart_CellClick;
             m_dgvPart.CellDoubleClick += m_dgvPart_CellDoubleClick;
             m_dgvPart.KeyDown += m_dgvPart_KeyDown;
@@ -156,6 +156,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     objRow[c_strChecked] = lstName.Contains(Convert.ToString(objRow["partname"]));
                 }
             }
+            m_mthShowDefault();
             this.BringToFront();
             m_dgvPart.Focus();
         }
@@ -185,6 +186,19 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             }
             m_dtbSource.DefaultView.RowFilter = m_strFilterColumn;
             m_dgvPart.DataSource = m_dtbSource.DefaultView;
+            m_mthShowDefault();
+        }
+
+        /// <summary>
+        /// default_int is 1 or 0, so its tick column is filled here rather than bound.
+        /// </summary>
+        private void m_mthShowDefault()
+        {
+            for (int i = 0; i < m_dgvPart.Rows.Count; i++)
+            {
+                DataRow objRow = m_objRowAt(i);
+                m_dgvPart.Rows[i].Cells["default_int"].Value = objRow != null && Convert.ToString(objRow["default_int"]) == "1";
+            }
         }
 
         private DataRow m_objRowAt(int p_intRowIndex)
@@ -209,6 +223,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             else if (strColumn == "default_int")
             {
                 objRow["default_int"] = Convert.ToString(objRow["default_int"]) == "1" ? 0 : 1;
+                m_mthShowDefault();
             }
         }
 

@@ -129,7 +129,7 @@ namespace jalmeBex.Base.Control
 
         private string m_strValueColumn()
         {
-            return m_lstColumns.Count > 0 ? m_lstColumns[0].Name : DataSource.Columns[0].ColumnName;
+            return m_lstColumns.Count > 0 && DataSource.Columns.Contains(m_lstColumns[0].Name) ? m_lstColumns[0].Name : DataSource.Columns[0].ColumnName;
         }
 
         private DataRow m_objFindRow(string p_strText)

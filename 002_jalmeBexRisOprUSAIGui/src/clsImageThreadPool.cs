@@ -521,7 +521,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             int successCount = 0;
             try
             {
-                objQuery.m_lngGetLocalFilePath(p_strReportID, "US", out objDataTable, clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);
+                objQuery.m_lngGetLocalFilePath(p_strReportID, "US", ref objDataTable, clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);
                 if (objDataTable != null && objDataTable.Rows.Count > 0)
                 {
                     Inf_clsBultrasoundWorkStationSvc objClient = clsServiceProxyFactory.Create<Inf_clsBultrasoundWorkStationSvc>();
@@ -720,7 +720,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     objDataTable = null;
                     if (!m_blnIsUpload)
                         break;
-                    objQuery.m_lngGetLocalFilePathByMAC(strPCSerialID, "US", out objDataTable, clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);
+                    objQuery.m_lngGetLocalFilePathByMAC(strPCSerialID, "US", ref objDataTable, clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);
                     if (!m_blnIsUpload)
                         break;
                     if (objDataTable != null && objDataTable.Rows.Count > 0)
@@ -1083,7 +1083,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     string strHospitalCode = clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR;
                     // Rows are selected by this PC's MAC address, so each workstation uploads only
                     // its own images.
-                    objQuery.m_lngGetLocalFilePathByMAC(strPCSerialID, "US", out objDataTable, strHospitalCode);
+                    objQuery.m_lngGetLocalFilePathByMAC(strPCSerialID, "US", ref objDataTable, strHospitalCode);
                     if (!m_blnIsUpload)
                         break;
 

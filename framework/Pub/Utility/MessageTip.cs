@@ -36,7 +36,7 @@ namespace jalmeBex.Pub.Utility
         /// </summary>
         public static void Show(string p_strText, TipIcon p_enmIcon, int p_intDelay, Point? p_ptWhere, bool p_blnCenter)
         {
-            Form frmOwner = Form.ActiveForm;
+            Form frmOwner = Form.ActiveForm ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null);
             if (frmOwner != null && frmOwner.InvokeRequired)
             {
                 frmOwner.BeginInvoke(new Action(() => Show(p_strText, p_enmIcon, p_intDelay, p_ptWhere, p_blnCenter)));

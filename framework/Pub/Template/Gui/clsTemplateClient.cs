@@ -34,7 +34,7 @@ namespace jalmeBex.Pub.Template.Gui
         }
 
         /// <summary>The form's template boxes.</summary>
-        public List<TextBoxBase> m_lstTemplateControls()
+        private List<TextBoxBase> m_lstTemplateControls()
         {
             List<TextBoxBase> lst = new List<TextBoxBase>();
             Stack<Control> stk = new Stack<Control>();

@@ -1,5 +1,4 @@
 using System;
-using jalmeBex.Ris.Base.Common;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using StoreLib;

@@ -535,7 +535,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             ds.Tables.Add(dt);
 
             clsExcelExporter objExport = new clsExcelExporter();
-            bool blnresult = objExport.m_mthExport();
+            bool blnresult = objExport.m_mthExport(ds);
             if (blnresult)
             {
                 MessageBox.Show("导出数据成功!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -26,5 +26,6 @@ namespace jalmeBex.Ris.ValueObject
         public string m_strPCSerialID;
         public string m_strPrintImageSeqID;
         public string m_strReportID;
+        public BUAnalysisResult m_AIAnalysisResult;
     }
 }

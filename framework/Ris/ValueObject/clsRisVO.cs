@@ -25,13 +25,4 @@ namespace jalmeBex.Ris.ValueObject
     public class clsRis_DefaultItemVO
     {
     }
-
-    /// <summary>
-    /// An AI capture device with its valid image region.
-    /// </summary>
-    [Serializable]
-    public class clsAIEquipmentInfo
-    {
-        public string m_strValidRect;
-    }
 }

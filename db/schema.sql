@@ -95,3 +95,229 @@ create table t_bse_bi_rads (
     level_vchr      varchar(50) not null,
     primary key (hospitalid_chr, index_int)
 );
+
+-- Issue 4 [C] (part 001, data side): report images, lesions, BI-RADS, probe positions, report videos, report
+-- status, templates, AI devices and prepaid credits (Ris.Base.Utility_AI.Svc).
+create table t_ris_reportimage (
+    imageid_int      serial primary key,
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    imageuid_vchr    varchar(200) not null,
+    modality_chr     varchar(20),
+    filename_vchr    varchar(500),
+    capturetype_int  integer not null default 0,
+    imagetype_int    integer not null default 0,
+    pcserialid_vchr  varchar(200),
+    imagegroup_vchr  varchar(50),                        -- the capture's sign (m_strDateUTC)
+    airesult_vchr    varchar(4000),                      -- BUAnalysisResult: "x y w h" of the crop, then ";type x y w h" a lesion
+    similar_int      integer not null default 0,         -- ImageSimilarity of the analysis
+    positive_int     integer,                            -- 0 unconfirmed, 1 positive, 2 false positive
+    validinvalid_int integer not null default 1,         -- 2 invalid
+    createdate_dat   timestamp not null default localtimestamp
+);
+
+-- Images chosen for the printed report, in print order; status_int 0 = taken off the report.
+create table t_ris_printimage (
+    seqid_int        serial primary key,
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    imageuid_vchr    varchar(200),
+    modality_chr     varchar(20),
+    filename_vchr    varchar(500),
+    capturetype_int  integer not null default 0,
+    imagetype_int    integer not null default 0,
+    imagegroup_vchr  varchar(50),
+    positive_int     integer,
+    num_int          integer not null default 0,
+    status_int       integer not null default 1,
+    empno_chr        varchar(20),
+    createdate_dat   timestamp not null default localtimestamp
+);
+
+-- Lesion rectangles of one image ("CLS_xx x y w h;..."), with their edits and the lesions one by one.
+create table t_ris_imagelesion (
+    fileid_int       serial primary key,
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    filename_vchr    varchar(500) not null,              -- from "DcmImageArchive" on
+    rectcount_int    integer not null default 0,
+    validrect_vchr   varchar(200),
+    lesionsrect_vchr varchar(4000),
+    age_vchr         varchar(20),
+    checkdate_vchr   varchar(50),
+    createdate_dat   timestamp not null default localtimestamp
+);
+
+create table t_ris_imagelesion_his (
+    fileid_int       integer not null,
+    lesionsrect_vchr varchar(4000),
+    empid_chr        varchar(20),
+    modifydate_dat   timestamp not null default localtimestamp
+);
+
+create table t_ris_lesiondetail (
+    lesionid_int     serial primary key,
+    fileid_int       integer not null,
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    lesiontype_int   integer not null default 0,         -- enumLesionType
+    left_int         integer not null,
+    top_int          integer not null,
+    right_int        integer not null,
+    bottom_int       integer not null,
+    checkdate_vchr   varchar(50)
+);
+
+create table t_ris_lesiondetail_his (
+    lesionid_int     integer not null,
+    lesiontype_int   integer not null,
+    empid_chr        varchar(20),
+    modifydate_dat   timestamp not null default localtimestamp
+);
+
+-- Names of the lesion classes a doctor may give a lesion.
+create table t_bse_lesioncategory (
+    hospitalid_chr   varchar(20) not null,
+    index_int        integer not null,
+    name_vchr        varchar(50) not null,
+    primary key (hospitalid_chr, index_int)
+);
+
+-- AI analysis text of an image, and each start and stop of an analysis.
+create table t_ris_imageaiinfo (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50),
+    filename_vchr    varchar(500) not null,
+    aiinfo_vchr      text,
+    createdate_dat   timestamp not null default localtimestamp
+);
+
+create table t_ris_analysisstatus (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    remark_vchr      varchar(200),
+    type_int         integer not null,
+    createdate_dat   timestamp not null default localtimestamp
+);
+
+-- AI settings of a hospital: valid region on or off, checkbox states, the selected device.
+create table t_ris_aiparam (
+    hospitalid_chr   varchar(20) primary key,
+    enable_int       integer not null default 0,
+    validrect_vchr   varchar(200) not null default '',
+    coi_vchr         varchar(200) not null default '',
+    filter_vchr      varchar(200) not null default '',
+    selecteddevice_int integer not null default 0
+);
+
+-- AI capture devices with their valid region and pixels per millimetre.
+create table t_ris_aiequipment (
+    hospitalid_chr   varchar(20) not null,
+    deviceid_int     integer not null,
+    eqname_vchr      varchar(100) not null,
+    displayname_vchr varchar(100),
+    imagelevel_int   integer not null default 0,
+    validrect_vchr   varchar(200) not null default '',
+    phylocation_vchr varchar(100),
+    pixcel2mm_flt    real not null default 20,
+    used_int         integer not null default 1,
+    primary key (hospitalid_chr, deviceid_int)
+);
+
+-- BI-RADS of a report: manual (doctor) and automatic (AI) grades, with their history (type_int 0 manual, 1 automatic).
+create table t_ris_reportbirads (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    manualleft_int   integer,
+    manualright_int  integer,
+    manualempno_chr  varchar(20),
+    autoleft_int     integer,
+    autoright_int    integer,
+    empid_chr        varchar(20),
+    age_vchr         varchar(20),
+    checkdate_vchr   varchar(50),
+    modifydate_dat   timestamp not null default localtimestamp,
+    primary key (hospitalid_chr, reportid_vchr)
+);
+
+create table t_ris_biradshis (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    otherid_vchr     varchar(50),
+    patientid_vchr   varchar(50),
+    patientname_vchr varchar(50),
+    lorr_chr         varchar(1) not null,
+    birads_int       integer not null,
+    opempname_vchr   varchar(50),
+    opempno_chr      varchar(20),
+    type_int         integer not null default 0,
+    opdate_dat       timestamp not null default localtimestamp
+);
+
+-- Where the tracking camera saw the probe for an image.
+create table t_ris_probesituation (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    imageuid_vchr    varchar(200) not null,
+    x_int            integer not null,
+    y_int            integer not null,
+    mirror_int       integer not null default 0,
+    empno_chr        varchar(20),
+    empname_vchr     varchar(50),
+    primary key (hospitalid_chr, reportid_vchr, imageuid_vchr)
+);
+
+-- Videos recorded for a report; status_int -1 failed, 0 recording, 1 saved, 2 uploaded.
+create table t_ris_reportvideo (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    patientid_vchr   varchar(50),
+    patientcardid_vchr varchar(50),
+    videouid_vchr    varchar(200) not null,
+    filename_vchr    varchar(500),
+    pcmac_vchr       varchar(200),
+    status_int       integer not null default 0,
+    createdate_dat   timestamp not null default localtimestamp,
+    primary key (hospitalid_chr, reportid_vchr, videouid_vchr)
+);
+
+-- Audit and print status of an AI report, when it was built, first viewed and last audited.
+create table t_ris_aireportstatus (
+    hospitalid_chr   varchar(20) not null,
+    reportid_vchr    varchar(50) not null,
+    patientid_vchr   varchar(50),
+    auditstatus_int  integer not null default 0,         -- 1 newly audited, 2 audited again after an edit
+    printstatus_int  integer not null default 0,
+    auditdate_dat    timestamp,
+    builddate_dat    timestamp,
+    viewdate_dat     timestamp,
+    primary key (hospitalid_chr, reportid_vchr)
+);
+
+-- Forms and controls registered as report templates.
+create table t_ris_templateform (
+    formid_vchr      varchar(100) primary key,
+    formdesc_vchr    varchar(200),
+    order_int        serial
+);
+
+create table t_ris_templatecontrol (
+    formid_vchr      varchar(100) not null,
+    controlid_vchr   varchar(100) not null,
+    controldesc_vchr varchar(200),
+    primary key (formid_vchr, controlid_vchr)
+);
+
+-- Prepaid analysis credits of a hospital: each top-up is a row, each saved report takes one credit.
+create table t_ris_prerecharge (
+    recordid_int     serial primary key,
+    hospitalid_chr   varchar(20) not null,
+    times_int        integer not null,
+    remindtips_vchr  varchar(200),
+    createdate_dat   timestamp not null default localtimestamp
+);
+
+create table t_ris_prerecharge_used (
+    hospitalid_chr   varchar(20) not null,
+    useddate_dat     timestamp not null default localtimestamp
+);

@@ -21,3 +21,11 @@ insert into t_bse_ris_checkpart (partid_chr, assistcode_chr, partname_vchr, type
 insert into t_bse_bi_rads (hospitalid_chr, index_int, level_vchr) values
     ('0001', 0, '0'), ('0001', 1, '1'), ('0001', 2, '2'), ('0001', 3, '3'),
     ('0001', 4, '4a'), ('0001', 5, '4b'), ('0001', 6, '4c'), ('0001', 7, '5'), ('0001', 8, '6');
+
+-- Issue 4 [C] (part 001, data side): lesion classes a doctor may choose, and one AI capture device.
+insert into t_bse_lesioncategory (hospitalid_chr, index_int, name_vchr) values
+    ('0001', 0, '恶性肿块'), ('0001', 1, '肿块'), ('0001', 2, '囊肿'), ('0001', 3, '增生'), ('0001', 4, '淋巴结'),
+    ('0001', 5, '其他真阳性'), ('0001', 6, '健康'), ('0001', 7, '结节'), ('0001', 8, '纤维腺瘤'), ('0001', 9, '导管扩张'),
+    ('0001', 10, '其他假阳性');
+insert into t_ris_aiequipment (hospitalid_chr, deviceid_int, eqname_vchr, displayname_vchr, imagelevel_int, validrect_vchr, phylocation_vchr, pixcel2mm_flt) values
+    ('0001', 1, 'USB超声探头', 'USB超声探头', 1, '0 0 640 480', '超声诊室', 20);

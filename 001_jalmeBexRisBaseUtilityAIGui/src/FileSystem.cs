@@ -15,7 +15,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// Folder under the program folder where SaveProblemBitmap writes flagged frames. It is
         /// created on first save.
         /// </summary>
-        public static string strBSTempPath = string.Format("{0}\\{1}", Application.StartupPath, "BSTemp");
+        public static string strBSTempPath = Path.Combine(Application.StartupPath, "BSTemp");
         public static string m_mthDefaultFolder = "DcmImageArchive";
         /// <summary>
         /// 从系统中打开文件
@@ -131,7 +131,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                         {
                             // With both path and name given, the file is always written as JPEG,
                             // whatever extension the name carries.
-                            string strPath = string.Format("{0}\\{1}", p_strPath, p_strFileName);
+                            string strPath = Path.Combine(p_strPath, p_strFileName);
                             p_objImage.Save(strPath, ImageFormat.Jpeg);
                             p_strMessage = "保存图片成功";
                             return true;
@@ -303,7 +303,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     {
                         Directory.CreateDirectory(strBSTempPath);
                     }
-                    p_objBitmap.Save(string.Format("{0}\\{1}{2}.png", strBSTempPath, p_intIndex.ToString().PadLeft(4, '0'),strType), ImageFormat.Png);
+                    p_objBitmap.Save(Path.Combine(strBSTempPath, string.Format("{0}{1}.png", p_intIndex.ToString().PadLeft(4, '0'),strType)), ImageFormat.Png);
                 }
             }
             catch (Exception er)
@@ -411,7 +411,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 if (!string.IsNullOrWhiteSpace(strDirectory) && !string.IsNullOrWhiteSpace(p_strImageUID))
                 {
 
-                    return string.Format("{0}\\{1}.{2}.png", strDirectory, p_strImageUID, p_intType);
+                    return Path.Combine(strDirectory, string.Format("{0}.{1}.png", p_strImageUID, p_intType));
 
                 }
             }
@@ -459,20 +459,20 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
                 strPath.Append(System.Windows.Forms.Application.StartupPath);
 
-                strPath.Append("\\"); 
+                strPath.Append(Path.DirectorySeparatorChar); 
 
                 strPath.Append(FileSystem.m_mthDefaultFolder);
 
 
-                strPath.Append("\\" + p_dtmAcquisition.ToString("yyyyMM"));
+                strPath.Append(Path.DirectorySeparatorChar + p_dtmAcquisition.ToString("yyyyMM"));
 
-                strPath.Append("\\" + p_dtmAcquisition.ToString("yyyyMMdd"));
+                strPath.Append(Path.DirectorySeparatorChar + p_dtmAcquisition.ToString("yyyyMMdd"));
 
-                strPath.Append("\\" + p_strPatientID); 
+                strPath.Append(Path.DirectorySeparatorChar + p_strPatientID); 
 
-                strPath.Append("\\" + p_strModility);
+                strPath.Append(Path.DirectorySeparatorChar + p_strModility);
 
-                strPath.Append("\\" + string.Format("1.{0}.{1}.{2}", clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR, p_strReportID, p_dtmAcquisition.ToString("yyyyMMdd.HHmmss")));
+                strPath.Append(Path.DirectorySeparatorChar + string.Format("1.{0}.{1}.{2}", clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR, p_strReportID, p_dtmAcquisition.ToString("yyyyMMdd.HHmmss")));
 
                 if (strPath != null && strPath.Length > 0)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 
 using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         {
             if (string.IsNullOrEmpty(p_strPath))
             { return false; }
-            p_strPath = string.Format("{0}\\{1}", p_strPath, "config.cfg");
+            p_strPath = Path.Combine(p_strPath, "config.cfg");
             this.m_strXmlFilePath = p_strPath;
             try
             {

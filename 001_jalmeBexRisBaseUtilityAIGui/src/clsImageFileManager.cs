@@ -131,7 +131,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             new StringBuilder();
             // SpecialSetting.xml beside the assembly must exist; a missing or bad file throws here
             // because this load is not in the try.
-            string strXmlPath = this.m_strGetStartupPath() + @"\XmlConfig\SpecialSetting.xml";
+            string strXmlPath = Path.Combine(this.m_strGetStartupPath(), "XmlConfig", "SpecialSetting.xml");
             
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -151,12 +151,12 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             {
                 // The archive lives under the working folder, not the assembly folder, so the two
                 // can differ when the program starts from elsewhere.
-                string currPath = System.IO.Directory.GetCurrentDirectory() + @"\DcmImageArchive";
+                string currPath = Path.Combine(System.IO.Directory.GetCurrentDirectory(), "DcmImageArchive");
                 if (!System.IO.Directory.Exists(currPath))
                 {
                     System.IO.Directory.CreateDirectory(currPath);
                 }
-                this.m_strFilePath = currPath + @"\";
+                this.m_strFilePath = currPath + Path.DirectorySeparatorChar;
                 if (string.IsNullOrEmpty(this.m_strFilePath)) 
                 {
                     this.m_strFilePath = @"d:\DcmImageArchive\";
@@ -469,7 +469,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// Each CLS_ code is checked in turn and the last match wins; unknown codes, CLS_NO and
         /// CLS_FP all give NoCategory. A null code throws.
         /// </summary>
-        private static enumLesionType MappingLesionType(string p_strCls)
+        public static enumLesionType MappingLesionType(string p_strCls)
         {
             enumLesionType noCategory = enumLesionType.NoCategory;
             if (p_strCls.CompareTo("CLS_NO") == 0)
@@ -1450,7 +1450,7 @@ string p_strSign, int p_intType, BUAnalysisResult p_BUAnalysisResult)
 
                 // The folder of the saved image is kept in the shared m_strFileRoot for other
                 // callers.
-                m_strFileRoot = strImageFullPath.Substring(0, strImageFullPath.LastIndexOf(@"\"));
+                m_strFileRoot = strImageFullPath.Substring(0, strImageFullPath.LastIndexOf(Path.DirectorySeparatorChar));
             }
             catch (Exception exception)
             {
@@ -1739,7 +1739,7 @@ string p_strDateUTC, int p_intType)
             try
             {
                 StringBuilder builder = new StringBuilder();
-                builder.Append(this.m_strFilePath).Append(p_dtmAcquisition.ToString("yyyyMM")).Append(@"\");
+                builder.Append(this.m_strFilePath).Append(p_dtmAcquisition.ToString("yyyyMM")).Append(Path.DirectorySeparatorChar);
                 // Only .bmp files with this UID in the month folder are removed before the server
                 // record is deleted.
                 string searchPattern = p_strImageUID + ".bmp";
@@ -1916,7 +1916,7 @@ string p_strDateUTC, int p_intType)
                     {
                         // The folder is made first so the fetched file can be written to the same
                         // local path it has on the server.
-                        System.IO.Directory.CreateDirectory(p_strImageFileName.Substring(0, p_strImageFileName.LastIndexOf(@"\")));
+                        System.IO.Directory.CreateDirectory(p_strImageFileName.Substring(0, p_strImageFileName.LastIndexOf(Path.DirectorySeparatorChar)));
                         objFileStream = new FileStream(p_strImageFileName, FileMode.Create);
                         objFileStream.Write(p_objImage, 0, p_objImage.Length);
                         objFileStream.Flush();
@@ -1967,13 +1967,13 @@ string p_strDateUTC, int p_intType)
         public string m_strGetDirPath(string p_strPatientID, string p_strModility, DateTime p_dtmAcquisition)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append(this.m_strFilePath).Append(p_dtmAcquisition.ToString("yyyyMM")).Append(@"\");
-            builder.Append(p_dtmAcquisition.ToString("yyyyMMdd")).Append(@"\");
-            builder.Append(p_strPatientID).Append(@"\");
+            builder.Append(this.m_strFilePath).Append(p_dtmAcquisition.ToString("yyyyMM")).Append(Path.DirectorySeparatorChar);
+            builder.Append(p_dtmAcquisition.ToString("yyyyMMdd")).Append(Path.DirectorySeparatorChar);
+            builder.Append(p_strPatientID).Append(Path.DirectorySeparatorChar);
             // Folder layout: <root>\yyyyMM\yyyyMMdd\<patient>\<study UID>\<modality>\<series
             // UID>\; a capture at 2024-03-05 14:07:09 gives
             // 202403\20240305\<patient>\1.2.276.0.7230010.3.20240305.140709\...
-            builder.Append(this.m_strGetStudyUID(p_dtmAcquisition)).Append(@"\").Append(p_strModility).Append(@"\").Append(this.m_strGetSeriesUID(p_dtmAcquisition)).Append(@"\"); 
+            builder.Append(this.m_strGetStudyUID(p_dtmAcquisition)).Append(Path.DirectorySeparatorChar).Append(p_strModility).Append(Path.DirectorySeparatorChar).Append(this.m_strGetSeriesUID(p_dtmAcquisition)).Append(Path.DirectorySeparatorChar); 
             return builder.ToString();
         }
 
@@ -2741,7 +2741,7 @@ string p_strDateUTC, int p_intType)
             // with an empty list.
             while (llReaded < len)
             {
-                string subfile = string.Format(@"{0}\{1}.part{2}", runtimedir, filname, idx++);
+                string subfile = Path.Combine(runtimedir, string.Format("{0}.part{1}", filname, idx++));
                 p_lstSubFile.Add(subfile);
                 FileStream fsSubFile = new FileStream(subfile, FileMode.Create);
                 // Read may return fewer bytes than asked, so only n bytes are written and llReaded
@@ -2811,7 +2811,7 @@ string p_strDateUTC, int p_intType)
 
             // After the merge the parts are moved into a "part" subfolder, so a later call finds
             // no parts and returns early.
-            string destdir = runtimedir + @"\part";
+            string destdir = Path.Combine(runtimedir, "part");
             if (!System.IO.Directory.Exists(destdir))
             {
                 DirectoryInfo dir = System.IO.Directory.CreateDirectory(destdir);
@@ -2820,7 +2820,7 @@ string p_strDateUTC, int p_intType)
             foreach (FileInfo file in fileinfos)
             {
                 string subFileName = file.Name;
-                string newfilename = destdir+@"\" + subFileName;
+                string newfilename = Path.Combine(destdir, subFileName);
                 // MoveTo fails when the target exists, so an older part with the same name is
                 // deleted first.
                 if (System.IO.File.Exists(newfilename))

@@ -14,7 +14,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 {
     public class clsPublic
     {
-        string XMLFile = Application.StartupPath + "\\XmlConfig\\SpecialSetting.xml";
+        string XMLFile = Path.Combine(Application.StartupPath, "XmlConfig", "SpecialSetting.xml");
         public enum DatakindEnum
         {
             SelectPath,

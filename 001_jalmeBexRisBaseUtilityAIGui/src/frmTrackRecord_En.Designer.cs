@@ -1,6 +1,6 @@
 namespace jalmeBex.Ris.Base.Utility_AI.Gui
 {
-    partial class frmTrackRecord_en
+    partial class frmTrackRecord
     {
         private System.ComponentModel.IContainer components = null;
 

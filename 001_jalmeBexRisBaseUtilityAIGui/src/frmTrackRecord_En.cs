@@ -13,7 +13,7 @@ using jalmeBex.Ris.ValueObject;
 
 namespace jalmeBex.Ris.Base.Utility_AI.Gui
 {
-    public partial class frmTrackRecord_en : jalmeBex.Base.Gui.frmMDI_Child_Base
+    public partial class frmTrackRecord : jalmeBex.Base.Gui.frmMDI_Child_Base
     {
         #region - 变量字段 -
         //HSV红色上限
@@ -476,7 +476,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
         #region - 构造函数 -
 
-        public frmTrackRecord_en()
+        public frmTrackRecord()
         {
             InitializeComponent();
             m_mthInit();

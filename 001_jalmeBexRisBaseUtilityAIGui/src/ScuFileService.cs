@@ -30,7 +30,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// <returns></returns>
         public bool SaveFile(string relative_path, byte[] data)
         {
-            return false;
+            return GetScp().SaveFile(relative_path, data);
         }
 
         /// <summary>

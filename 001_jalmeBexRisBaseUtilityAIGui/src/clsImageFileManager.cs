@@ -1740,9 +1740,9 @@ string p_strDateUTC, int p_intType)
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append(this.m_strFilePath).Append(p_dtmAcquisition.ToString("yyyyMM")).Append(Path.DirectorySeparatorChar);
-                // Only .bmp files with this UID in the month folder are removed before the server
-                // record is deleted.
-                string searchPattern = p_strImageUID + ".bmp";
+                // The files with this UID in the month folder, whatever their extension, are removed
+                // before the server record is deleted.
+                string searchPattern = p_strImageUID + ".*";
                 foreach (string str2 in Directory.GetFiles(builder.ToString(), searchPattern, SearchOption.AllDirectories))
                 {
                     if (File.Exists(str2))

@@ -29,3 +29,11 @@ insert into t_bse_lesioncategory (hospitalid_chr, index_int, name_vchr) values
     ('0001', 10, '其他假阳性');
 insert into t_ris_aiequipment (hospitalid_chr, deviceid_int, eqname_vchr, displayname_vchr, imagelevel_int, validrect_vchr, phylocation_vchr, pixcel2mm_flt) values
     ('0001', 1, 'USB超声探头', 'USB超声探头', 1, '0 0 640 480', '超声诊室', 20);
+
+-- issue 3
+update t_bse_deptdesc set code_vchr = 'CSK' where deptid_chr = '2001';
+update t_bse_deptdesc set code_vchr = 'RXK' where deptid_chr = '2002';
+insert into t_bse_employee (empid_chr, empno_chr, lastname_vchr, hospitalid_chr) values ('1301', '0301', '李医生', '0001');
+insert into t_bse_deptemp (empid_chr, deptid_chr, default_int) values ('1301', '2002', 1);
+insert into t_bse_ris_videocard (index_int, name_vchr) values
+    (0, 'Capture Card'), (1, '手持探头[专用]'), (2, '手持探头[通用]'), (3, 'USB Convex Probe');

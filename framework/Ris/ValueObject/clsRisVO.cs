@@ -17,12 +17,4 @@ namespace jalmeBex.Ris.ValueObject
     public class clsBultraSoundApplyVO
     {
     }
-
-    /// <summary>
-    /// A doctor's workstation defaults.
-    /// </summary>
-    [Serializable]
-    public class clsRis_DefaultItemVO
-    {
-    }
 }

@@ -17,13 +17,4 @@ namespace jalmeBex.Ris.ValueObject
     public class clsBultraSoundApplyVO
     {
     }
-
-    /// <summary>
-    /// An AI capture device with its valid image region.
-    /// </summary>
-    [Serializable]
-    public class clsAIEquipmentInfo
-    {
-        public string m_strValidRect;
-    }
 }

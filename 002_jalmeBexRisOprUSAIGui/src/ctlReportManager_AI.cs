@@ -8,7 +8,6 @@ using jalmeBex;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Text;
-using jalmeBex.Ris.Base.Common;
 using System.Threading;
 using System.Drawing.Imaging;
 using jalmeBex.Base.Global.Info;

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using jalmeBex;
 using OfficeOpenXml;
 
-using jalmeBex.Ris.Base.Common;
+using Ris.Base.Common;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.ObjectGenerator;
 using jalmeBex.Base.ValueObject;

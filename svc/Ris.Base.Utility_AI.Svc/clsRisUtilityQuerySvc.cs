@@ -37,19 +37,62 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
             throw new NotImplementedException();
         }
 
+        private const string PatientSql = "select p.patientid_chr as patientid, c.patientcardid_chr as patientcardid, p.name_vchr as patientname, p.sex_chr as sex, p.birth_dat as birth, p.idcard_chr as idcard, p.mobile_vchr as mobile, p.firstdate_dat as createdate from t_bse_patient p left join t_bse_patientcard c on c.patientid_chr = p.patientid_chr and c.status_int = 1 where p.hospitalid_chr = ?";
+
+        /// <summary>
+        /// Registered patients matching every criterion given (card, name start, mobile, ID card;
+        /// empty ones are left out), newest first; the table's rows and the dictionary are keyed
+        /// by patientid. The inpatient number is not kept for outpatients, so it matches none.
+        /// </summary>
         public long m_lngGetPatientInfo(string p_strPatientCardID, string p_strPatientName, string p_strPatientMobile, string p_strInPatientID, string p_strIDCard, out DataTable p_dtbResult, out Dictionary<string, clsPatientInfo_Value> p_dicResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dicResult = new Dictionary<string, clsPatientInfo_Value>();
+            if (!string.IsNullOrEmpty(p_strInPatientID))
+            {
+                p_dtbResult = clsDbHelper.Query(PatientSql + " and false", p_strHospitalID);
+                return 0;
+            }
+            p_dtbResult = clsDbHelper.Query(PatientSql + " and (? = '' or c.patientcardid_chr = ?) and (? = '' or p.name_vchr like ? || '%') and (? = '' or p.mobile_vchr = ?) and (? = '' or upper(p.idcard_chr) = upper(?)) order by p.firstdate_dat desc",
+                p_strHospitalID, p_strPatientCardID ?? "", p_strPatientCardID ?? "", p_strPatientName ?? "", p_strPatientName ?? "", p_strPatientMobile ?? "", p_strPatientMobile ?? "", p_strIDCard ?? "", p_strIDCard ?? "");
+            foreach (DataRow dr in p_dtbResult.Rows)
+            {
+                p_dicResult[dr["patientid"].ToString()] = new clsPatientInfo_Value { m_StrPatientID = dr["patientid"].ToString() };
+            }
+            return p_dtbResult.Rows.Count;
         }
 
+        /// <summary>The newest patient with this mobile number; 1 when found, else 0 and "" outputs.</summary>
         public long m_lngGetPatientBaseInfo(string p_strHospitalID, string p_strPhoneNum, out string p_strPatientID, out string p_strPatientName, out string p_strIDCardID, out string p_strPatientAge, out string p_strPatientCardID, out string p_strRegisterDate)
         {
-            throw new NotImplementedException();
+            string strMobile;
+            return m_lngGetPatientBase(clsDbHelper.Query(PatientSql + " and p.mobile_vchr = ? order by p.firstdate_dat desc limit 1", p_strHospitalID, p_strPhoneNum),
+                out p_strPatientID, out p_strPatientName, out p_strIDCardID, out strMobile, out p_strPatientAge, out p_strPatientCardID, out p_strRegisterDate);
         }
 
+        /// <summary>The newest patient with this ID card number; 1 when found, else 0 and "" outputs.</summary>
         public long m_lngGetPatientBaseInfoByIDCard(string p_strHospitalID, string p_strIDCardID, out string p_strPatientID, out string p_strPatientName, out string p_strPhoneNum, out string p_strPatientAge, out string p_strPatientCardID, out string p_strRegisterDate)
         {
-            throw new NotImplementedException();
+            string strIDCard;
+            return m_lngGetPatientBase(clsDbHelper.Query(PatientSql + " and upper(p.idcard_chr) = upper(?) order by p.firstdate_dat desc limit 1", p_strHospitalID, p_strIDCardID),
+                out p_strPatientID, out p_strPatientName, out strIDCard, out p_strPhoneNum, out p_strPatientAge, out p_strPatientCardID, out p_strRegisterDate);
+        }
+
+        private static long m_lngGetPatientBase(DataTable p_dtb, out string p_strPatientID, out string p_strPatientName, out string p_strIDCard, out string p_strMobile, out string p_strAge, out string p_strCardID, out string p_strRegisterDate)
+        {
+            p_strPatientID = p_strPatientName = p_strIDCard = p_strMobile = p_strAge = p_strCardID = p_strRegisterDate = "";
+            if (p_dtb.Rows.Count == 0) return 0;
+            DataRow dr = p_dtb.Rows[0];
+            p_strPatientID = dr["patientid"].ToString();
+            p_strPatientName = dr["patientname"].ToString();
+            p_strIDCard = dr["idcard"].ToString();
+            p_strMobile = dr["mobile"].ToString();
+            p_strCardID = dr["patientcardid"].ToString();
+            p_strRegisterDate = Convert.ToDateTime(dr["createdate"]).ToString("yyyy-MM-dd HH:mm:ss");
+            if (dr["birth"] != DBNull.Value)
+            {
+                p_strAge = jalmeBex.Pub.Utility.clsCalculateAge.m_strCalAge(Convert.ToDateTime(dr["birth"]).ToString("yyyy-MM-dd"), DateTime.Now, enmHospital.General);
+            }
+            return 1;
         }
 
         public long m_lngAddPreRechargeRecords(string p_strHospitalID, int p_intTimes, string p_strRemindTips = "")

@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.ValueObject;
 using jalmeBex.Opd.Register.Gui;
 using jalmeBex.Pub.Utility;
+using jalmeBex.Ris.Base.Utility_AI.Gui;
 using Xunit;
 
 namespace jalmeBex.Ris.Tests
@@ -53,7 +55,7 @@ namespace jalmeBex.Ris.Tests
         }
 
         [Fact]
-        public void QuickAddPatient_StoresPatientWithNewCard()
+        public void QuickAddPatient_IsFoundByMobileAndIDCard()
         {
             Assert.NotNull(clsTestSession.Main);
             string strCard1 = "", strCard2 = "";
@@ -66,6 +68,18 @@ namespace jalmeBex.Ris.Tests
             Assert.Equal("测试甲", dtb.Rows[0]["name_vchr"]);
             Assert.Equal("13800000001", dtb.Rows[0]["mobile_vchr"]);
             Assert.Equal("男", dtb.Rows[0]["sex_chr"]);
+
+            clsUcl_PatientInfoSearch ctlSearch = new clsUcl_PatientInfoSearch();
+            Assert.NotNull(ctlSearch.m_mthSetPatientMobile(0, 0, "13800000001"));
+            Assert.Equal(1, ctlSearch.RowsCount);
+            Assert.Equal("测试甲", ((DataTable)ctlSearch.m_dgvData.DataSource).Rows[0]["patientname"]);
+            Assert.Null(ctlSearch.m_mthSetPatientMobile(0, 0, "13900000000"));
+            Assert.Equal(0, ctlSearch.RowsCount);
+            string strID, strName, strTel, strAge, strCard, strDate;
+            Assert.Equal(1, ctlSearch.m_lngGetPatientBaseInfoByIDCard("440306199003151232", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
+            Assert.Equal(new[] { "测试甲", "13800000001", strCard1 }, new[] { strName, strTel, strCard });
+            Assert.EndsWith("岁", strAge);
+            Assert.Equal(0, ctlSearch.m_lngGetPatientBaseInfo("13900000000", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
         }
     }
 }

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace jalmeBex.Ris.Print.Gui
+namespace jalmeBex.Base.Control
 {
     /// <summary>
     /// Prints a report text into a box, wrapping it at the box's width, character by character

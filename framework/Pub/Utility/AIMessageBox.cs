@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace jalmeBex.Pub.Template.Gui
+namespace jalmeBex.Pub.Utility
 {
     /// <summary>
     /// The workstation's notice box: a message of several lines and an OK button.

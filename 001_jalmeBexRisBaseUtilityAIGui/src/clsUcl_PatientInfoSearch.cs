@@ -21,6 +21,11 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         public event DataGridViewCellDoubleClick UserControlDataGridViewCellDoubleClick;
 
         public DataGridView m_dgvData = new DataGridView();
+        private static readonly Dictionary<string, string> s_dicHeader = new Dictionary<string, string>
+        {
+            { "patientcardid", "诊疗卡号" }, { "patientname", "姓名" }, { "sex", "性别" }, { "birth", "出生日期" },
+            { "idcard", "身份证号" }, { "mobile", "手机号" }, { "createdate", "登记时间" }
+        };
         private Dictionary<string, clsPatientInfo_Value> m_dicPatient = new Dictionary<string, clsPatientInfo_Value>();
 
         public string IDCard { get; set; } = "";
@@ -87,6 +92,12 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             }
             m_dicPatient = dicResult ?? new Dictionary<string, clsPatientInfo_Value>();
             m_dgvData.DataSource = dtbResult ?? new DataTable();
+            foreach (DataGridViewColumn col in m_dgvData.Columns)
+            {
+                string strHeader;
+                col.Visible = s_dicHeader.TryGetValue(col.Name, out strHeader);
+                if (col.Visible) col.HeaderText = strHeader;
+            }
             IDCard = InPatientID = PatCardID = PatMobile = PatName = "";
         }
 

@@ -11,7 +11,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
     /// <summary>
     /// 图像控件的数据存储：
     /// 1.显示队列：控件新存的图像，工作站定时取出显示为缩略图；
-    /// 2.待存数据：图像信息和探头位置先序列化到本地文件(StartupPath\DataStorage\名称)，
+    /// 2.待存数据：图像信息和探头位置先序列化到本地文件(程序目录\DataStorage\名称)，
     ///   工作站的保存线程再逐条写入数据库，成功后删除文件，程序中断时数据不丢失。
     /// </summary>
     public class clsImageBoxDataStorage
@@ -28,7 +28,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
         public clsImageBoxDataStorage(string p_strName)
         {
-            m_strFolder = Path.Combine(Path.Combine(Application.StartupPath, "DataStorage"), p_strName);
+            m_strFolder = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataStorage"), p_strName);
         }
 
         /// <summary>

@@ -397,6 +397,18 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             clsUltraSoundReport objReport = objStorage._currentReport ?? _DataStorage._currentReport;
             if (p_objResult.nLessionsCount == 0 || p_objResult.nSimilarity == ImageSimilarity.FOCUS_SIMILAR || objReport == null)
                 return;
+            try
+            {
+                m_mthSaveAnalysed(p_bmpFrame, p_objResult, objStorage, objReport);
+            }
+            catch (Exception ex)
+            {
+                new clsLogText().LogError("[ImageBox]" + ex.Message);
+            }
+        }
+
+        private void m_mthSaveAnalysed(Bitmap p_bmpFrame, BUAnalysisResult p_objResult, clsImageBoxDataStorage objStorage, clsUltraSoundReport objReport)
+        {
             if (m_objManager == null) m_objManager = new clsImageFileManager();
             string strLR = clsImageFileManager.CurrentImageLRFlags == 0 ? "L" : "R";
             string strUID = clsAnalysisCommon.GenerateImageUID(Convert.ToString(DateTime.Now.ToFileTimeUtc()), strLR, p_objResult);

@@ -1,0 +1,115 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using jalmeBex.Ris.Base.Utility_AI.Gui;
+using jalmeBex.Ris.ValueObject;
+using Xunit;
+
+namespace jalmeBex.Ris.Tests
+{
+    /// <summary>
+    /// The image source controls on the device and analysis stand-ins: frames come from the
+    /// folder named by RIS_FRAME_FOLDER.
+    /// </summary>
+    public class ImageBoxTests
+    {
+        /// <summary>
+        /// A 1024 x 768 frame: a grey gradient, black outside a border, and an optional dark block.
+        /// </summary>
+        private static string m_strFrameFolder(string p_strName, Rectangle? p_rectDark)
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "ris-frames-" + p_strName + "-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(strDir);
+            using (Bitmap bmp = new Bitmap(1024, 768, PixelFormat.Format24bppRgb))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Black);
+                for (int x = 40; x < 984; x++)
+                    using (Pen pen = new Pen(Color.FromArgb(100 + x % 100, 120, 140)))
+                        g.DrawLine(pen, x, 30, x, 737);
+                if (p_rectDark.HasValue) g.FillRectangle(Brushes.Black, p_rectDark.Value);
+                bmp.Save(Path.Combine(strDir, "frame.png"), ImageFormat.Png);
+            }
+            return strDir;
+        }
+
+        private static void m_mthWaitFor(Func<bool> p_fnDone)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!p_fnDone() && sw.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void CaptureFromTheCard_ReturnsTheFolderFrame()
+        {
+            string strDir = m_strFrameFolder("capture", new Rectangle(300, 200, 80, 60));
+            Environment.SetEnvironmentVariable("RIS_FRAME_FOLDER", strDir);
+            clsUcl_OKCardImageBox box = new clsUcl_OKCardImageBox(false, true);
+            try
+            {
+                box.m_mthCaptrueSwitch();
+                Assert.True(box.CaptureStatus);
+                Assert.Equal(1, box.BoxStatus);
+                m_mthWaitFor(() => box.m_objSaveCaptrue() != null);
+                byte[] arrData = box.m_objSaveCaptrue();
+                Assert.NotNull(arrData);
+                using (Bitmap bmpSource = new Bitmap(Path.Combine(strDir, "frame.png")))
+                using (Bitmap bmpCaptured = new Bitmap(new MemoryStream(arrData)))
+                {
+                    Assert.Equal(bmpSource.Size, bmpCaptured.Size);
+                    foreach (Point pt in new[] { new Point(10, 10), new Point(340, 230), new Point(500, 400), new Point(983, 737), new Point(41, 31) })
+                        Assert.Equal(bmpSource.GetPixel(pt.X, pt.Y).ToArgb(), bmpCaptured.GetPixel(pt.X, pt.Y).ToArgb());
+                }
+            }
+            finally
+            {
+                box.m_mthCaptureClose();
+                box.Dispose();
+            }
+        }
+
+        [Fact]
+        public void LiveAnalysis_ReportsTheDarkRegionAndNothingOnABlankFrame()
+        {
+            clsTestSession.Main.ToString();
+            string strBlank = m_strFrameFolder("blank", null);
+            string strDark = m_strFrameFolder("dark", new Rectangle(400, 300, 120, 90));
+            Environment.SetEnvironmentVariable("RIS_FRAME_FOLDER", strBlank);
+            clsUcl_USBConvexProbeImageBox box = new clsUcl_USBConvexProbeImageBox(false);
+            try
+            {
+                box._DataStorage._currentReport = new clsUltraSoundReport { m_strReportID = "T0000000001", m_strPatientID = "P0000000001" };
+                box._DataStorage.m_mthClearImageInfoQueue();
+                box.m_mthCaptrueSwitch("OEM");
+                box.m_mthAnalysisSwitchAll();
+                Assert.True(box.AnalysisStatus);
+                Assert.Equal(2, box.BoxStatus);
+                // About fifteen blank frames are analysed.
+                Stopwatch sw = Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < 600) Application.DoEvents();
+                Assert.Empty(box._DataStorage.m_mthImageInfoDequeueBatch(10));
+
+                Environment.SetEnvironmentVariable("RIS_FRAME_FOLDER", strDark);
+                System.Collections.Generic.List<clsRISImageInfo> lstInfo = null;
+                m_mthWaitFor(() => (lstInfo = box._DataStorage.m_mthImageInfoDequeueBatch(10)).Count > 0);
+                Assert.Single(lstInfo);
+                BUAnalysisResult result = lstInfo[0].m_AIAnalysisResult;
+                Assert.Equal(1, result.nLessionsCount);
+                Assert.Equal(new[] { 400, 300, 120, 90 }, new[] { result.LessionRects[0].x, result.LessionRects[0].y, result.LessionRects[0].w, result.LessionRects[0].h });
+                Assert.Contains(".2.png", lstInfo[0].m_strFileName);
+            }
+            finally
+            {
+                box.m_mthCaptureClose();
+                box.Dispose();
+            }
+        }
+    }
+}

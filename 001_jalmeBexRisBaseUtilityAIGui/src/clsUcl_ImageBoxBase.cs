@@ -311,7 +311,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// </summary>
         public bool m_blnSaveTrackImage(string p_strReportID, string p_strSeriesNum, string p_strThumbnail, string p_strTrackImagePath)
         {
-            if (m_frmTracker == null || m_frmTracker.IsDisposed || !m_frmTracker.CameraOpen) return false;
+            // 没有轨迹跟踪窗体时不碰它的类型（它承载WPF控件，没有WPF的环境里加载不了）
+            return m_frmTracker != null && m_blnSaveTrackerImage(p_strReportID, p_strSeriesNum, p_strTrackImagePath);
+        }
+
+        private bool m_blnSaveTrackerImage(string p_strReportID, string p_strSeriesNum, string p_strTrackImagePath)
+        {
+            if (m_frmTracker.IsDisposed || !m_frmTracker.CameraOpen) return false;
             clsProbeLocation objLocation;
             Image imgTrack = m_frmTracker.m_mthGetTrackImage(p_strReportID, p_strSeriesNum, out objLocation);
             if (imgTrack == null) return false;

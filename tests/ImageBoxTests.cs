@@ -111,5 +111,43 @@ namespace jalmeBex.Ris.Tests
                 box.Dispose();
             }
         }
+        [Fact]
+        public void LesionHighlight_DrawsTheShownClassesOnTheMarkedCopy()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "ris-lesions-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(strDir);
+            string strSource = Path.Combine(strDir, "1.0001.R1.P1.5.L.1.png");
+            using (Bitmap bmp = new Bitmap(200, 150, PixelFormat.Format24bppRgb))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Gray);
+                bmp.Save(strSource, ImageFormat.Png);
+            }
+            System.Collections.Generic.List<string> lstInfo = new System.Collections.Generic.List<string>
+                { strSource, "3", "r 0 0 200 150", "CLS_BT 20 20 40 30;CLS_CT 100 60 50 40;" };
+            clsUcl_OKCardImageBox box = new clsUcl_OKCardImageBox(false, true);
+            try
+            {
+                // Only masses (class 3) are shown; the second lesion, a cyst, is highlighted but hidden.
+                box.m_mthSetCheckState4Show(0, "3");
+                Assert.True(box.m_mthDrawSelectedLesionHighlight(lstInfo, 1, false, "zh-cn"));
+                string strMarked = Path.Combine(strDir, "1.0001.R1.P1.5.L.2.png");
+                using (Bitmap bmpSource = new Bitmap(strSource))
+                using (Bitmap bmpMarked = new Bitmap(strMarked))
+                {
+                    Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), bmpMarked.GetPixel(20, 35).ToArgb());
+                    Assert.Equal(bmpSource.GetPixel(100, 80).ToArgb(), bmpMarked.GetPixel(100, 80).ToArgb());
+                }
+                // With cysts shown too, the highlighted cyst is drawn in red.
+                box.m_mthSetCheckState4Show(0, "3,4");
+                Assert.True(box.m_mthDrawSelectedLesionHighlight(lstInfo, 1, false, "zh-cn"));
+                using (Bitmap bmpMarked = new Bitmap(strMarked))
+                    Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), bmpMarked.GetPixel(100, 80).ToArgb());
+            }
+            finally
+            {
+                box.Dispose();
+            }
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using jalmeBex.Ris.Base.Common;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using StoreLib;
@@ -31,7 +30,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// <returns></returns>
         public bool SaveFile(string relative_path, byte[] data)
         {
-            return false;
+            return GetScp().SaveFile(relative_path, data);
         }
 
         /// <summary>

@@ -83,6 +83,7 @@ namespace jalmeBex.Ris.Tests
             string strDark = m_strFrameFolder("dark", new Rectangle(400, 300, 120, 90));
             Environment.SetEnvironmentVariable("RIS_FRAME_FOLDER", strBlank);
             clsUcl_USBConvexProbeImageBox box = new clsUcl_USBConvexProbeImageBox(false);
+            string strSaved = null;
             try
             {
                 box._DataStorage._currentReport = new clsUltraSoundReport { m_strReportID = "T0000000001", m_strPatientID = "P0000000001" };
@@ -104,11 +105,24 @@ namespace jalmeBex.Ris.Tests
                 Assert.Equal(1, result.nLessionsCount);
                 Assert.Equal(new[] { 400, 300, 120, 90 }, new[] { result.LessionRects[0].x, result.LessionRects[0].y, result.LessionRects[0].w, result.LessionRects[0].h });
                 Assert.Contains(".2.png", lstInfo[0].m_strFileName);
+                strSaved = lstInfo[0].m_strFileName;
+
+                // The workstation's save thread writes the pending image records and their lesions.
+                box.m_mthCaptureClose();
+                Assert.True(box._DataStorage._UnsavedDataNum >= 2);
+                box._DataStorage.m_mthDeserializeData2DB();
+                Assert.Equal(0, box._DataStorage._UnsavedDataNum);
+                int intCount;
+                string strValid, strLesions;
+                Assert.Equal(1, clsImageFileManager.m_lngGetLesionsInfoFromDB("T0000000001", strSaved.Replace(".2.png", ".1.png"), out intCount, out strValid, out strLesions));
+                Assert.Equal(2, intCount);
+                Assert.Equal("CLS_BT 400 300 120 90;", strLesions);
             }
             finally
             {
                 box.m_mthCaptureClose();
                 box.Dispose();
+                if (strSaved != null) Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(strSaved))), true);
             }
         }
         [Fact]

@@ -5,16 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using jalmeBex.Ris.ValueObject;
-using Pub.Class;
-using jalmeBex.Ris.Base.ExecutePublication;
-using jalmeBex.Ris.Base.Common.Publication;
-using jalmeBex.Ris.Base.Gui;
-using jalmeBex.Ris.Gui.Manage.Report;
-using jalmeBex.Pub.Gui.Server;
-using Pub.Class.USB;
-using Base.Utility_AI;
-using Pub.Utility;
-using jalmeBex.Ris.Base.Utility_UIFormsMode_Extend;
 
 namespace jalmeBex.Ris.Base.Utility_AI.Gui
 {

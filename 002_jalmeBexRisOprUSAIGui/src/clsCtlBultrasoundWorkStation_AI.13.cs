@@ -965,16 +965,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             return imageType;
         }
 
-        static readonly System.Drawing.Imaging.PixelFormat[] indexedPixelFormats =
-            {
-                System.Drawing.Imaging.PixelFormat.Undefined,
-                System.Drawing.Imaging.PixelFormat.Undefined,
-                System.Drawing.Imaging.PixelFormat.Format16bppArgb1555,
-                System.Drawing.Imaging.PixelFormat.Format1bppIndexed,
-                System.Drawing.Imaging.PixelFormat.Format4bppIndexed,
-                System.Drawing.Imaging.PixelFormat.Format8bppIndexed
-            };
-
         private static readonly object objCleanLock = new object();
     }
 }

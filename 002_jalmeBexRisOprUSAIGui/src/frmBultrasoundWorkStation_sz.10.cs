@@ -474,7 +474,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
         }
 
-        public bool CanCalculateBIRADS { get; set; }
 
         public bool IsOldBIRADS { get; set; }
 

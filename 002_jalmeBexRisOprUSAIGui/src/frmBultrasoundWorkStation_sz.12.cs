@@ -18,7 +18,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
     {
         private ColumnHeader Index;
 
-        public FlowLayoutPanel flowLayoutPanel1;
        	internal TextBox m_txtReportID;
         internal Button btn_R4;
         internal Button btn_L4;
@@ -30,23 +29,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         internal Button btn_L2;
         private GroupBox groupBox_Quadrant;
         internal ListView listView_Quadrant;
-        public FlowLayoutPanel flowLayoutPanel2;
         internal ListView listView_Healthy;
         private ContextMenuStrip contextMenuStrip_Q;
-        public string m_strPatientID;
 
-        internal clsUcl_USBConvexProbeImageBox m_objUSBConvexProbeView;
-        internal clsUcl_OKCardImageBox m_objOKImgView;
-        internal clsUcl_AIAnalysisImageBox m_objAIImageBox;
-        internal string m_strReportID;
-        internal ListViewItem m_objCurrentItem;
-        public clsImageFileManager m_objManager;
-        private string m_strDefaultArchiveFolder;
-        public List<string> m_lstHealthyImage;
-        public List<string> m_lstQuadrantImage;
-        public List<string> m_lstManualSelectImage;
-        private bool m_blnGetQuadrantImage;
-        private bool m_blnGetHealthyImage;
         /// <summary>
         /// Captures the current probe frame as one breast quadrant and saves it to the server for
         /// the selected report. Each button maps to a position code: left side 11 to 14, right side

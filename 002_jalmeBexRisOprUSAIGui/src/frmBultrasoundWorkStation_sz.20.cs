@@ -96,7 +96,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             this.checkBox_cls6.TabIndex = 11;
             this.checkBox_cls6.Text = "关注 增生";
             this.checkBox_cls6.UseVisualStyleBackColor = false;
-            this.checkBox_cls6.CheckedChanged += new System.EventHandler(this.checkBox_cls6_MouseEnter);
+            this.checkBox_cls6.CheckedChanged += new System.EventHandler(this.checkBox_cls6_CheckedChanged);
             this.checkBox_cls6.MouseEnter += new System.EventHandler(this.checkBox_cls6_MouseEnter);
             // 
             // checkBox_cls4

@@ -24,10 +24,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 		#region 字段
 		private string strFileName;
 
-		/// <summary>
-		/// 放大比例
-		/// </summary>
-		internal float m_flEquivalent;
 
 		internal System.Windows.Forms.ListView lsvApplyList;
 		internal System.Windows.Forms.ListView lsvRegisterList;
@@ -49,37 +45,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 		public FlowLayoutPanel flowLayoutPanel2;
 		internal TextBox m_txtReportDate;
 		internal DateTimePicker m_dtpReportDate;
-		public string m_strPatientID;
-		internal string m_strHospitalID;
-		internal clsUcl_USBConvexProbeImageBox m_objUSBConvexProbeView;
-		internal clsUcl_OKCardImageBox m_objOKImgView;
-		internal clsUcl_AIAnalysisImageBox m_objAIImageBox;
-		public bool m_blnIsAllowTag = false; //标记有效无效的权限
-		private bool blnNewAdd = false;	
-							   
-		internal string m_strReportID;
-		internal System.Windows.Forms.ListViewItem m_objCurrentItem;
-		//外部图像界面控件改变阳性状态事件 
-		private bool m_blnChangePositiveFlag = false;
-		//图像缩略生存线程池
-		public clsImageThreadPool m_objThreadPool;
-		//图像文件管理类
-		public clsImageFileManager m_objManager;
-		//轨迹窗口
-		public frmTrackRecord m_objFrmTR = null;
-		/// <summary>
-		/// 存储当前检查下的所有图片信息
-		/// </summary>
-		public List<clsRISImageInfo> m_lstImageInfo = new List<clsRISImageInfo>();
-		/// <summary>
-		/// 存储人工标记为左侧的排图
-		/// </summary>
-		internal List<clsRISImageInfo> m_lstImageInfo_ManualLeft = new List<clsRISImageInfo>();
-		/// <summary>
-		/// 存储人工标记为右侧的排图
-		/// </summary>
-		internal List<clsRISImageInfo> m_lstImageInfo_ManualRight = new List<clsRISImageInfo>();
-		internal AIclsRISImageInfo _activatedImageInfo = null;
 		public bool CanCalculateBIRADS {
 			get;
 			set;

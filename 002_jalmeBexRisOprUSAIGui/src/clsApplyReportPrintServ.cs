@@ -140,7 +140,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             if (m_objPrintTool != null) m_objPrintTool.m_mthPrintFrame(sender, e);
         }
 
-        private void pdc_BeginPrint(object sender, PrintEventArgs e)
+        internal void pdc_BeginPrint(object sender, PrintEventArgs e)
         {
             if (m_objPrintTool != null)
             {
@@ -156,7 +156,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// Each page prints one record from m_strRID[m_intFormNO], content first and then frame.
         /// The tool's own m_blnHasMorePage is not read here.
         /// </summary>
-        private void pdc_PrintPage(object sender, PrintPageEventArgs e)
+        internal void pdc_PrintPage(object sender, PrintPageEventArgs e)
         {
             try
             {

@@ -217,7 +217,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 if (m_objViewer.m_objFrmTR == null || m_objViewer.m_objFrmTR.IsDisposed)
                 {
-                    m_objViewer.m_objFrmTR = new frmTrackRecord();
+                    m_objViewer.m_objFrmTR = new frmTrackRecord_en();
                 }
 
                 // The form is detached from any MDI parent. TopMost and a standalone Show only

@@ -659,8 +659,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     }
 
                     clsApplyReportPrintServ objPrint = new clsApplyReportPrintServ("frmBultrasoundWorkStation", m_objViewer.m_strReportID, lstImageSelected);
-                    objPrint.pdc_BeginPrint(null);
-                    objPrint.pdc_PrintPage(e);
+                    objPrint.pdc_BeginPrint(null, null);
+                    objPrint.pdc_PrintPage(null, e);
                 }
 
 

@@ -300,7 +300,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 m_strHospitalName = strHospital;
 
             //获取打印选项中的Logo图像
-            objImage = clsCommon.m_mthGetLogo(System.Windows.Forms.Application.StartupPath + "\\Logo", ref tagDir);
+            objImage = jalmeBex.Pub.Utility.clsCommon.m_mthGetLogo(System.Windows.Forms.Application.StartupPath + "\\Logo", ref tagDir);
 
             m_objBultraSoundVo = new clsBultraSoundVO();
             m_objBultraSoundVo.m_strPatientName = m_objViewer.m_txtName.Text;
@@ -465,7 +465,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 m_strHospitalName = strHospital;
 
             //获取打印选项中的Logo图像
-            objImage = clsCommon.m_mthGetLogo(System.Windows.Forms.Application.StartupPath + "\\Logo", ref strTagDir);
+            objImage = jalmeBex.Pub.Utility.clsCommon.m_mthGetLogo(System.Windows.Forms.Application.StartupPath + "\\Logo", ref strTagDir);
 
             m_objBultraSoundVo = new clsBultraSoundVO();
             m_objBultraSoundVo.m_strPatientName = m_objViewer.m_txtName.Text;

@@ -357,7 +357,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
             else m_strHospitalName = strHospital;
 
-            objImage = clsCommon.m_mthGetLogo(Application.StartupPath + "\\" + "Logo", ref strLOGO_Path);
+            objImage = jalmeBex.Pub.Utility.clsCommon.m_mthGetLogo(Application.StartupPath + "\\" + "Logo", ref strLOGO_Path);
 
             //信息
             m_objBultraSoundVo = new clsBultraSoundVO();

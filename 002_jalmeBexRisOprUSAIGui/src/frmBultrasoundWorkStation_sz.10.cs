@@ -20,6 +20,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
     public partial class frmBultrasoundWorkStation_sz : jalmeBex.Base.Gui.frmMDI_Child_Base
     {
         #region Checkbox 处理
+        /// <summary>Whether the filter check boxes are read from or written to the database.</summary>
+        internal enum ProcessingType { ProcRead, ProcWrite }
         /// <summary>保存/读取 checkbox 状态</summary>
         private void m_mthCheckboxStatusProcessing(ProcessingType p_enumProcType) 
         {

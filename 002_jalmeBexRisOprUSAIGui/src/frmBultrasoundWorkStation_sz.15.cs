@@ -761,7 +761,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             // Manual paging stops the automatic display before redrawing.
             _stopAutoShow = true;
-            List<AIclsRISImageInfo> lstBuModel = objController.m_lstImage;
+            List<AIclsRISImageInfo> lstBuModel = ((clsCtlBultrasoundWorkStation_AI)objController).m_lstImage;
             _pageIdx = (int)nud_PageIndex.Value;
             DisplayThumbnail(lstBuModel, _pageIdx);
         }
@@ -808,7 +808,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             this.ckb_leftBreast.Enabled = false;
             bShowLeftBreast = ckb_leftBreast.Checked;
             _stopAutoShow = true;
-            List<AIclsRISImageInfo> lstBuModel = objController.m_lstImage;
+            List<AIclsRISImageInfo> lstBuModel = ((clsCtlBultrasoundWorkStation_AI)objController).m_lstImage;
             // Changing the side filter always goes back to the first page.
             _pageIdx = 0;
             DisplayThumbnail(lstBuModel, _pageIdx);
@@ -828,7 +828,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             this.ckb_rightBreast.Enabled = false;
             bShowRightBreast = ckb_rightBreast.Checked;
             _stopAutoShow = true;
-            List<AIclsRISImageInfo> lstBuModel = objController.m_lstImage;
+            List<AIclsRISImageInfo> lstBuModel = ((clsCtlBultrasoundWorkStation_AI)objController).m_lstImage;
             _pageIdx = 0;
             DisplayThumbnail(lstBuModel, _pageIdx);
             ckb_rightBreast.Enabled = true;

@@ -37,7 +37,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     }
                     else
                     {
-                        bitmap = ((clsCtlBultrasoundWorkStation_AI)objController).m_objGetThumbnailImage(filePath);
+                        bitmap = (Bitmap)((clsCtlBultrasoundWorkStation_AI)objController).m_objGetThumbnailImage(filePath);
                         // When the thumbnail is not ready yet, a loading picture is shown. A later
                         // refresh replaces it.
                         if (bitmap == null) bitmap = Resources.loading_img;
@@ -99,7 +99,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             }
                             else
                             {
-                                bitmap = ((clsCtlBultrasoundWorkStation_AI)objController).m_objGetThumbnailImage(filePath);
+                                bitmap = (Bitmap)((clsCtlBultrasoundWorkStation_AI)objController).m_objGetThumbnailImage(filePath);
                                 if (bitmap == null) bitmap = Resources.loading_img;
                             }
                             pictureBox.Image = bitmap;

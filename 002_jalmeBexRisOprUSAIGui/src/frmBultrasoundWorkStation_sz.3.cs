@@ -826,7 +826,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             if (cur.Tag != null)
             {
                 string imageID = cur.Tag.ToString();
-                ((clsCtlBultrasoundWorkStation_AI)objController).m_mthDeleteImage(Convert.ToInt32(imageID));
+                ((clsCtlBultrasoundWorkStation_AI)objController).m_mthDeleteImage(imageID);
             }
         }
 

@@ -606,7 +606,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         // strBirth and intGender are filled by the checker. intGender is then used
                         // directly as the sex combo index, so the combo order must match the
                         // values the checker returns.
-                        bool Idcard = clsCommon.m_blnIdentityCardChecking(_txtICard, ref  strBirth, ref intGender);
+                        bool Idcard = jalmeBex.Pub.Utility.clsCommon.m_blnIdentityCardChecking(_txtICard, ref  strBirth, ref intGender);
                         if (Idcard == false)
                         {
                             m_mthSetTips(m_txtIDCard, "身份证号输入不正确，请重新输入。");

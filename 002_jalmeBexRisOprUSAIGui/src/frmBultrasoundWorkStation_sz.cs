@@ -152,7 +152,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         public int m_intCurrentPageItems = 0;
         public clsImageThreadPool m_objThreadPool = null;
         public clsImageFileManager m_objManager = null;
-        public frmTrackRecord m_objFrmTR = null;
+        public frmTrackRecord_en m_objFrmTR = null;
         public int PositiveStatus = 0;
         private Dictionary<string, string> LesionsInformationDictionary = new Dictionary<string, string>();
         private bool blnPrinting = false;
@@ -216,6 +216,26 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         public bool bShowLeftBreast = true;
         public bool bShowRightBreast = true;
         private System.ComponentModel.IContainer components = null;
+        private UtilityLibrary.WinControls.OutlookBarBand obbApplyList;
+        private UtilityLibrary.WinControls.OutlookBarBand obbRegisterList;
+        private UtilityLibrary.WinControls.OutlookBarBand obbFinishList;
+        private ContextMenu contextMenuStrip2;
+        internal frmBultraSoundSetting_AI m_objForm = null;
+        private frmQueryApplyList_AI m_objAppliyListQuery = null;
+        internal jalmeBex.Pub.Template.Gui.clsTemplateClient m_objTemplate = null;
+        private IDisposable objFootSwitch = null;
+        internal string m_strParamAI43 = "";
+        internal string m_strDefalutPatholoyDiagnoses = "";
+        private int _usingResource = 0;
+        internal Stack<jalmeBex.Ris.Opr.US_AI.Gui.Controller.ImageWorstLesion> LeftBIRADSImagePathStack = null;
+        internal Stack<jalmeBex.Ris.Opr.US_AI.Gui.Controller.ImageWorstLesion> RightBIRADSImagePathStack = null;
+        internal Stack<jalmeBex.Ris.Opr.US_AI.Gui.Controller.ImageWorstLesion> OldBIRADSImagePathStack = null;
+        /// <summary>The side new captures belong to; the toggle switch starts on the left.</summary>
+        internal bool IsLeftBreast { get; set; } = true;
+        /// <summary>Whether the image boxes detect the video card; OpenVINO forces it on.</summary>
+        public bool VideoCardDetection { get { return m_blnVideoCardDetection; } set { m_blnVideoCardDetection = value; } }
+        /// <summary>Whether a checked part takes BI-RADS grading, so that its grades are saved.</summary>
+        public bool BI_RADS_Visible { get { return m_blnBI_RADS; } set { m_blnBI_RADS = value; } }
 
         /// <summary>
         /// The settings form is created, linked to this form and kept hidden until needed.
@@ -605,7 +625,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 m_objThreadPool = null;
             }
             m_objThreadPool = new clsImageThreadPool();
-            m_objThreadPool.UserControlGarrotraUploadProgressMsg += new clsImageThreadPool.GarrotraUploadProgressMessageHandler(this.m_mthThreadGarrotraUploadProgressMsg);
+            m_objThreadPool.UserControlSyyUploadProgressMsg += new clsImageThreadPool.SyyUploadProgressMessageHandler(this.m_mthThreadSyyUploadProgressMsg);
 
             string OKImageIP = "";
             OKImageIP = jalmeBex.Base.Global.Info.clsGlobalParameterSettingTool.s_strGetSysParameterValue("9500", jalmeBex.Base.Global.Info.clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);

@@ -119,3 +119,141 @@ create table t_bse_ris_videocard (
 );
 
 alter table t_bse_deptdesc add column code_vchr varchar(20);
+
+-- issue 7
+-- The workstation's patients and their cards (the first commit's SQL reads t_bse_patientcard).
+create table t_bse_patient (
+    patientid_chr      varchar(20) primary key,
+    hospitalid_chr     varchar(20) not null references t_bse_hospital,
+    name_vchr          varchar(50) not null,
+    sex_chr            varchar(10),
+    birth_dat          timestamp,
+    idcard_chr         varchar(20),
+    telephone_vchr     varchar(20),
+    address_vchr       varchar(200),
+    inpatientid_chr    varchar(20)
+);
+
+create table t_bse_patientcard (
+    patientcardid_chr  varchar(20) primary key,
+    patientid_chr      varchar(20) not null references t_bse_patient
+);
+
+-- Examination requests (申请单); status_int 0 waiting, 1 registered, 2 returned; sysfrom_int
+-- 1 out-patient, 2 in-patient, 3 health check.
+create table ar_common_apply (
+    applyid            varchar(30) primary key,
+    hospitalid_chr     varchar(20) not null references t_bse_hospital,
+    typeid_chr         varchar(20) not null,
+    cardno             varchar(20),
+    name_vchr          varchar(50),
+    sex_vchr           varchar(10),
+    age_vchr           varchar(20),
+    bihno_vchr         varchar(20),
+    tel_vchr           varchar(20),
+    address_vchr       varchar(200),
+    diagnosepart_vchr  varchar(200),
+    pepatientid_vchr   varchar(20),
+    sysfrom_int        integer not null default 1,
+    status_int         integer not null default 0,
+    applydate_dat      timestamp not null default localtimestamp(0)
+);
+
+-- Ultrasound reports: status_int 0 registered, 1 committed, 2 audited.
+create sequence seq_ris_usreport;
+create table t_ris_usreport (
+    reportid_chr            varchar(30) primary key,
+    hospitalid_chr          varchar(20) not null references t_bse_hospital,
+    otherid_vchr            varchar(30) not null,             -- ultrasound ID (超声号)
+    status_int              integer not null default 0,
+    patientid_chr           varchar(20),
+    patientcardid_chr       varchar(20),
+    inpatientid_chr         varchar(20),
+    patientname_vchr        varchar(50),
+    sex_vchr                varchar(10),
+    age_vchr                varchar(20),
+    birth_dat               timestamp,
+    idcard_chr              varchar(20),
+    telephone_vchr          varchar(20),
+    address_vchr            varchar(200),
+    bedno_vchr              varchar(20),
+    inhospitalnumber_vchr   varchar(20),
+    deptid_chr              varchar(20),
+    depname_vchr            varchar(50),
+    area_vchr               varchar(50),
+    sourcetype_vchr         varchar(20),
+    applyid_vchr            varchar(30),
+    applypurpose_vchr       varchar(200),
+    applydoctor_vchr        varchar(50),
+    applydoctorid_chr       varchar(20),
+    reportdoctor_vchr       varchar(50),
+    reportdoctorid_chr      varchar(20),
+    checkpart_vchr          varchar(200),
+    checkroom_vchr          varchar(50),
+    chargedetail_vchr       varchar(200),
+    clinicaldiano_vchr      varchar(500),
+    previoushistory_vchr    varchar(500),
+    operationfindings_vchr  varchar(500),
+    ultrasoundfindings_vchr text,
+    ultrasoundprompts_vchr  text,
+    remark_vchr             varchar(500),
+    heartnumber_int         integer,
+    heartsetting_int        integer,
+    positivenumber_int      integer,
+    execdeptid_chr          varchar(20),
+    applydate_dat           timestamp,
+    checkdate_dat           timestamp,
+    reportdate_dat          timestamp,
+    auditempno_chr          varchar(20),
+    auditempname_chr        varchar(50),
+    retrialreason_vchr      varchar(500)
+);
+
+-- The form records behind a report (the first commit's SQL reads these): the report's
+-- submission, and its ultrasound ID as the content of m_txtBultraSoundID.
+create table ar_apply_report (
+    recordid           varchar(30) primary key,
+    formclsname        varchar(100),
+    patientid          varchar(20),
+    ceateddate         timestamp not null default localtimestamp(0),
+    submitdate         timestamp,
+    sendstatus         integer not null default 0
+);
+
+create table ar_content (
+    recordid           varchar(30) not null,
+    controlid          varchar(50) not null,
+    ctl_content        varchar(500),
+    ctl_content_xml    text,
+    primary key (recordid, controlid)
+);
+
+-- Report templates: sets (an employee's, a department's, or everyone's when both are empty)
+-- and the text each puts into a report box.
+create table t_ris_templateset (
+    set_id             varchar(20) primary key,
+    hospitalid_chr     varchar(20) not null references t_bse_hospital,
+    set_name           varchar(100) not null,
+    keyword            varchar(200),
+    empid_chr          varchar(20),
+    deptid_chr         varchar(20)
+);
+
+create table t_ris_template (
+    set_id             varchar(20) not null references t_ris_templateset,
+    controlid_vchr     varchar(50) not null,
+    content_vchr       text,
+    primary key (set_id, controlid_vchr)
+);
+
+-- Who analysed or operated on a report, from which machine.
+create table t_ris_operationrecord (
+    hospitalid_chr     varchar(20) not null,
+    reportid_chr       varchar(30) not null,
+    empno_chr          varchar(20),
+    empname_vchr       varchar(50),
+    motherboardid_vchr varchar(100),
+    pcname_vchr        varchar(100),
+    equipment_vchr     varchar(100),
+    recorddate_dat     timestamp not null default localtimestamp(0)
+);

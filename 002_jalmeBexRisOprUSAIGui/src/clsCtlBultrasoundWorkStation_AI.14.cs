@@ -200,30 +200,18 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         #region 显卡、编号
         /// <summary>
-        /// Reads the machine's video cards and turns card detection on when one of them is a
-        /// card the database lists.
+        /// Reads the machine's graphics cards (WMI); card detection is on when one is found.
         /// </summary>
         public void m_mthCheckViedoCard()
         {
             try
             {
-                m_objViewer.VideoCardDetection = false;
                 m_objViewer.m_lstVideoCard = BSCommonTool.GetCurrentVideoCard();
-                DataTable dtbCard = null;
-                m_objMainDomain.m_lngGetVideoCardData(out dtbCard);
-                if (m_objViewer.m_lstVideoCard == null || dtbCard == null) return;
-                foreach (clsVideoCardInfo objCard in m_objViewer.m_lstVideoCard)
-                {
-                    foreach (DataRow drow in dtbCard.Rows)
-                    {
-                        string strName = drow[0].ToString().Trim();
-                        if (strName != "" && objCard.m_strVideoCardName != null && objCard.m_strVideoCardName.Contains(strName))
-                            m_objViewer.VideoCardDetection = true;
-                    }
-                }
+                m_objViewer.VideoCardDetection = m_objViewer.m_lstVideoCard != null && m_objViewer.m_lstVideoCard.Count > 0;
             }
             catch (Exception ex)
             {
+                m_objViewer.VideoCardDetection = false;
                 new clsLogText().LogError(ex);
             }
         }

@@ -15,6 +15,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
     /// </summary>
     public class clsBultrasoundWorkStationQuerySvc : Inf_clsBultrasoundWorkStationQuerySvc
     {
+        /// <summary>A patient with a card of theirs, as clsPatientInfo_Value reads it (see clsRowMapper).</summary>
+        private const string s_strPatientSql = "select a.patientid_chr, b.patientcardid_chr, a.name_vchr, a.sex_chr, a.birth_dat, a.idcard_chr, a.telephone_vchr, a.address_vchr, a.inpatientid_chr from t_bse_patient a left join t_bse_patientcard b on b.patientid_chr = a.patientid_chr";
+
         public long m_lngGetReportTitleList(string p_strSqlCase,List<object> p_lstParam,string p_strHospitalID,out List<clsUltraSoundReport> p_lstReport)
         {
             throw new NotImplementedException();
@@ -27,22 +30,41 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetPatientInfo(string p_strPatientCard,string p_strHospitalID,out clsPatientInfo_Value p_objPatient)
         {
-            throw new NotImplementedException();
+            return m_lngGetPatientInfo(null, p_strPatientCard, out p_objPatient, p_strHospitalID);
         }
 
         public long m_lngGetPatientByCardID(string p_strCardID, enmHospital p_objHospital,string p_strHospitalID ,out clsPatientInfo_Value p_objPatient)
         {
-            throw new NotImplementedException();
+            return m_lngGetPatientInfo(null, p_strCardID, out p_objPatient, p_strHospitalID);
         }
 
         public long m_lngGetPatientByInPatID(string p_strInPatientID, enmHospital p_enmHospital, string p_strHospitalID, out clsPatientInfo_Value p_objPatient)
         {
-            throw new NotImplementedException();
+            p_objPatient = null;
+            try
+            {
+                DataTable dtb = clsDbHelper.Query(s_strPatientSql + " where a.hospitalid_chr = ? and a.inpatientid_chr = ? limit 1", p_strHospitalID, p_strInPatientID);
+                if (dtb.Rows.Count > 0) p_objPatient = clsRowMapper.m_objToVO<clsPatientInfo_Value>(dtb.Rows[0]);
+                return dtb.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetDataByParmArr(string strSQL, ref DataTable m_dtRecords, object[] m_objArr,bool m_blnSetOtherDSN)
         {
-            throw new NotImplementedException();
+            try
+            {
+                m_dtRecords = clsDbHelper.Query(strSQL, m_objArr);
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                m_dtRecords = new DataTable();
+                return m_lngLogError(objEx);
+            }
         }
 
         public string m_strRecordIDByBultraNo(string m_strBultraID,string p_strHospitalID)
@@ -57,7 +79,18 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetTemplateArr(string strTemplateSetID,string p_strHospitalID ,out clsTemplate[] arrTemplate)
         {
-            throw new NotImplementedException();
+            arrTemplate = null;
+            try
+            {
+                DataTable dtb = clsDbHelper.Query("select t.controlid_vchr, t.content_vchr from t_ris_template t join t_ris_templateset s on s.set_id = t.set_id where t.set_id = ? and s.hospitalid_chr = ? order by t.controlid_vchr", strTemplateSetID, p_strHospitalID);
+                arrTemplate = new clsTemplate[dtb.Rows.Count];
+                for (int i = 0; i < dtb.Rows.Count; i++) arrTemplate[i] = clsRowMapper.m_objToVO<clsTemplate>(dtb.Rows[i]);
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_mthGetCommonTemplateInfo(string m_strEmpID,string m_strDeptID,out DataTable m_objTableA,out DataTable m_objTableB,string p_strHospitalID)
@@ -67,7 +100,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_mthGetCommonTemplateInfo_SZ(string m_strEmpID, string m_strDeptID, out DataTable m_objTableA, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            m_objTableA = null;
+            try
+            {
+                m_objTableA = clsDbHelper.Query("select set_id as \"SET_ID\", set_name as \"SET_NAME\", keyword as \"KEYWORD\" from t_ris_templateset where hospitalid_chr = ? and (empid_chr = ? or deptid_chr = ? or (coalesce(empid_chr, '') = '' and coalesce(deptid_chr, '') = '')) order by set_id", p_strHospitalID, m_strEmpID, m_strDeptID);
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public void m_mthGetApplyDetail(ref DataTable dtRecords, string p_strApplyID, string p_strHospitalID)
@@ -92,17 +134,46 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetReport(string p_strReportID, string p_strHospitalID, out clsUltraSoundReport p_objReport)
         {
-            throw new NotImplementedException();
+            p_objReport = null;
+            try
+            {
+                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where reportid_chr = ? and hospitalid_chr = ?", p_strReportID, p_strHospitalID);
+                if (dtb.Rows.Count > 0) p_objReport = clsRowMapper.m_objToVO<clsUltraSoundReport>(dtb.Rows[0]);
+                return dtb.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetReport(string p_strReportID, string p_strHospitalID, out DataTable p_dtbResult)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query("select r.*, r.reportdoctor_vchr as operate_empname from t_ris_usreport r where r.reportid_chr = ? and r.hospitalid_chr = ?", p_strReportID, p_strHospitalID);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngJudgeModifyBultraReport(IPrincipal m_objPrincipal, string m_strEmp, string m_strRoleName, string p_strHospitalID, out bool m_blnHasRole)
         {
-            throw new NotImplementedException();
+            m_blnHasRole = false;
+            try
+            {
+                object obj = clsDbHelper.Scalar("select count(*) from t_sys_emprole er join t_sys_role r on r.roleid_chr = er.roleid_chr join t_bse_employee e on e.empid_chr = er.empid_chr where er.empid_chr = ? and r.name_vchr = ? and e.hospitalid_chr = ?", m_strEmp, m_strRoleName, p_strHospitalID);
+                m_blnHasRole = Convert.ToInt32(obj) > 0;
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public string m_strGetColValue(long p_lngRecordID, string p_strColName, string p_strHospitalID)
@@ -153,12 +224,43 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetBultraSoundID(string p_strHospitalID, out string m_strBultraSoundID)
         {
-            throw new NotImplementedException();
+            m_strBultraSoundID = "";
+            try
+            {
+                // US + the day + a four-digit number counted per day, e.g. US202612140001.
+                string strPrefix = "US" + DateTime.Now.ToString("yyyyMMdd");
+                object obj = clsDbHelper.Scalar("select max(otherid_vchr) from t_ris_usreport where hospitalid_chr = ? and otherid_vchr like ?", p_strHospitalID, strPrefix + "%");
+                int intLast = 0;
+                if (obj != null) int.TryParse(obj.ToString().Substring(strPrefix.Length), out intLast);
+                m_strBultraSoundID = strPrefix + (intLast + 1).ToString("0000");
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_mthGetBultraSoundApplyList(IPrincipal p_objPrincipal, string m_strTypeID, out string m_strUnPay, out string m_strReturn, string m_strDate, string p_strHospitalID, out List<clsBultraSoundApplyVO> p_objValues)
         {
-            throw new NotImplementedException();
+            // Waiting and returned requests of the given check types made up to the given day.
+            m_strUnPay = "";
+            m_strReturn = "";
+            p_objValues = new List<clsBultraSoundApplyVO>();
+            try
+            {
+                DateTime dtmDate;
+                if (!DateTime.TryParse(m_strDate, out dtmDate)) dtmDate = DateTime.Now;
+                string[] strTypes = (m_strTypeID ?? "").Split(',');
+                for (int i = 0; i < strTypes.Length; i++) strTypes[i] = strTypes[i].Trim();
+                DataTable dtb = clsDbHelper.Query("select * from ar_common_apply where hospitalid_chr = ? and typeid_chr = any(?) and status_int in (0, 2) and applydate_dat < ? order by applydate_dat", p_strHospitalID, strTypes, dtmDate.Date.AddDays(1));
+                foreach (DataRow drow in dtb.Rows) p_objValues.Add(clsRowMapper.m_objToVO<clsBultraSoundApplyVO>(drow));
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_mthGetBultraSoundApplyList(IPrincipal p_objPrincipal, string m_strTypeID, string m_strFilter, string m_strBeginDate, string m_strEndDate, string p_strHospitalID, out List<clsBultraSoundApplyVO> p_objValues)
@@ -218,7 +320,20 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetPatientInfo(string p_strPatientID, string p_strPatientCardID, out clsPatientInfo_Value p_objPatient, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // By card, or by patient ID when no card is given.
+            p_objPatient = null;
+            try
+            {
+                DataTable dtb = string.IsNullOrWhiteSpace(p_strPatientCardID)
+                    ? clsDbHelper.Query(s_strPatientSql + " where a.hospitalid_chr = ? and a.patientid_chr = ? limit 1", p_strHospitalID, p_strPatientID)
+                    : clsDbHelper.Query(s_strPatientSql + " where a.hospitalid_chr = ? and b.patientcardid_chr = ?", p_strHospitalID, p_strPatientCardID.Trim());
+                if (dtb.Rows.Count > 0) p_objPatient = clsRowMapper.m_objToVO<clsPatientInfo_Value>(dtb.Rows[0]);
+                return dtb.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetBultraSoundWorkStationDefaultInfo(string p_strEmpID, out DataTable p_dtbResult, string p_strHospitalID)
@@ -296,12 +411,36 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetReportList(int p_intStatus, int p_intDays, out List<clsUltraSoundReport> p_lstReport, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // Status 0: the registered reports; 1: the committed and audited ones; both of the
+            // last p_intDays days.
+            p_lstReport = new List<clsUltraSoundReport>();
+            try
+            {
+                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where hospitalid_chr = ? and (case when ? = 0 then status_int = 0 else status_int >= 1 end) and coalesce(reportdate_dat, applydate_dat) >= ? order by reportdate_dat", p_strHospitalID, p_intStatus, DateTime.Now.Date.AddDays(-p_intDays));
+                foreach (DataRow drow in dtb.Rows) p_lstReport.Add(clsRowMapper.m_objToVO<clsUltraSoundReport>(drow));
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetReportList(int p_intStatus, string p_strPatientCard, string p_strPatientName, string p_strInPatientID, DateTime p_datBegin, DateTime p_datEnd, out List<clsUltraSoundReport> p_lstReport, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // As above, between two days, narrowed by whichever of card, name and in-patient ID are given.
+            p_lstReport = new List<clsUltraSoundReport>();
+            try
+            {
+                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where hospitalid_chr = ? and (case when ? = 0 then status_int = 0 else status_int >= 1 end) and reportdate_dat between ? and ? and (? = '' or patientcardid_chr = ?) and (? = '' or patientname_vchr like ?) and (? = '' or inpatientid_chr = ?) order by reportdate_dat",
+                    p_strHospitalID, p_intStatus, p_datBegin, p_datEnd, p_strPatientCard ?? "", p_strPatientCard ?? "", p_strPatientName ?? "", "%" + p_strPatientName + "%", p_strInPatientID ?? "", p_strInPatientID ?? "");
+                foreach (DataRow drow in dtb.Rows) p_lstReport.Add(clsRowMapper.m_objToVO<clsUltraSoundReport>(drow));
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetDeptData(out DataTable p_dtbResult, string p_strHospitalID)
@@ -330,7 +469,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetDoctorDataByDeptID(string p_strDeptID, bool p_blnHasPrescriptionRight, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query("select e.empid_chr, e.lastname_vchr, e.empno_chr from t_bse_employee e join t_bse_deptemp d on d.empid_chr = e.empid_chr where d.deptid_chr = ? and e.hospitalid_chr = ? and e.status_int = 1 order by e.empno_chr", p_strDeptID, p_strHospitalID);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetDefaultEmpData(string p_strCriteria, out DataTable p_dtbResult, string p_strHospitalID)
@@ -377,7 +525,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetRetrialReasonByReportID(string p_strReportID, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query("select retrialreason_vchr from t_ris_usreport where reportid_chr = ? and hospitalid_chr = ?", p_strReportID, p_strHospitalID);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetAIParams4Wechat(string p_strHospitalID, out List<string> p_lstAIParams)
@@ -387,7 +544,18 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetParentHospitalName(out string p_strParentHospitalName, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // No hospital here has a parent: the name is the hospital's own.
+            p_strParentHospitalName = "";
+            try
+            {
+                object obj = clsDbHelper.Scalar("select hospital_name_chr from t_bse_hospital where hospitalid_chr = ?", p_strHospitalID);
+                p_strParentHospitalName = obj == null ? "" : obj.ToString();
+                return obj == null ? 0 : 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Security.Principal;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.ValueObject;
@@ -15,6 +16,15 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
     /// </summary>
     public class clsBultrasoundWorkStationSvc : Inf_clsBultrasoundWorkStationSvc
     {
+        /// <summary>The report's columns that a save writes from clsUltraSoundReport (see clsRowMapper).</summary>
+        private static readonly string[] s_strReportColumns = {
+            "otherid_vchr", "status_int", "patientid_chr", "patientcardid_chr", "inpatientid_chr", "patientname_vchr", "sex_vchr", "age_vchr",
+            "birth_dat", "idcard_chr", "telephone_vchr", "address_vchr", "bedno_vchr", "inhospitalnumber_vchr", "deptid_chr", "depname_vchr",
+            "area_vchr", "sourcetype_vchr", "applyid_vchr", "applypurpose_vchr", "applydoctor_vchr", "applydoctorid_chr", "reportdoctor_vchr",
+            "reportdoctorid_chr", "checkpart_vchr", "checkroom_vchr", "chargedetail_vchr", "clinicaldiano_vchr", "previoushistory_vchr",
+            "operationfindings_vchr", "ultrasoundfindings_vchr", "ultrasoundprompts_vchr", "remark_vchr", "heartnumber_int", "heartsetting_int",
+            "positivenumber_int", "execdeptid_chr", "applydate_dat", "checkdate_dat", "reportdate_dat" };
+
         public long m_lngSaveImage(string p_strPathologyID,string p_strImageID, byte[] p_bteImageArr, int p_intWidth, int p_intHeight, string p_strHospitalID)
         {
             throw new NotImplementedException();
@@ -27,27 +37,77 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngAddNew(clsUltraSoundReport p_objReport, out string p_strReportID)
         {
-            throw new NotImplementedException();
+            return m_lngAddNew(p_objReport, out p_strReportID, true);
         }
 
         public long m_lngAddNew(clsUltraSoundReport p_objReport, out string p_strReportID, bool blnRegister)
         {
-            throw new NotImplementedException();
+            // A new report under a new report ID, its form record with the ultrasound ID, and its
+            // request (if any) taken off the request list. blnRegister asks for no further check.
+            p_strReportID = "";
+            try
+            {
+                string strReportID = DateTime.Now.ToString("yyyyMMdd") + Convert.ToInt64(clsDbHelper.Scalar("select nextval('seq_ris_usreport')")).ToString("000000");
+                object[] objValues = clsRowMapper.m_objValues(p_objReport, s_strReportColumns);
+                List<object> lstArgs = new List<object> { strReportID, p_objReport.m_strHospitalID };
+                lstArgs.AddRange(objValues);
+                clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, " + string.Join(", ", s_strReportColumns) + ") values (?, ?" + string.Concat(Enumerable.Repeat(", ?", s_strReportColumns.Length)) + ")", lstArgs.ToArray());
+                clsDbHelper.Execute("update t_ris_usreport set status_int = coalesce(status_int, 0), reportdate_dat = coalesce(reportdate_dat, localtimestamp(0)) where reportid_chr = ?", strReportID);
+                clsDbHelper.Execute("insert into ar_apply_report (recordid, formclsname, patientid) values (?, 'frmBultrasoundWorkStation', ?)", strReportID, p_objReport.m_strPatientID);
+                clsDbHelper.Execute("insert into ar_content (recordid, controlid, ctl_content) values (?, 'm_txtBultraSoundID', ?)", strReportID, p_objReport.m_strOtherID);
+                clsDbHelper.Execute("update ar_common_apply set status_int = 1 where applyid = (select applyid_vchr from t_ris_usreport where reportid_chr = ?)", strReportID);
+                p_strReportID = strReportID;
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngCommit(string p_strReportID, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                int intRows = clsDbHelper.Execute("update t_ris_usreport set status_int = 1 where reportid_chr = ? and hospitalid_chr = ?", p_strReportID, p_strHospitalID);
+                clsDbHelper.Execute("update ar_apply_report set sendstatus = 1, submitdate = localtimestamp(0) where recordid = ?", p_strReportID);
+                return intRows;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngDelete(string p_strReportID, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                int intRows = clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = ? and hospitalid_chr = ?", p_strReportID, p_strHospitalID);
+                clsDbHelper.Execute("delete from ar_content where recordid = ?", p_strReportID);
+                clsDbHelper.Execute("delete from ar_apply_report where recordid = ?", p_strReportID);
+                return intRows;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngModify(clsUltraSoundReport p_objReport)
         {
-            throw new NotImplementedException();
+            try
+            {
+                object[] objValues = clsRowMapper.m_objValues(p_objReport, s_strReportColumns);
+                List<object> lstArgs = new List<object>(objValues) { p_objReport.m_strReportID, p_objReport.m_strHospitalID };
+                int intRows = clsDbHelper.Execute("update t_ris_usreport set " + string.Join(", ", s_strReportColumns.Select(s => s + " = ?")) + " where reportid_chr = ? and hospitalid_chr = ?", lstArgs.ToArray());
+                clsDbHelper.Execute("update ar_content set ctl_content = ? where recordid = ? and controlid = 'm_txtBultraSoundID'", p_objReport.m_strOtherID, p_objReport.m_strReportID);
+                return intRows;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_mthUpdateOrderNo(string m_strEmployeeID, string m_strFormName,List<string> m_objList,string p_strHospitalID)
@@ -72,7 +132,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngAuditBSReport(string p_strReportID, string p_strEmpNo, string p_strEmpName, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                return clsDbHelper.Execute("update t_ris_usreport set status_int = 2, auditempno_chr = ?, auditempname_chr = ? where reportid_chr = ? and hospitalid_chr = ?", p_strEmpNo, p_strEmpName, p_strReportID, p_strHospitalID);
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngSaveBultraSoundWorkStationDefaultInfo(clsRis_DefaultItemVO p_objDefaultVO, string p_strHospitalID)
@@ -155,17 +222,41 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngRecordOperator(string p_strHospitalID, string p_strReportID, string p_strEmpNo, string p_strEmpName)
         {
-            throw new NotImplementedException();
+            try
+            {
+                return clsDbHelper.Execute("insert into t_ris_operationrecord (hospitalid_chr, reportid_chr, empno_chr, empname_vchr) values (?, ?, ?, ?)", p_strHospitalID, p_strReportID, p_strEmpNo, p_strEmpName);
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngRecordTrackingInfo(string p_strHospitalID, string p_strReportID, string p_strEmpNo, string p_strEmpName, string strMotherBoardID, string strPCName, clsAIEquipmentInfo equipment)
         {
-            throw new NotImplementedException();
+            try
+            {
+                string strEquipment = equipment == null ? null : Convert.ToString(equipment.GetType().GetField("m_strEqName") != null ? equipment.GetType().GetField("m_strEqName").GetValue(equipment) : null);
+                return clsDbHelper.Execute("insert into t_ris_operationrecord (hospitalid_chr, reportid_chr, empno_chr, empname_vchr, motherboardid_vchr, pcname_vchr, equipment_vchr) values (?, ?, ?, ?, ?, ?, ?)", p_strHospitalID, p_strReportID, p_strEmpNo, p_strEmpName, strMotherBoardID, strPCName, strEquipment);
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngUpdatePatientPhone(string p_strHospitalID, string p_strPatientID, string p_strNewPhone)
         {
-            throw new NotImplementedException();
+            try
+            {
+                int intRows = clsDbHelper.Execute("update t_bse_patient set telephone_vchr = ? where patientid_chr = ? and hospitalid_chr = ?", p_strNewPhone, p_strPatientID, p_strHospitalID);
+                clsDbHelper.Execute("update t_ris_usreport set telephone_vchr = ? where patientid_chr = ? and hospitalid_chr = ?", p_strNewPhone, p_strPatientID, p_strHospitalID);
+                return intRows;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         /// <summary>

@@ -8,23 +8,12 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
-using EMREditorModule;
 using jalmeBex;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.Gui;
-using jalmeBex.Emr.EditorModule;
-using jalmeBex.Order.ValueObject;
 using jalmeBex.Pub.Utility;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Control;
-using jalmeBex.Ris.Opd.Register.Gui;
-using jalmeBex.Ris.Opr.BI_RADS.Gui;
-using jalmeBex.Ris.Opr.US_AI.Gui.BodyMarker;
-using jalmeBex.Ris.Printer;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Ris.ValueObject.Common;
-using jalmeBex.Ris.Workstation.Gui;
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {
     public partial class clsCtlBultrasoundWorkStation_AI : clsController_Base

@@ -9,7 +9,6 @@ using jalmeBex.Base.Gui;
 using jalmeBex.Base.Control;
 using jalmeBex.Base.Global.Info;
 
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 

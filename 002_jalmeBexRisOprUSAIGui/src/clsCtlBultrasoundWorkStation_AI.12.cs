@@ -1,5 +1,4 @@
 using jalmeBex.Base.Gui;
-using jalmeBex.Base.Gui.Domain;
 using System;
 using System.Collections;
 using System.Data;

@@ -5,7 +5,6 @@ using jalmeBex.Pub.FileProcessingLib;
 using System.Windows.Forms;
 using jalmeBex.Ris.ValueObject;
 using System.Drawing;
-using jalmeBex.Ris.Control;
 using jalmeBex.Base.ObjectGenerator;
 using jalmeBex.Base.Gui;
 using System.Xml;
@@ -15,9 +14,7 @@ using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Pub.Utility;
 using System.Diagnostics;
 using System.Management;
-using jalmeBex.Base.Gui.Controls;
 
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.Global.Info;
 using System.ServiceModel;

@@ -4,21 +4,14 @@ using System.Xml.XPath;
 
 using jalmeBex;
 
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Ris.Control.Gui;
-using jalmeBex.Ris.Control.Gui.Forms;
 using jalmeBex.Base.Control;
 using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Base.Global.Info;
-using jalmeBex.Ris.Pacs.Control.Gui;
 using jalmeBex.Base.Global.Data;
-using jalmeBex.Ris.Emr.Gui.clsCtlEmrEditorModule;
+using jalmeBex.Base.ValueObject;
 using jalmeBex.Base.Gui;
-using jalmeBex.Pub.Gui;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Base.Common.Gui;
-using lyt = jalmeBex.Base.Control.clsLayoutManager;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {

@@ -6,19 +6,14 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using jalmeBex.PacsControl.Dicom.Gui;
 using jalmeBex.Base.Gui;
-using jalmeBex.Base.Gui.Com;
-using jalmeBex.Base.Gui.Helper;
 using jalmeBex.Base.Control;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Pub.Utility;
 using jalmeBex.Base.Global.Data;
-using OrderUserInfo = jalmeBex.Ris.ValueObject.clsOrderUserInfoVO;
-using EmrVO = jalmeBex.Base.ValueObject.clsCommonBasSPRVO;
+using jalmeBex.Base.ValueObject;
 using System.Net;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui

@@ -7,7 +7,6 @@ using jalmeBex.Ris.ValueObject;
 using jalmeBex.Pub.Utility;
 using System.Data;
 using jalmeBex.Base.Global.Info;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Pub;
 using UtilityLibrary;
 using System.Drawing;
@@ -15,7 +14,6 @@ using jalmeBex.Ris.Base.Utility_AI.Gui;
 using System.IO;
 using System.Linq;
 
-using AxDCM_VIEWERLib;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {

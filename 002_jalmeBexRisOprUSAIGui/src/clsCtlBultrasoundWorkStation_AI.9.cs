@@ -13,7 +13,6 @@ using jalmeBex.Base.Global.Data;
 
 using jalmeBex.Pub.Utility;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Control;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {

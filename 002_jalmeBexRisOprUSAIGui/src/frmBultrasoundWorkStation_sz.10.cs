@@ -10,7 +10,6 @@ using jalmeBex.Pub.Utility;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui.Controller;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Base.Global.Data;
 namespace jalmeBex.Ris.Opr.US_AI.Gui 
 {

@@ -5,33 +5,22 @@ using jalmeBex.Base.Control;
 using jalmeBex.Base.Gui;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.ValueObject;
-using jalmeBex.Ris.Control;
 using jalmeBex.Ris.ValueObject;
-using Icon;
-using IconInterface;
-using VS.ToolTipWrapper;
-using jalmeBex.PrePostUtility;
-using jalmeBex.Ris.Opr.US.Gui;
-using jalmeBex.Global;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Ris.Base.Utility;
 using jalmeBex.Ris.Print.Gui;
 using System.IO.MemoryMappedFiles;
-using ImageProcessClientWrapper;
-using jalmeBex.PrePostUtility.ValueObject;
 using Microsoft.CSharp;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Linq;
 using System.Management;
 using jalmeBex.Ris.Opr.US_AI.Gui.Controller;
-using DCMCheck;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing.Imaging;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Pub.FileProcessingLib;
-using jalmeBex.Ris.Control.RemotingImage;
 
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui

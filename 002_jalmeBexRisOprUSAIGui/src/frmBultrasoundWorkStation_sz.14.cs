@@ -13,11 +13,9 @@ using jalmeBex.Base.Gui;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Pub.Utility;
 
-using jalmeBex.Ris.Base.Common.ValueObject;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui.Controller;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Ris.ValueObject.RegisterEmr;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {

@@ -5,25 +5,13 @@ using System.Drawing;
 using jalmeBex;
 using jalmeBex.Base.Gui;
 using jalmeBex.Base.Control;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Pacs.Dicom.ValueObject;
 using UtilityLibrary;
-using jalmeBex.Ris.Opr.UC.Gui;
 using jalmeBex.Pacs.Control.Dicom.Gui;
-using jalmeBex.Control.VBox;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.Print.Gui;
-using jalmeBex.Ris.Opr.AIPrint;
-using jalmeBex.Ris.Opr.Print.Gui;
-using jalmeBex.Ris.Opr.AIPrint.US;
-using Emr.Pub.Gui;
-using Pub.Utility;
 using jalmeBex.Ris.Opr.US_AI.Gui.Properties;
-using jalmeBex.ObjectGenerator;
-using jalmeBex.Ris.VedioTool;
 using jalmeBex.Pub.FileProcessingLib;
-using jalmeBex.Template.BasedData.Gui;
 using jalmeBex.Pub.Template.Gui;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui

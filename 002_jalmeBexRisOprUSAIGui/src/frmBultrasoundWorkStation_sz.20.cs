@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using jalmeBex.Base.Gui;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Pub.Utility;
-using jalmeBex.Base.Common.Const;
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui
 {

@@ -5,20 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using jalmeBex.Base.Gui;
 using jalmeBex.Pub.Utility;
-using RPTU.AI;
 using jalmeBex.Base.Global.Info;
 using System.IO;
-using jalmeBex.Pub.FileProcessingLib.Library;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.ValueObject;
 using System.Reflection;
 using jalmeBex.Base.ValueObject;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
-using jalmeBex_Hospital.NetVideoControl;
-using Axicon_viewLib;
 using Microsoft.Win32;
-using jalmeBex.Global;
 #endregion
 
 namespace jalmeBex.Ris.Opr.US_AI.Gui

@@ -9,26 +9,18 @@ using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Pub.Utility;
 using System.IO;
 using jalmeBex.Base.Global.Info;
-using jalmeBex.Print;
 
-using jalmeBex.Emr.EditorModule;
 using jalmeBex.Pub.FileProcessingLib;
-using jalmeBex.Base.Control.ResetCtlPlusPaiting;
 using jalmeBex.Base.ObjectGenerator;
-using PinkieControls;
 using OfficeOpenXml;
-using PatientColor = jalmeBex.Ris.Base.Common.PatientColor;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Drawing.Printing;
 
-using jalmeBex.Ris.Opr.US_AI.Gui.Modules;
 using jalmeBex.Pacs.Control.Dicom.Gui;
-using jalmeBex.Base.Control.Painter;
 using jalmeBex.Ris.Opr.US_AI.Gui.Controller;
 
 using static jalmeBex.Ris.Base.Utility_AI.Gui.Manager.clsAIEquipmentManager;
-using jalmeBex.Ris.Pub.Template.Gui;
 using System.Drawing.Drawing2D;
 using System.Security.Policy;
 

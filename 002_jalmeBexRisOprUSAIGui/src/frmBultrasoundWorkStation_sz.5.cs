@@ -16,7 +16,6 @@ using System.Text.RegularExpressions;
 
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Base.ValueObject;
 using System.Diagnostics.Eventing;
 

@@ -18,29 +18,19 @@ using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.ObjectGenerator;
 using jalmeBex.Base.Control;
 using jalmeBex.Base.ValueObject;
-using jalmeBex.Base.Control.Painter;
-using jalmeBex.Ris.Base.Common;
 using Ris.Base.Common;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Pacs.Control.Dicom.Gui;
-using jalmeBex.Emr.EditorModule;
 using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Pub.Utility;
-using jalmeBex.Ris.Control;
 using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Opd.Register.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui;
-using jalmeBex.Opr.Gui;
-using jalmeBex.LC.InterFaceUtility;
-using PinkieControls;
-using Pub.Class;
 using jalmeBex.Base.Gui;
-using EmrBasic.Module;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
 using System.Runtime.InteropServices.ComTypes;
-using static jalmeBex.Ris.ValueObject.clsReportPrint;
 
 #endregion
 

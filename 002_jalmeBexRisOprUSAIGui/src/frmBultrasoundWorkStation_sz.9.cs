@@ -8,26 +8,14 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Emr.EditorModule;
-using Emr.EditorModule.ControlSelf;
-using Emr.EditorModule.IInterface;
-using Emr.EditorModule.Model;
-using Emr.EditorModule.Template;
 
 using jalmeBex.Base.Gui;
-using jalmeBex.Ris.Base.Common;
-using jalmeBex.Ris.Base.Common.Gui;
 using jalmeBex.Ris.Base.Utility;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Ris.ValueObject.Enum;
-using jalmeBex.Ris.ValueObject.Rpt;
-using jalmeBex.Ris.ValueObject.Rpt_AI;
-using jalmeBex.Ris.ValueObject.Sys;
-using jalmeBex.Ris.ValueObject_AI;
 using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Pub.Utility;
-using jalmeBex.Pub.Utility.InfoProvider;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Pub.Template.Gui;
 #endregion 命名空间
@@ -1127,6 +1115,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
         }
 
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern IntPtr FindWindow(IntPtr lpClassName, string lpWindowName);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool GetWindowRect(IntPtr hWnd, out Rectangle lpRect);
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool MoveWindow(IntPtr hWnd, int X, int Y, int nWidth, int nHeight, bool bRepaint);
         /// <summary> 
         /// 查找并移动到指定位置 
         /// </summary> 

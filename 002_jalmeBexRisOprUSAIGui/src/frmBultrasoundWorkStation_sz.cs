@@ -10,11 +10,9 @@ using JCS;
 using jalmeBex;
 
 using jalmeBex.Base.Global.Info;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using Emr.EditorModule;
 using jalmeBex.Base.Control;
-using jalmeBex.Base.Control.Painter;
 using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Base.ObjectGenerator;
@@ -227,6 +225,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         internal string m_strParamAI43 = "";
         internal string m_strDefalutPatholoyDiagnoses = "";
         private int _usingResource = 0;
+        private ListViewItem.ListViewSubItem sub_LSVContent = null;
+        private Bitmap m_imgTrack = null;
+        private Graphics m_gCanvas = null;
+        private Point m_ptPos = Point.Empty;
+        private BU_ImageValidRegion m_BUInfo;
         internal Stack<jalmeBex.Ris.Opr.US_AI.Gui.Controller.ImageWorstLesion> LeftBIRADSImagePathStack = null;
         internal Stack<jalmeBex.Ris.Opr.US_AI.Gui.Controller.ImageWorstLesion> RightBIRADSImagePathStack = null;
         internal Stack<jalmeBex.Ris.Opr.US_AI.Gui.Controller.ImageWorstLesion> OldBIRADSImagePathStack = null;

@@ -411,12 +411,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetReportList(int p_intStatus, int p_intDays, out List<clsUltraSoundReport> p_lstReport, string p_strHospitalID)
         {
-            // Status 0: the registered reports; 1: the committed and audited ones; both of the
-            // last p_intDays days.
+            // Status 1: the committed and audited reports; any other: the reports of that status
+            // (0 registered, 3 sent back); all of the last p_intDays days.
             p_lstReport = new List<clsUltraSoundReport>();
             try
             {
-                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where hospitalid_chr = ? and (case when ? = 0 then status_int = 0 else status_int >= 1 end) and coalesce(reportdate_dat, applydate_dat) >= ? order by reportdate_dat", p_strHospitalID, p_intStatus, DateTime.Now.Date.AddDays(-p_intDays));
+                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where hospitalid_chr = ? and (case when ? = 1 then status_int in (1, 2) else status_int = ? end) and coalesce(reportdate_dat, applydate_dat) >= ? order by reportdate_dat", p_strHospitalID, p_intStatus, p_intStatus, DateTime.Now.Date.AddDays(-p_intDays));
                 foreach (DataRow drow in dtb.Rows) p_lstReport.Add(clsRowMapper.m_objToVO<clsUltraSoundReport>(drow));
                 return 1;
             }
@@ -432,8 +432,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
             p_lstReport = new List<clsUltraSoundReport>();
             try
             {
-                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where hospitalid_chr = ? and (case when ? = 0 then status_int = 0 else status_int >= 1 end) and reportdate_dat between ? and ? and (? = '' or patientcardid_chr = ?) and (? = '' or patientname_vchr like ?) and (? = '' or inpatientid_chr = ?) order by reportdate_dat",
-                    p_strHospitalID, p_intStatus, p_datBegin, p_datEnd, p_strPatientCard ?? "", p_strPatientCard ?? "", p_strPatientName ?? "", "%" + p_strPatientName + "%", p_strInPatientID ?? "", p_strInPatientID ?? "");
+                DataTable dtb = clsDbHelper.Query("select * from t_ris_usreport where hospitalid_chr = ? and (case when ? = 1 then status_int in (1, 2) else status_int = ? end) and reportdate_dat between ? and ? and (? = '' or patientcardid_chr = ?) and (? = '' or patientname_vchr like ?) and (? = '' or inpatientid_chr = ?) order by reportdate_dat",
+                    p_strHospitalID, p_intStatus, p_intStatus, p_datBegin, p_datEnd, p_strPatientCard ?? "", p_strPatientCard ?? "", p_strPatientName ?? "", "%" + p_strPatientName + "%", p_strInPatientID ?? "", p_strInPatientID ?? "");
                 foreach (DataRow drow in dtb.Rows) p_lstReport.Add(clsRowMapper.m_objToVO<clsUltraSoundReport>(drow));
                 return 1;
             }

@@ -483,3 +483,7 @@ create table t_ris_operationrecord (
     equipment_vchr     varchar(100),
     recorddate_dat     timestamp not null default localtimestamp(0)
 );
+
+-- Where each report image stands on the file server (the upload loop reads and sets it).
+alter table t_ris_reportimage add column fileserverrelativepath_vchr varchar(500);
+alter table t_ris_reportimage add column uploadstatus_int integer not null default 0;

@@ -18,6 +18,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
         /// <summary>A patient with a card of theirs, as clsPatientInfo_Value reads it (see clsRowMapper).</summary>
         private const string s_strPatientSql = "select a.patientid_chr, b.patientcardid_chr, a.name_vchr, a.sex_chr, a.birth_dat, a.idcard_chr, a.telephone_vchr, a.address_vchr, a.inpatientid_chr from t_bse_patient a left join t_bse_patientcard b on b.patientid_chr = a.patientid_chr";
 
+        /// <summary>The report images' local files and their place on the file server.</summary>
+        private const string s_strLocalFileSql = "select reportid_vchr, imageuid_vchr, filename_vchr, fileserverrelativepath_vchr from t_ris_reportimage";
+
         public long m_lngGetReportTitleList(string p_strSqlCase,List<object> p_lstParam,string p_strHospitalID,out List<clsUltraSoundReport> p_lstReport)
         {
             throw new NotImplementedException();
@@ -310,7 +313,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetLocalFilePath(string p_strReportID, string p_strModality, ref DataTable m_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // The report's images with where they stand on the file server.
+            try
+            {
+                m_dtbResult = clsDbHelper.Query(s_strLocalFileSql + " where hospitalid_chr = ? and reportid_vchr = ? and modality_chr = ? order by imageid_int", p_strHospitalID, p_strReportID, p_strModality);
+                return m_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngJudgeHasUploadedSomePackage(string p_strImageUid, string p_strReportID, string p_strModality, string p_strFileName, ref string p_strFileServerRelativePath, ref bool p_blnHasUploadedSomePackage, string p_strHospitalID)
@@ -358,7 +370,17 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetLocalFilePathByMAC(string p_strMacAddress, string p_strModality, ref DataTable p_dtbResult, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // This machine's images not yet on the file server (upload status 0 waiting or
+            // again, 1 sent but not yet checked).
+            try
+            {
+                p_dtbResult = clsDbHelper.Query(s_strLocalFileSql + " where hospitalid_chr = ? and pcserialid_vchr = ? and modality_chr = ? and uploadstatus_int in (0, 1) order by imageid_int", p_strHospitalID, p_strMacAddress, p_strModality);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetNewBI_RADSIndex(out int p_intIndex, string p_strHospitalID)

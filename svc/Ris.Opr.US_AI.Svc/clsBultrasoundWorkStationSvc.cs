@@ -117,17 +117,32 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngClearServerFileDataInfo(string p_strClientImageUid, string p_strReportID, string p_strModality, string p_strClientFileName, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            try
+            {
+                return clsDbHelper.Execute("update t_ris_reportimage set fileserverrelativepath_vchr = null, uploadstatus_int = 0 where imageuid_vchr = ? and reportid_vchr = ? and modality_chr = ? and hospitalid_chr = ?", p_strClientImageUid, p_strReportID, p_strModality, p_strHospitalID);
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngUpdateServerFileDataInfo(string p_strImageUid, string p_strReportID, string p_strModality, string p_strClientFileName, string p_strServerFilePath, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            return m_lngUpdateServerFileDataInfo(p_strImageUid, p_strReportID, p_strModality, p_strClientFileName, p_strServerFilePath, 2, p_strHospitalID);
         }
 
         public long m_lngUpdateServerFileDataInfo(string p_strImageUid, string p_strReportID, string p_strModality, string p_strClientFilePath, string p_strServerFilePath, int p_intUploadStatus, string p_strHospitalID)
         {
-            throw new NotImplementedException();
+            // Upload status: 1 sent, 2 sent and checked, 0 to send again, -1 the local file is gone.
+            try
+            {
+                return clsDbHelper.Execute("update t_ris_reportimage set fileserverrelativepath_vchr = ?, uploadstatus_int = ? where imageuid_vchr = ? and reportid_vchr = ? and modality_chr = ? and hospitalid_chr = ?", p_strServerFilePath, p_intUploadStatus, p_strImageUid, p_strReportID, p_strModality, p_strHospitalID);
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngAuditBSReport(string p_strReportID, string p_strEmpNo, string p_strEmpName, string p_strHospitalID)
@@ -236,7 +251,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
         {
             try
             {
-                string strEquipment = equipment == null ? null : Convert.ToString(equipment.GetType().GetField("m_strEqName") != null ? equipment.GetType().GetField("m_strEqName").GetValue(equipment) : null);
+                string strEquipment = equipment == null ? null : equipment.m_strEqName;
                 return clsDbHelper.Execute("insert into t_ris_operationrecord (hospitalid_chr, reportid_chr, empno_chr, empname_vchr, motherboardid_vchr, pcname_vchr, equipment_vchr) values (?, ?, ?, ?, ?, ?, ?)", p_strHospitalID, p_strReportID, p_strEmpNo, p_strEmpName, strMotherBoardID, strPCName, strEquipment);
             }
             catch (Exception objEx)

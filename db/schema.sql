@@ -347,24 +347,6 @@ create table t_bse_ris_videocard (
 alter table t_bse_deptdesc add column code_vchr varchar(20);
 
 -- issue 7
--- The workstation's patients and their cards (the first commit's SQL reads t_bse_patientcard).
-create table t_bse_patient (
-    patientid_chr      varchar(20) primary key,
-    hospitalid_chr     varchar(20) not null references t_bse_hospital,
-    name_vchr          varchar(50) not null,
-    sex_chr            varchar(10),
-    birth_dat          timestamp,
-    idcard_chr         varchar(20),
-    telephone_vchr     varchar(20),
-    address_vchr       varchar(200),
-    inpatientid_chr    varchar(20)
-);
-
-create table t_bse_patientcard (
-    patientcardid_chr  varchar(20) primary key,
-    patientid_chr      varchar(20) not null references t_bse_patient
-);
-
 -- Examination requests (申请单); status_int 0 waiting, 1 registered, 2 returned; sysfrom_int
 -- 1 out-patient, 2 in-patient, 3 health check.
 create table ar_common_apply (
@@ -465,7 +447,7 @@ create table t_ris_templateset (
     deptid_chr         varchar(20)
 );
 
-create table t_ris_template (
+create table t_ris_templatesetitem (
     set_id             varchar(20) not null references t_ris_templateset,
     controlid_vchr     varchar(50) not null,
     content_vchr       text,

@@ -16,7 +16,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
     public class clsBultrasoundWorkStationQuerySvc : Inf_clsBultrasoundWorkStationQuerySvc
     {
         /// <summary>A patient with a card of theirs, as clsPatientInfo_Value reads it (see clsRowMapper).</summary>
-        private const string s_strPatientSql = "select a.patientid_chr, b.patientcardid_chr, a.name_vchr, a.sex_chr, a.birth_dat, a.idcard_chr, a.telephone_vchr, a.address_vchr, a.inpatientid_chr from t_bse_patient a left join t_bse_patientcard b on b.patientid_chr = a.patientid_chr";
+        private const string s_strPatientSql = "select a.patientid_chr, b.patientcardid_chr, a.name_vchr, a.sex_chr, a.birth_dat, a.idcard_chr, a.mobile_vchr from t_bse_patient a left join t_bse_patientcard b on b.patientid_chr = a.patientid_chr";
 
         /// <summary>The report images' local files and their place on the file server.</summary>
         private const string s_strLocalFileSql = "select reportid_vchr, imageuid_vchr, filename_vchr, fileserverrelativepath_vchr from t_ris_reportimage";
@@ -46,7 +46,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
             p_objPatient = null;
             try
             {
-                DataTable dtb = clsDbHelper.Query(s_strPatientSql + " where a.hospitalid_chr = ? and a.inpatientid_chr = ? limit 1", p_strHospitalID, p_strInPatientID);
+                DataTable dtb = clsDbHelper.Query(s_strPatientSql + " where a.hospitalid_chr = ? and a.patientid_chr in (select patientid_chr from t_ris_usreport where inpatientid_chr = ?) limit 1", p_strHospitalID, p_strInPatientID);
                 if (dtb.Rows.Count > 0) p_objPatient = clsRowMapper.m_objToVO<clsPatientInfo_Value>(dtb.Rows[0]);
                 return dtb.Rows.Count;
             }
@@ -85,7 +85,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
             arrTemplate = null;
             try
             {
-                DataTable dtb = clsDbHelper.Query("select t.controlid_vchr, t.content_vchr from t_ris_template t join t_ris_templateset s on s.set_id = t.set_id where t.set_id = ? and s.hospitalid_chr = ? order by t.controlid_vchr", strTemplateSetID, p_strHospitalID);
+                DataTable dtb = clsDbHelper.Query("select t.controlid_vchr, t.content_vchr from t_ris_templatesetitem t join t_ris_templateset s on s.set_id = t.set_id where t.set_id = ? and s.hospitalid_chr = ? order by t.controlid_vchr", strTemplateSetID, p_strHospitalID);
                 arrTemplate = new clsTemplate[dtb.Rows.Count];
                 for (int i = 0; i < dtb.Rows.Count; i++) arrTemplate[i] = clsRowMapper.m_objToVO<clsTemplate>(dtb.Rows[i]);
                 return 1;

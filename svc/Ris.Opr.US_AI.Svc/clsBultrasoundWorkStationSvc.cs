@@ -264,7 +264,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
         {
             try
             {
-                int intRows = clsDbHelper.Execute("update t_bse_patient set telephone_vchr = ? where patientid_chr = ? and hospitalid_chr = ?", p_strNewPhone, p_strPatientID, p_strHospitalID);
+                int intRows = clsDbHelper.Execute("update t_bse_patient set mobile_vchr = ? where patientid_chr = ? and hospitalid_chr = ?", p_strNewPhone, p_strPatientID, p_strHospitalID);
                 clsDbHelper.Execute("update t_ris_usreport set telephone_vchr = ? where patientid_chr = ? and hospitalid_chr = ?", p_strNewPhone, p_strPatientID, p_strHospitalID);
                 return intRows;
             }

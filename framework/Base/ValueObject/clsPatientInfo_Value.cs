@@ -9,5 +9,7 @@ namespace jalmeBex.Base.ValueObject
     public class clsPatientInfo_Value
     {
         public string m_StrPatientID;
+        public string m_StrPatientCardID;
+        public clsPeopleInfo_Value m_ObjPeopleInfo = new clsPeopleInfo_Value();
     }
 }

@@ -34,5 +34,21 @@ namespace jalmeBex.Ris.ValueObject
         public DateTime m_dtmApplyDate;
         public DateTime m_dtmCheckDate;
         public DateTime m_dtmReportDate;
+        public DateTime m_dtmBirth;
+        public int m_intStatus;
+        public int m_intHeartNumber;
+        public int m_intHeartSetting;
+        public int m_intPositiveNumber;
+        public string m_strAddress;
+        public string m_strApplyID;
+        public string m_strApplyPurpose;
+        public string m_strArea;
+        public string m_strChargeDetail;
+        public string m_strCheckRoom;
+        public string m_strExecDeptID;
+        public string m_strInhospitalNumber;
+        public string m_strOperationFindings;
+        public string m_strPreviousHistory;
+        public string m_strRemark;
     }
 }

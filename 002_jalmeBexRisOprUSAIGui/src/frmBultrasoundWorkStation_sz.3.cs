@@ -13,6 +13,7 @@ using System.Reflection;
 using jalmeBex.Base.ValueObject;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
+using Axicon_viewLib;
 using Microsoft.Win32;
 #endregion
 

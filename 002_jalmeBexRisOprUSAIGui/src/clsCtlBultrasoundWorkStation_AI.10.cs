@@ -206,7 +206,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 if (m_objViewer.m_objFrmTR == null || m_objViewer.m_objFrmTR.IsDisposed)
                 {
-                    m_objViewer.m_objFrmTR = new frmTrackRecord_en();
+                    m_objViewer.m_objFrmTR = new frmTrackRecord();
                 }
 
                 // The form is detached from any MDI parent. TopMost and a standalone Show only

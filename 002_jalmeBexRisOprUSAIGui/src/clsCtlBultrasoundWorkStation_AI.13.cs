@@ -13,7 +13,6 @@ using jalmeBex.Base.Gui;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Pub.Utility;
 using jalmeBex.Pub.FileProcessingLib;

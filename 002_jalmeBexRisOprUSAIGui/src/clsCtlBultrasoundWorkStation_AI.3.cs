@@ -10,7 +10,6 @@ using jalmeBex.Base.Gui;
 using System.Xml;
 using System.IO;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Pub.Utility;
 using System.Diagnostics;
 using System.Management;

@@ -6,7 +6,6 @@ using jalmeBex;
 
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Base.Control;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.ValueObject;

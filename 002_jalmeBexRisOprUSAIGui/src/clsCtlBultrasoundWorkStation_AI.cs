@@ -18,7 +18,6 @@ using jalmeBex.Pub.Utility;
 using System.Threading;
 using System.Runtime.InteropServices;
 using jalmeBex.Opd.Register.Gui;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Pub.Template.Gui;
 using System.Text.RegularExpressions;

@@ -9,7 +9,6 @@ using jalmeBex.Ris.ValueObject;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Ris.Base.Utility;
-using jalmeBex.Ris.Print.Gui;
 using System.IO.MemoryMappedFiles;
 using Microsoft.CSharp;
 using System.CodeDom;

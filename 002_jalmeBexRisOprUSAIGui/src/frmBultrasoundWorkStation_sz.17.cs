@@ -9,7 +9,6 @@ using jalmeBex.Ris.ValueObject;
 using UtilityLibrary;
 using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui.Properties;
 using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Pub.Template.Gui;

@@ -24,7 +24,6 @@ using jalmeBex.Ris.ValueObject;
 using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Pub.Utility;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Opd.Register.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui;
 using jalmeBex.Base.Gui;

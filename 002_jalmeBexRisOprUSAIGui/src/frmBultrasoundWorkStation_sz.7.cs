@@ -138,7 +138,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 				// The tracker form is reused unless it has been closed and disposed, and then a
 				// new one is made.
 				if (m_objFrmTR == null || m_objFrmTR.IsDisposed) {
-					m_objFrmTR = new frmTrackRecord_en();
+					m_objFrmTR = new frmTrackRecord();
 				}
 				m_objFrmTR.Show_MDI_Child(this.MdiParent);
 				m_objFrmTR.WindowState = FormWindowState.Normal;
@@ -168,7 +168,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 
 		private void m_mthImageBoxDoubleClick() {
 			if (m_objFrmTR == null || m_objFrmTR.IsDisposed) {
-				m_objFrmTR = new frmTrackRecord_en();
+				m_objFrmTR = new frmTrackRecord();
 			}
 			// The form is detached from the MDI parent before hiding it, so the next
 			// Show_MDI_Child can attach it again.

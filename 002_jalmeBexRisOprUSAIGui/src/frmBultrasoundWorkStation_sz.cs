@@ -150,7 +150,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         public int m_intCurrentPageItems = 0;
         public clsImageThreadPool m_objThreadPool = null;
         public clsImageFileManager m_objManager = null;
-        public frmTrackRecord_en m_objFrmTR = null;
+        public frmTrackRecord m_objFrmTR = null;
         public int PositiveStatus = 0;
         private Dictionary<string, string> LesionsInformationDictionary = new Dictionary<string, string>();
         private bool blnPrinting = false;

@@ -268,7 +268,26 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_mthGetBultraSoundApplyList(IPrincipal p_objPrincipal, string m_strTypeID, string m_strFilter, string m_strBeginDate, string m_strEndDate, string p_strHospitalID, out List<clsBultraSoundApplyVO> p_objValues)
         {
-            throw new NotImplementedException();
+            // Requests of the given check types made between the two days, whose name, card or
+            // request number contains the filter.
+            p_objValues = new List<clsBultraSoundApplyVO>();
+            try
+            {
+                DateTime dtmBegin, dtmEnd;
+                if (!DateTime.TryParse(m_strBeginDate, out dtmBegin)) dtmBegin = DateTime.Today;
+                if (!DateTime.TryParse(m_strEndDate, out dtmEnd)) dtmEnd = DateTime.Today;
+                string[] strTypes = (m_strTypeID ?? "").Split(',');
+                for (int i = 0; i < strTypes.Length; i++) strTypes[i] = strTypes[i].Trim();
+                string strLike = "%" + (m_strFilter ?? "") + "%";
+                DataTable dtb = clsDbHelper.Query("select * from ar_common_apply where hospitalid_chr = ? and typeid_chr = any(?) and applydate_dat >= ? and applydate_dat < ? and (name_vchr like ? or cardno like ? or applyid like ?) order by applydate_dat",
+                    p_strHospitalID, strTypes, dtmBegin.Date, dtmEnd.Date.AddDays(1), strLike, strLike, strLike);
+                foreach (DataRow drow in dtb.Rows) p_objValues.Add(clsRowMapper.m_objToVO<clsBultraSoundApplyVO>(drow));
+                return 1;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetDeptAreaByLike(string p_strLike, out string[,] p_strDeptArr, string p_strDeptID, string p_strHospitalID)

@@ -15,6 +15,7 @@ namespace jalmeBex.Ris.ValueObject
         public int m_intCaptureType;
         public int m_intImageType;
         public int m_intIsPositive;
+        public int m_intIsValid;
         public int m_intPrintImageNum;
         public int m_intStatus;
         public int m_intUploadStatus;

@@ -42,7 +42,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     // message box, and the previous value is kept.
                     XmlNodeList nodeList = xmlDoc.DocumentElement.SelectNodes("BUltraSoundCaptureCardType");
                     XmlNode node = nodeList[0];
-                    XmlNode chiledNode = node.SelectSingleNode("setting");
+                    XmlNode chiledNode = node == null ? null : node.SelectSingleNode("setting");
                     if (node != null)
                     {
                         try

@@ -311,7 +311,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// </summary>
         public bool m_blnSaveTrackImage(string p_strReportID, string p_strSeriesNum, string p_strThumbnail, string p_strTrackImagePath)
         {
-            if (m_frmTracker == null || m_frmTracker.IsDisposed || !m_frmTracker.CameraOpen) return false;
+            // 没有轨迹跟踪窗体时不碰它的类型（它承载WPF控件，没有WPF的环境里加载不了）
+            return m_frmTracker != null && m_blnSaveTrackerImage(p_strReportID, p_strSeriesNum, p_strTrackImagePath);
+        }
+
+        private bool m_blnSaveTrackerImage(string p_strReportID, string p_strSeriesNum, string p_strTrackImagePath)
+        {
+            if (m_frmTracker.IsDisposed || !m_frmTracker.CameraOpen) return false;
             clsProbeLocation objLocation;
             Image imgTrack = m_frmTracker.m_mthGetTrackImage(p_strReportID, p_strSeriesNum, out objLocation);
             if (imgTrack == null) return false;
@@ -397,6 +403,18 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             clsUltraSoundReport objReport = objStorage._currentReport ?? _DataStorage._currentReport;
             if (p_objResult.nLessionsCount == 0 || p_objResult.nSimilarity == ImageSimilarity.FOCUS_SIMILAR || objReport == null)
                 return;
+            try
+            {
+                m_mthSaveAnalysed(p_bmpFrame, p_objResult, objStorage, objReport);
+            }
+            catch (Exception ex)
+            {
+                new clsLogText().LogError("[ImageBox]" + ex.Message);
+            }
+        }
+
+        private void m_mthSaveAnalysed(Bitmap p_bmpFrame, BUAnalysisResult p_objResult, clsImageBoxDataStorage objStorage, clsUltraSoundReport objReport)
+        {
             if (m_objManager == null) m_objManager = new clsImageFileManager();
             string strLR = clsImageFileManager.CurrentImageLRFlags == 0 ? "L" : "R";
             string strUID = clsAnalysisCommon.GenerateImageUID(Convert.ToString(DateTime.Now.ToFileTimeUtc()), strLR, p_objResult);

@@ -443,11 +443,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 			}
 			if (m_blnChangePositiveFlag) {
 				clsCtlBultrasoundWorkStation_AI objController = (clsCtlBultrasoundWorkStation_AI)this.objController;
-				if (objController.m_lstImageTemp == null) return;
+				if (objController.m_lstImageTemp == null || _activatedImageInfo == null) return;
 				Inf_clsFileService obj_FileService = clsServiceProxyFactory.Create<Inf_clsFileService>();
 				string strImageId;
-				// This requires an activated image. The method assumes one was chosen before the
-				// status changed.
 				strImageId = _activatedImageInfo.m_strImageUID;
 				//1.状态更新
 				if (positiveStatus == 2)//更新无效状态

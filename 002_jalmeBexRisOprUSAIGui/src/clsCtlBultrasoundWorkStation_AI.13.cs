@@ -12,11 +12,7 @@ using jalmeBex;
 using jalmeBex.Base.Gui;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.Global.Info;
-using jalmeBex.Ris.Base.Common;
-using jalmeBex.Ris.Base.Common.Data;
 using jalmeBex.Ris.ValueObject;
-using jalmeBex.Ris.Control;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Pub.Utility;
 using jalmeBex.Pub.FileProcessingLib;
@@ -659,8 +655,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     }
 
                     clsApplyReportPrintServ objPrint = new clsApplyReportPrintServ("frmBultrasoundWorkStation", m_objViewer.m_strReportID, lstImageSelected);
-                    objPrint.pdc_BeginPrint(null);
-                    objPrint.pdc_PrintPage(e);
+                    objPrint.pdc_BeginPrint(null, null);
+                    objPrint.pdc_PrintPage(null, e);
                 }
 
 
@@ -964,16 +960,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             if (filter.Contains(".3.")) imageType = 3;
             return imageType;
         }
-
-        static readonly System.Drawing.Imaging.PixelFormat[] indexedPixelFormats =
-            {
-                System.Drawing.Imaging.PixelFormat.Undefined,
-                System.Drawing.Imaging.PixelFormat.Undefined,
-                System.Drawing.Imaging.PixelFormat.Format16bppArgb1555,
-                System.Drawing.Imaging.PixelFormat.Format1bppIndexed,
-                System.Drawing.Imaging.PixelFormat.Format4bppIndexed,
-                System.Drawing.Imaging.PixelFormat.Format8bppIndexed
-            };
 
         private static readonly object objCleanLock = new object();
     }

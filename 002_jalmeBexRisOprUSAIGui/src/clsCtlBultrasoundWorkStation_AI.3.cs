@@ -5,19 +5,15 @@ using jalmeBex.Pub.FileProcessingLib;
 using System.Windows.Forms;
 using jalmeBex.Ris.ValueObject;
 using System.Drawing;
-using jalmeBex.Ris.Control;
 using jalmeBex.Base.ObjectGenerator;
 using jalmeBex.Base.Gui;
 using System.Xml;
 using System.IO;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Pub.Utility;
 using System.Diagnostics;
 using System.Management;
-using jalmeBex.Base.Gui.Controls;
 
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Base.Global.Data;
 using jalmeBex.Base.Global.Info;
 using System.ServiceModel;
@@ -46,7 +42,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     // message box, and the previous value is kept.
                     XmlNodeList nodeList = xmlDoc.DocumentElement.SelectNodes("BUltraSoundCaptureCardType");
                     XmlNode node = nodeList[0];
-                    XmlNode chiledNode = node.SelectSingleNode("setting");
+                    XmlNode chiledNode = node == null ? null : node.SelectSingleNode("setting");
                     if (node != null)
                     {
                         try

@@ -35,7 +35,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         bool m_blnHasFile = false;
 
-        private frmBultrasoundWorkStation_sz m_frmParent = new frmBultrasoundWorkStation_sz();
+        /// <summary>
+        /// The workstation that opened this window, when one is handed in. No hidden workstation is
+        /// made for it: an unloaded one has no controller, and its thumbnail timer then fails.
+        /// </summary>
+        private frmBultrasoundWorkStation_sz m_frmParent = null;
 
         /// <summary>
         /// Reports created through this form during its lifetime.

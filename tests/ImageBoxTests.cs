@@ -106,6 +106,10 @@ namespace jalmeBex.Ris.Tests
                 Assert.Equal(new[] { 400, 300, 120, 90 }, new[] { result.LessionRects[0].x, result.LessionRects[0].y, result.LessionRects[0].w, result.LessionRects[0].h });
                 Assert.Contains(".2.png", lstInfo[0].m_strFileName);
                 strSaved = lstInfo[0].m_strFileName;
+                // The same lesion in the following frames is not saved again.
+                sw.Restart();
+                while (sw.ElapsedMilliseconds < 400) Application.DoEvents();
+                Assert.Empty(box._DataStorage.m_mthImageInfoDequeueBatch(10));
 
                 // The workstation's save thread writes the pending image records and their lesions.
                 box.m_mthCaptureClose();
@@ -162,6 +166,17 @@ namespace jalmeBex.Ris.Tests
             {
                 box.Dispose();
             }
+        }
+        [Fact]
+        public void ImageUID_NamesLesionTypesSimilarityAndSide()
+        {
+            BUAnalysisResult result = new BUAnalysisResult { LessionRects = new Rect[BUAnalysisResult.MaxLessions], LessionTypes = new LessionType[BUAnalysisResult.MaxLessions] };
+            Assert.Equal("S.L", clsAnalysisCommon.GenerateImageUID("S", "L", result));
+            result.nLessionsCount = 2;
+            result.LessionTypes[0] = LessionType.LESION_TYPE_A_SINGLE;
+            result.LessionTypes[1] = LessionType.LESION_TYPE_C_CLUSTERED;
+            result.nSimilarity = ImageSimilarity.FOCUS_SIMILAR;
+            Assert.Equal("S_Type_AC._Similar.R", clsAnalysisCommon.GenerateImageUID("S", "R", result));
         }
     }
 }

@@ -10,7 +10,6 @@ using jalmeBex.Pub.Utility;
 using jalmeBex.Base.Global.Info;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui.Controller;
-using jalmeBex.Ris.Base.Common;
 using jalmeBex.Base.Global.Data;
 namespace jalmeBex.Ris.Opr.US_AI.Gui 
 {
@@ -20,6 +19,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
     public partial class frmBultrasoundWorkStation_sz : jalmeBex.Base.Gui.frmMDI_Child_Base
     {
         #region Checkbox 处理
+        /// <summary>Whether the filter check boxes are read from or written to the database.</summary>
+        internal enum ProcessingType { ProcRead, ProcWrite }
         /// <summary>保存/读取 checkbox 状态</summary>
         private void m_mthCheckboxStatusProcessing(ProcessingType p_enumProcType) 
         {
@@ -474,7 +475,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
         }
 
-        public bool CanCalculateBIRADS { get; set; }
 
         public bool IsOldBIRADS { get; set; }
 

@@ -18,29 +18,18 @@ using jalmeBex.Base.Global.Info;
 using jalmeBex.Base.ObjectGenerator;
 using jalmeBex.Base.Control;
 using jalmeBex.Base.ValueObject;
-using jalmeBex.Base.Control.Painter;
-using jalmeBex.Ris.Base.Common;
 using Ris.Base.Common;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.ValueObject;
 using jalmeBex.Pacs.Control.Dicom.Gui;
-using jalmeBex.Emr.EditorModule;
 using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Pub.Utility;
-using jalmeBex.Ris.Control;
-using jalmeBex.Ris.Print.Gui;
 using jalmeBex.Opd.Register.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui;
-using jalmeBex.Opr.Gui;
-using jalmeBex.LC.InterFaceUtility;
-using PinkieControls;
-using Pub.Class;
 using jalmeBex.Base.Gui;
-using EmrBasic.Module;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
 using System.Runtime.InteropServices.ComTypes;
-using static jalmeBex.Ris.ValueObject.clsReportPrint;
 
 #endregion
 
@@ -606,7 +595,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         // strBirth and intGender are filled by the checker. intGender is then used
                         // directly as the sex combo index, so the combo order must match the
                         // values the checker returns.
-                        bool Idcard = clsCommon.m_blnIdentityCardChecking(_txtICard, ref  strBirth, ref intGender);
+                        bool Idcard = jalmeBex.Pub.Utility.clsCommon.m_blnIdentityCardChecking(_txtICard, ref  strBirth, ref intGender);
                         if (Idcard == false)
                         {
                             m_mthSetTips(m_txtIDCard, "身份证号输入不正确，请重新输入。");

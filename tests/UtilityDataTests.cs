@@ -155,7 +155,7 @@ namespace jalmeBex.Ris.Tests
             string strHospitalID = "T" + (DateTime.Now.Ticks % 100000);
             Inf_clsRisUtilityQuerySvc objSvc = clsServiceProxyFactory.Create<Inf_clsRisUtilityQuerySvc>();
             int intLeft;
-            Assert.Equal(0, objSvc.m_lngMinusPreRechargeTimes(strHospitalID, out intLeft));
+            Assert.Equal(1, objSvc.m_lngMinusPreRechargeTimes(strHospitalID, out intLeft));
             Assert.Equal(0, intLeft);
 
             Assert.Equal(1, objSvc.m_lngAddPreRechargeRecords(strHospitalID, 2));
@@ -163,7 +163,7 @@ namespace jalmeBex.Ris.Tests
             Assert.Equal(1, intLeft);
             Assert.Equal(1, objSvc.m_lngMinusPreRechargeTimes(strHospitalID, out intLeft));
             Assert.Equal(0, intLeft);
-            Assert.Equal(0, objSvc.m_lngMinusPreRechargeTimes(strHospitalID, out intLeft));
+            Assert.Equal(1, objSvc.m_lngMinusPreRechargeTimes(strHospitalID, out intLeft));
             Assert.Equal(0, intLeft);
 
             int intTotal;

@@ -113,14 +113,15 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
 
         public long m_lngMinusPreRechargeTimes(string p_strHospitalID, out int p_intLeft)
         {
-            // One credit a report; with none left nothing is taken and 0 comes back.
+            // One credit a report; with none left nothing is taken and 0 left comes back, so the
+            // workstation warns and switches off connect and analysis.
             lock (s_objLock)
             {
                 p_intLeft = m_intLeft(p_strHospitalID);
                 if (p_intLeft <= 0)
                 {
                     p_intLeft = 0;
-                    return 0;
+                    return 1;
                 }
                 clsDbHelper.Execute("insert into t_ris_prerecharge_used (hospitalid_chr) values (?)", p_strHospitalID);
                 p_intLeft--;

@@ -58,6 +58,8 @@ namespace jalmeBex.Ris.Tests
         public void QuickAddPatient_IsFoundByMobileAndIDCard()
         {
             Assert.NotNull(clsTestSession.Main);
+            clsDbHelper.Execute("delete from t_bse_patientcard where patientid_chr in (select patientid_chr from t_bse_patient where mobile_vchr in ('13800000001', '13800000002'))");
+            clsDbHelper.Execute("delete from t_bse_patient where mobile_vchr in ('13800000001', '13800000002')");
             string strCard1 = "", strCard2 = "";
             clsController_Patient objCtl = new clsController_Patient();
             Assert.Equal(1, objCtl.m_lngQuickAddNewPatient("0001", "13800000001", "440306199003151232", "测试甲", "男", new DateTime(1990, 3, 15), ref strCard1));

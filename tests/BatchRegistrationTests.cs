@@ -20,7 +20,7 @@ namespace jalmeBex.Ris.Tests
             using (ExcelPackage objPackage = new ExcelPackage(new FileInfo(strFile)))
             {
                 ExcelWorksheet objSheet = objPackage.Workbook.Worksheets.Add("名单");
-                object[,] objRows = { { "批量甲", "13700000001", "320102198506120034", "39" }, { "批量乙", "137", "320102199208080040", "32" }, { "批量丙", "13700000003", "320102199208080040", "32" } };
+                object[,] objRows = { { "批量甲", "13612340001", "320102198506120034", "39" }, { "批量乙", "137", "320102199208080040", "32" }, { "批量丙", "13612340003", "320102199208080040", "32" } };
                 for (int r = 0; r < 3; r++)
                 {
                     for (int c = 0; c < 4; c++) objSheet.Cells[r + 1, c + 1].Value = objRows[r, c];
@@ -37,7 +37,7 @@ namespace jalmeBex.Ris.Tests
             Assert.Equal(new[] { "已登记", "登记", "已登记" }, clsUi.Column(dgv, "colm_Registion"));
             frm.Close();
 
-            var dtb = clsDbHelper.Query("select r.patientname_vchr, r.sex_vchr, r.patientcardid_chr, c.patientcardid_chr as card from t_ris_usreport r join t_bse_patient p on p.patientid_chr = r.patientid_chr join t_bse_patientcard c on c.patientid_chr = p.patientid_chr where p.mobile_vchr in ('13700000001', '13700000003') order by p.mobile_vchr");
+            var dtb = clsDbHelper.Query("select r.patientname_vchr, r.sex_vchr, r.patientcardid_chr, c.patientcardid_chr as card from t_ris_usreport r join t_bse_patient p on p.patientid_chr = r.patientid_chr join t_bse_patientcard c on c.patientid_chr = p.patientid_chr where p.mobile_vchr in ('13612340001', '13612340003') order by p.mobile_vchr");
             Assert.Equal(2, dtb.Rows.Count);
             Assert.Equal(new object[] { "批量甲", "男" }, new[] { dtb.Rows[0][0], dtb.Rows[0][1] });
             Assert.Equal(new object[] { "批量丙", "女" }, new[] { dtb.Rows[1][0], dtb.Rows[1][1] });
@@ -52,7 +52,7 @@ namespace jalmeBex.Ris.Tests
         /// </summary>
         private static void m_mthRemovePatients()
         {
-            const string strWhere = "select patientid_chr from t_bse_patient where mobile_vchr in ('13700000001', '13700000003') or idcard_chr in ('320102198506120034', '320102199208080040')";
+            const string strWhere = "select patientid_chr from t_bse_patient where mobile_vchr in ('13612340001', '13612340003') or idcard_chr in ('320102198506120034', '320102199208080040')";
             clsDbHelper.Execute("delete from t_ris_usreport where patientid_chr in (" + strWhere + ")");
             clsDbHelper.Execute("delete from t_bse_patientcard where patientid_chr in (" + strWhere + ")");
             clsDbHelper.Execute("delete from t_bse_patient where patientid_chr in (" + strWhere + ")");

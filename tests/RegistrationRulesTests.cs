@@ -58,30 +58,30 @@ namespace jalmeBex.Ris.Tests
         public void QuickAddPatient_IsFoundByMobileAndIDCard()
         {
             Assert.NotNull(clsTestSession.Main);
-            clsDbHelper.Execute("delete from t_bse_patientcard where patientid_chr in (select patientid_chr from t_bse_patient where mobile_vchr in ('13800000001', '13800000002'))");
-            clsDbHelper.Execute("delete from t_bse_patient where mobile_vchr in ('13800000001', '13800000002')");
+            clsDbHelper.Execute("delete from t_bse_patientcard where patientid_chr in (select patientid_chr from t_bse_patient where mobile_vchr in ('13812340001', '13812340002'))");
+            clsDbHelper.Execute("delete from t_bse_patient where mobile_vchr in ('13812340001', '13812340002')");
             string strCard1 = "", strCard2 = "";
             clsController_Patient objCtl = new clsController_Patient();
-            Assert.Equal(1, objCtl.m_lngQuickAddNewPatient("0001", "13800000001", "440306199003151232", "测试甲", "男", new DateTime(1990, 3, 15), ref strCard1));
-            Assert.Equal(1, objCtl.m_lngQuickAddNewPatient("0001", "13800000002", "", "测试乙", "女", new DateTime(1991, 1, 1), ref strCard2));
+            Assert.Equal(1, objCtl.m_lngQuickAddNewPatient("0001", "13812340001", "440306199003151232", "测试甲", "男", new DateTime(1990, 3, 15), ref strCard1));
+            Assert.Equal(1, objCtl.m_lngQuickAddNewPatient("0001", "13812340002", "", "测试乙", "女", new DateTime(1991, 1, 1), ref strCard2));
             Assert.NotEqual(strCard1, strCard2);
             Assert.Equal(strCard1, clsPatientCardTool.m_strGetPatientCard(strCard1));
             var dtb = clsDbHelper.Query("select p.name_vchr, p.mobile_vchr, p.sex_chr from t_bse_patientcard c join t_bse_patient p on p.patientid_chr = c.patientid_chr where c.patientcardid_chr = ?", strCard1);
             Assert.Equal("测试甲", dtb.Rows[0]["name_vchr"]);
-            Assert.Equal("13800000001", dtb.Rows[0]["mobile_vchr"]);
+            Assert.Equal("13812340001", dtb.Rows[0]["mobile_vchr"]);
             Assert.Equal("男", dtb.Rows[0]["sex_chr"]);
 
             clsUcl_PatientInfoSearch ctlSearch = new clsUcl_PatientInfoSearch();
-            Assert.NotNull(ctlSearch.m_mthSetPatientMobile(0, 0, "13800000001"));
+            Assert.NotNull(ctlSearch.m_mthSetPatientMobile(0, 0, "13812340001"));
             Assert.Equal(1, ctlSearch.RowsCount);
             Assert.Equal("测试甲", ((DataTable)ctlSearch.m_dgvData.DataSource).Rows[0]["patientname"]);
-            Assert.Null(ctlSearch.m_mthSetPatientMobile(0, 0, "13900000000"));
+            Assert.Null(ctlSearch.m_mthSetPatientMobile(0, 0, "13912340000"));
             Assert.Equal(0, ctlSearch.RowsCount);
             string strID, strName, strTel, strAge, strCard, strDate;
             Assert.Equal(1, ctlSearch.m_lngGetPatientBaseInfoByIDCard("440306199003151232", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
-            Assert.Equal(new[] { "测试甲", "13800000001", strCard1 }, new[] { strName, strTel, strCard });
+            Assert.Equal(new[] { "测试甲", "13812340001", strCard1 }, new[] { strName, strTel, strCard });
             Assert.EndsWith("岁", strAge);
-            Assert.Equal(0, ctlSearch.m_lngGetPatientBaseInfo("13900000000", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
+            Assert.Equal(0, ctlSearch.m_lngGetPatientBaseInfo("13912340000", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
         }
     }
 }

@@ -28,6 +28,7 @@ namespace jalmeBex.Ris.Tests
         [Fact]
         public void PickDoctorAndSaveDefaults_ShowInListAndSurviveReopen()
         {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_workstationdefault where empid_chr = '1301'");
             frmRisWorkStationDefault frm = clsTestSession.Open<frmRisWorkStationDefault>();
             frm.m_txtSelect.Text = "李";
             clsUi.Click(frm.m_btnSelect);

@@ -27,9 +27,11 @@ namespace jalmeBex.Base.Control
             Rectangle rect = GetTabRect(e.Index);
             if (e.Index == 0)
             {
+                // Only the strip beside the last header: the headers may be drawn in any order.
+                Rectangle rectLast = GetTabRect(TabPages.Count - 1);
                 using (SolidBrush brBack = new SolidBrush(BackBolor))
                 {
-                    e.Graphics.FillRectangle(brBack, new Rectangle(0, 0, Width, rect.Bottom));
+                    e.Graphics.FillRectangle(brBack, new Rectangle(rectLast.Right, 0, Width - rectLast.Right, rect.Bottom));
                 }
             }
             bool blnSelected = e.Index == SelectedIndex;

@@ -602,7 +602,15 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             objFullScreen.IsAnalysis = AnalysisStatus;
             objFullScreen.m_pboImgFullScreen.Image = m_pboImgBox.Image;
             objFullScreen.FullScreen = true;
-            if (UserControlSyyImageBoxDoubleClick != null) UserControlSyyImageBoxDoubleClick();
+            try
+            {
+                if (UserControlSyyImageBoxDoubleClick != null) UserControlSyyImageBoxDoubleClick();
+            }
+            catch (TypeLoadException ex)
+            {
+                // 工作站的处理会建轨迹跟踪窗体，没有WPF的环境里它加载不了；全屏照常
+                new clsLogText().LogError("[ImageBox]" + ex.Message);
+            }
         }
 
         /// <summary>

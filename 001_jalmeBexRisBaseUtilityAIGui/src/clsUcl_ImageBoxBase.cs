@@ -422,9 +422,11 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             string strSign = strUID.Substring(0, strUID.Length - strLR.Length - 1);
             string strFile;
             clsRISImageInfo objSrcInfo;
-            clsRISImageInfo objInfo1 = m_objManager.m_objSaveImageInfoWithMacEX(objReport.m_strReportID, objReport.m_strPatientID, "US", DateTime.Now,
+            // One time for both, so that the marked copy's name is the original's with .2. for .1.
+            DateTime datNow = DateTime.Now;
+            clsRISImageInfo objInfo1 = m_objManager.m_objSaveImageInfoWithMacEX(objReport.m_strReportID, objReport.m_strPatientID, "US", datNow,
                 new Bitmap(p_bmpFrame), out strFile, out objSrcInfo, 1, strSign, 1, p_objResult);
-            clsRISImageInfo objInfo2 = m_objManager.m_objSaveImageInfoWithMacEX(objReport.m_strReportID, objReport.m_strPatientID, "US", DateTime.Now,
+            clsRISImageInfo objInfo2 = m_objManager.m_objSaveImageInfoWithMacEX(objReport.m_strReportID, objReport.m_strPatientID, "US", datNow,
                 clsAnalysisCommon.DrawResult2Image(p_bmpFrame, p_objResult), out strFile, out objSrcInfo, 1, strSign, 2, p_objResult);
             if (objInfo1 != null) objStorage.m_mthSerializeImageInfo(objInfo1);
             if (objInfo2 != null)

@@ -10,6 +10,13 @@ namespace jalmeBex.Ris.Start
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // As Windows Forms does on Windows: an error a window's handler doesn't catch is shown
+            // and the program goes on (Mono would end it).
+            Application.ThreadException += (s, e) =>
+            {
+                new jalmeBex.Pub.Utility.clsLogText().LogError(e.Exception);
+                MessageBox.Show(e.Exception.Message, "错误");
+            };
             string strError;
             if (!clsSignIn.m_blnSignIn(System.Configuration.ConfigurationManager.AppSettings["EmpNo"], System.Configuration.ConfigurationManager.AppSettings["HospitalID"], out strError))
             {

@@ -80,7 +80,7 @@ namespace jalmeBex.Ris.Tests
             string strID, strName, strTel, strAge, strCard, strDate;
             Assert.Equal(1, ctlSearch.m_lngGetPatientBaseInfoByIDCard("440306199003151232", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
             Assert.Equal(new[] { "测试甲", "13812340001", strCard1 }, new[] { strName, strTel, strCard });
-            Assert.EndsWith("岁", strAge);
+            Assert.Equal("1990-03-15", strAge);
             Assert.Equal(0, ctlSearch.m_lngGetPatientBaseInfo("13912340000", out strID, out strName, out strTel, out strAge, out strCard, out strDate));
         }
     }

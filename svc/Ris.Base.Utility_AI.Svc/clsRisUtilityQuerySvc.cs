@@ -90,7 +90,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
             p_strRegisterDate = Convert.ToDateTime(dr["createdate"]).ToString("yyyy-MM-dd HH:mm:ss");
             if (dr["birth"] != DBNull.Value)
             {
-                p_strAge = jalmeBex.Pub.Utility.clsCalculateAge.m_strCalAge(Convert.ToDateTime(dr["birth"]).ToString("yyyy-MM-dd"), DateTime.Now, enmHospital.General);
+                // The workstation parses this value as the birth date and works out the age itself.
+                p_strAge = Convert.ToDateTime(dr["birth"]).ToString("yyyy-MM-dd");
             }
             return 1;
         }

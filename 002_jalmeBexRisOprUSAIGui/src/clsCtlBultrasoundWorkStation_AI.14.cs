@@ -150,7 +150,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// </summary>
         public void m_mthFind()
         {
-            if (m_objViewer.frmFind == null || m_objViewer.frmFind.IsDisposed) m_objViewer.frmFind = new frmBultraSoundFind_AI();
+            if (m_objViewer.frmFind == null || m_objViewer.frmFind.IsDisposed)
+            {
+                m_objViewer.frmFind = new frmBultraSoundFind_AI();
+                m_objViewer.frmFind.m_evtFind += m_objViewer.m_mthRefreshRegAndFinishListByDate;
+            }
             m_objViewer.frmFind.Show();
             m_objViewer.frmFind.Activate();
         }

@@ -513,7 +513,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
             p_dtbResult = null;
             try
             {
-                p_dtbResult = clsDbHelper.Query("select e.empid_chr, e.lastname_vchr, e.empno_chr from t_bse_employee e join t_bse_deptemp d on d.empid_chr = e.empid_chr where d.deptid_chr = ? and e.hospitalid_chr = ? and e.status_int = 1 order by e.empno_chr", p_strDeptID, p_strHospitalID);
+                // An empty department (the apply-doctor picker) lists the doctors of every department.
+                p_dtbResult = clsDbHelper.Query("select distinct e.empid_chr, e.lastname_vchr, e.empno_chr from t_bse_employee e join t_bse_deptemp d on d.empid_chr = e.empid_chr where (? = '' or d.deptid_chr = ?) and e.hospitalid_chr = ? and e.status_int = 1 order by e.empno_chr", p_strDeptID ?? "", p_strDeptID ?? "", p_strHospitalID);
                 return p_dtbResult.Rows.Count;
             }
             catch (Exception objEx)

@@ -45,5 +45,30 @@ namespace jalmeBex.Ris.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void FindAndAudit_CommittedReportIsFoundByCardThenAudited()
+        {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TAUDIT01'");
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, otherid_vchr, status_int, patientcardid_chr, patientname_vchr, sex_vchr, applydate_dat, checkdate_dat, reportdate_dat) values ('TAUDIT01', '0001', 'USTAUDIT01', 1, 'CARD-AUDIT', '审核甲', '女', now(), now(), now())");
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            try
+            {
+                clsUi.Click(frm.m_btnFind);
+                frm.frmFind.m_txtCardID.Text = "CARD-AUDIT";
+                clsUi.Click(frm.frmFind.m_btnFind);
+                ListViewItem objItem = frm.lsvFinishList.Items.Cast<ListViewItem>().Single();
+                Assert.Equal("TAUDIT01", ((jalmeBex.Ris.ValueObject.clsUltraSoundReport)objItem.Tag).m_strReportID);
+                Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
+                objItem.Selected = true;
+                frm.lsvFinishList_Click(null, EventArgs.Empty);
+                clsUi.Click(frm.m_btnAudit);
+                Assert.Equal(2, Convert.ToInt32(jalmeBex.Base.Global.Data.clsDbHelper.Scalar("select status_int from t_ris_usreport where reportid_chr = 'TAUDIT01'")));
+            }
+            finally
+            {
+                frm.Close();
+            }
+        }
     }
 }

@@ -12,13 +12,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
     {
         public event Action<string, string, string, DateTime, DateTime, int> m_evtFind;
 
-        internal TextBox m_txtCardID = new TextBox();
-        internal TextBox m_txtName = new TextBox();
-        internal TextBox m_txtInPatientID = new TextBox();
-        internal DateTimePicker m_dtpBegin = new DateTimePicker();
-        internal DateTimePicker m_dtpEnd = new DateTimePicker();
-        internal ComboBox m_cboType = new ComboBox();
-        internal Button m_btnFind = new Button();
+        public TextBox m_txtCardID = new TextBox();
+        public TextBox m_txtName = new TextBox();
+        public TextBox m_txtInPatientID = new TextBox();
+        public DateTimePicker m_dtpBegin = new DateTimePicker();
+        public DateTimePicker m_dtpEnd = new DateTimePicker();
+        public ComboBox m_cboType = new ComboBox();
+        public Button m_btnFind = new Button();
 
         public frmBultraSoundFind_AI()
         {

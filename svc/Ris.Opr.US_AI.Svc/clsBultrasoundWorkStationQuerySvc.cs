@@ -122,7 +122,22 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetReportList(string p_strSqlCase, List<object> p_lstParam, string p_strHospitalID, out List<clsUltraSoundReport> p_lstReport)
         {
-            throw new NotImplementedException();
+            // The statistics tab's condition (" 1=1 and t.… ?", its values in p_lstParam) names
+            // the text columns patientname_chr, telephone_chr and otherid_chr.
+            p_lstReport = new List<clsUltraSoundReport>();
+            try
+            {
+                List<object> lstArgs = new List<object> { p_strHospitalID };
+                if (p_lstParam != null) lstArgs.AddRange(p_lstParam);
+                DataTable dtb = clsDbHelper.Query("select * from (select u.*, u.patientname_vchr as patientname_chr, u.telephone_vchr as telephone_chr, u.otherid_vchr as otherid_chr from t_ris_usreport u where u.hospitalid_chr = ?) t where "
+                    + (string.IsNullOrWhiteSpace(p_strSqlCase) ? "1=1" : p_strSqlCase) + " order by t.reportdate_dat", lstArgs.ToArray());
+                foreach (DataRow drow in dtb.Rows) p_lstReport.Add(clsRowMapper.m_objToVO<clsUltraSoundReport>(drow));
+                return dtb.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
         }
 
         public long m_lngGetAR_PicValue(string p_strRecordID, int p_intType, string p_strPrintPic, string hpCode, string p_strHospitalID, out clsPictureBoxValue[] p_objPicArr)

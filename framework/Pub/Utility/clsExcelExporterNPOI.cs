@@ -45,7 +45,8 @@ namespace jalmeBex.Pub.Utility
             IWorkbook objBook = new XSSFWorkbook();
             foreach (DataTable dtb in DataSource.Tables)
             {
-                ISheet objSheet = objBook.CreateSheet(string.IsNullOrEmpty(dtb.TableName) ? "Sheet" + (objBook.NumberOfSheets + 1) : dtb.TableName);
+                // A table name may hold characters a sheet name can't (the statistics tab's "换算系数:20").
+                ISheet objSheet = objBook.CreateSheet(string.IsNullOrEmpty(dtb.TableName) ? "Sheet" + (objBook.NumberOfSheets + 1) : NPOI.SS.Util.WorkbookUtil.CreateSafeSheetName(dtb.TableName));
                 IRow objHead = objSheet.CreateRow(0);
                 for (int c = 0; c < dtb.Columns.Count; c++)
                 {

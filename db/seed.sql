@@ -50,9 +50,9 @@ insert into t_sys_setting (hospitalid_chr, setid_chr, setvalue_vchr) values
 -- A patient with a card, and a waiting request of hers.
 insert into t_bse_patient (patientid_chr, name_vchr, sex_chr, birth_dat, idcard_chr, mobile_vchr, hospitalid_chr) values
     ('P0001', '王女士', '女', '1980-05-01', '440101198005010026', '13700000001', '0001');
-insert into t_bse_patientcard (patientcardid_chr, patientid_chr, hospitalid_chr) values ('000001', 'P0001', '0001');
+insert into t_bse_patientcard (patientcardid_chr, patientid_chr, hospitalid_chr) values ('0000900001', 'P0001', '0001');
 insert into ar_common_apply (applyid, hospitalid_chr, typeid_chr, cardno, name_vchr, sex_vchr, age_vchr, tel_vchr, address_vchr, diagnosepart_vchr, sysfrom_int) values
-    ('A0001', '0001', '01', '000001', '王女士', '女', '46岁', '13700000001', '广州市', '乳腺', 1);
+    ('A0001', '0001', '01', '0000900001', '王女士', '女', '46岁', '13700000001', '广州市', '乳腺', 1);
 insert into t_ris_templateset (set_id, hospitalid_chr, set_name, keyword) values ('T001', '0001', '乳腺未见异常', '乳腺>>正常');
 insert into t_ris_templatesetitem (set_id, controlid_vchr, content_vchr) values
     ('T001', 'm_txtPatholoySaw', '双侧乳腺腺体层结构清晰，未见明显占位。'),

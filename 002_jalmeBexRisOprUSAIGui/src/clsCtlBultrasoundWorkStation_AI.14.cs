@@ -194,6 +194,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             m_objViewer.m_strPatientID = p_objPatient.m_StrPatientID;
             m_objViewer.m_strPatientCardID = p_objPatient.m_StrPatientCardID;
             m_objViewer.m_txtCardID.Text = p_objPatient.m_StrPatientCardID;
+            m_objViewer.m_txtName.Text = p_objPatient.m_ObjPeopleInfo.m_StrLastName;
+            m_objViewer.m_cboSex.Text = p_objPatient.m_ObjPeopleInfo.m_StrSex;
+            m_objViewer.m_txtTel.Text = p_objPatient.m_ObjPeopleInfo.m_StrMobile;
             m_mthSetAgeInfo(p_objPatient.m_StrPatientCardID);
         }
         #endregion

@@ -56,7 +56,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
                 p_strHospitalID, p_strPatientCardID ?? "", p_strPatientCardID ?? "", p_strPatientName ?? "", p_strPatientName ?? "", p_strPatientMobile ?? "", p_strPatientMobile ?? "", p_strIDCard ?? "", p_strIDCard ?? "");
             foreach (DataRow dr in p_dtbResult.Rows)
             {
-                p_dicResult[dr["patientid"].ToString()] = new clsPatientInfo_Value { m_StrPatientID = dr["patientid"].ToString() };
+                clsPatientInfo_Value objValue = new clsPatientInfo_Value { m_StrPatientID = dr["patientid"].ToString(), m_StrPatientCardID = dr["patientcardid"].ToString() };
+                objValue.m_ObjPeopleInfo.m_StrLastName = dr["patientname"].ToString();
+                objValue.m_ObjPeopleInfo.m_StrSex = dr["sex"].ToString();
+                objValue.m_ObjPeopleInfo.m_StrMobile = dr["mobile"].ToString();
+                objValue.m_ObjPeopleInfo.m_StrIDCard = dr["idcard"].ToString();
+                if (dr["birth"] != DBNull.Value) objValue.m_ObjPeopleInfo.m_DtmBirth = Convert.ToDateTime(dr["birth"]);
+                p_dicResult[dr["patientid"].ToString()] = objValue;
             }
             return p_dtbResult.Rows.Count;
         }

@@ -10,5 +10,8 @@ namespace jalmeBex.Base.ValueObject
     {
         public DateTime m_DtmBirth;
         public string m_StrIDCard;
+        public string m_StrLastName;
+        public string m_StrSex;
+        public string m_StrMobile;
     }
 }

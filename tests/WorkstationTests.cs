@@ -70,5 +70,17 @@ namespace jalmeBex.Ris.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void Statistics_ReportListTakesTheTabsConditionOnItsColumnNames()
+        {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TSTAT01'");
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, otherid_vchr, status_int, patientname_vchr, telephone_vchr, reportdate_dat) values ('TSTAT01', '0001', 'USTSTAT01', 2, '统计甲', '13512340009', now())");
+            Inf_clsBultrasoundWorkStationQuerySvc objSvc = jalmeBex.Base.ObjectGenerator.clsServiceProxyFactory.Create<Inf_clsBultrasoundWorkStationQuerySvc>();
+            System.Collections.Generic.List<jalmeBex.Ris.ValueObject.clsUltraSoundReport> lstReport;
+            Assert.Equal(1, objSvc.m_lngGetReportList(" 1=1 and t.status_int in (1,2) and ( t.patientname_chr like ? and t.telephone_chr like ? )", new System.Collections.Generic.List<object> { "%统计甲%", "%1234000%" }, "0001", out lstReport));
+            Assert.Equal("TSTAT01", lstReport.Single().m_strReportID);
+            Assert.Equal(0, objSvc.m_lngGetReportList(" 1=1 and t.status_int in (0) and ( t.otherid_chr like ? )", new System.Collections.Generic.List<object> { "%USTSTAT01%" }, "0001", out lstReport));
+        }
     }
 }

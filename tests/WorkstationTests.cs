@@ -45,5 +45,42 @@ namespace jalmeBex.Ris.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void FindAndAudit_CommittedReportIsFoundByCardThenAudited()
+        {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TAUDIT01'");
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, otherid_vchr, status_int, patientcardid_chr, patientname_vchr, sex_vchr, applydate_dat, checkdate_dat, reportdate_dat) values ('TAUDIT01', '0001', 'USTAUDIT01', 1, 'CARD-AUDIT', '审核甲', '女', now(), now(), now())");
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            try
+            {
+                clsUi.Click(frm.m_btnFind);
+                frm.frmFind.m_txtCardID.Text = "CARD-AUDIT";
+                clsUi.Click(frm.frmFind.m_btnFind);
+                ListViewItem objItem = frm.lsvFinishList.Items.Cast<ListViewItem>().Single();
+                Assert.Equal("TAUDIT01", ((jalmeBex.Ris.ValueObject.clsUltraSoundReport)objItem.Tag).m_strReportID);
+                Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
+                objItem.Selected = true;
+                frm.lsvFinishList_Click(null, EventArgs.Empty);
+                clsUi.Click(frm.m_btnAudit);
+                Assert.Equal(2, Convert.ToInt32(jalmeBex.Base.Global.Data.clsDbHelper.Scalar("select status_int from t_ris_usreport where reportid_chr = 'TAUDIT01'")));
+            }
+            finally
+            {
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void Statistics_ReportListTakesTheTabsConditionOnItsColumnNames()
+        {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TSTAT01'");
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, otherid_vchr, status_int, patientname_vchr, telephone_vchr, reportdate_dat) values ('TSTAT01', '0001', 'USTSTAT01', 2, '统计甲', '13512340009', now())");
+            Inf_clsBultrasoundWorkStationQuerySvc objSvc = jalmeBex.Base.ObjectGenerator.clsServiceProxyFactory.Create<Inf_clsBultrasoundWorkStationQuerySvc>();
+            System.Collections.Generic.List<jalmeBex.Ris.ValueObject.clsUltraSoundReport> lstReport;
+            Assert.Equal(1, objSvc.m_lngGetReportList(" 1=1 and t.status_int in (1,2) and ( t.patientname_chr like ? and t.telephone_chr like ? )", new System.Collections.Generic.List<object> { "%统计甲%", "%1234000%" }, "0001", out lstReport));
+            Assert.Equal("TSTAT01", lstReport.Single().m_strReportID);
+            Assert.Equal(0, objSvc.m_lngGetReportList(" 1=1 and t.status_int in (0) and ( t.otherid_chr like ? )", new System.Collections.Generic.List<object> { "%USTSTAT01%" }, "0001", out lstReport));
+        }
     }
 }

@@ -56,7 +56,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
                 p_strHospitalID, p_strPatientCardID ?? "", p_strPatientCardID ?? "", p_strPatientName ?? "", p_strPatientName ?? "", p_strPatientMobile ?? "", p_strPatientMobile ?? "", p_strIDCard ?? "", p_strIDCard ?? "");
             foreach (DataRow dr in p_dtbResult.Rows)
             {
-                p_dicResult[dr["patientid"].ToString()] = new clsPatientInfo_Value { m_StrPatientID = dr["patientid"].ToString() };
+                clsPatientInfo_Value objValue = new clsPatientInfo_Value { m_StrPatientID = dr["patientid"].ToString(), m_StrPatientCardID = dr["patientcardid"].ToString() };
+                objValue.m_ObjPeopleInfo.m_StrLastName = dr["patientname"].ToString();
+                objValue.m_ObjPeopleInfo.m_StrSex = dr["sex"].ToString();
+                objValue.m_ObjPeopleInfo.m_StrMobile = dr["mobile"].ToString();
+                objValue.m_ObjPeopleInfo.m_StrIDCard = dr["idcard"].ToString();
+                if (dr["birth"] != DBNull.Value) objValue.m_ObjPeopleInfo.m_DtmBirth = Convert.ToDateTime(dr["birth"]);
+                p_dicResult[dr["patientid"].ToString()] = objValue;
             }
             return p_dtbResult.Rows.Count;
         }
@@ -90,7 +96,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
             p_strRegisterDate = Convert.ToDateTime(dr["createdate"]).ToString("yyyy-MM-dd HH:mm:ss");
             if (dr["birth"] != DBNull.Value)
             {
-                p_strAge = jalmeBex.Pub.Utility.clsCalculateAge.m_strCalAge(Convert.ToDateTime(dr["birth"]).ToString("yyyy-MM-dd"), DateTime.Now, enmHospital.General);
+                // The workstation parses this value as the birth date and works out the age itself.
+                p_strAge = Convert.ToDateTime(dr["birth"]).ToString("yyyy-MM-dd");
             }
             return 1;
         }

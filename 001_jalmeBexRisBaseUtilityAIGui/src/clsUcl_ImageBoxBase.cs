@@ -311,7 +311,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// </summary>
         public bool m_blnSaveTrackImage(string p_strReportID, string p_strSeriesNum, string p_strThumbnail, string p_strTrackImagePath)
         {
-            // 没有轨迹跟踪窗体时不碰它的类型（它承载WPF控件，没有WPF的环境里加载不了）
+            // 没有轨迹跟踪窗体时不存探头位置图
             return m_frmTracker != null && m_blnSaveTrackerImage(p_strReportID, p_strSeriesNum, p_strTrackImagePath);
         }
 

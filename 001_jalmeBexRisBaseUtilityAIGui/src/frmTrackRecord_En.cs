@@ -926,9 +926,10 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                         if (this.hCameraHandle != IntPtr.Zero && intW != 0)
                         {
                             // The third out value is passed as the row stride, and the layout is
-                            // fixed at 24 bits per pixel. The bitmap wraps the native frame buffer
-                            // at hCameraHandle.
-                            this.m_objImage = new Bitmap(intW, intH, intN, System.Drawing.Imaging.PixelFormat.Format24bppRgb, this.hCameraHandle);
+                            // fixed at 24 bits per pixel. The frame is copied out of the native
+                            // buffer at hCameraHandle, which the camera reuses for the next frame.
+                            this.m_objImage = new Bitmap(intW, intH, intN, System.Drawing.Imaging.PixelFormat.Format24bppRgb, this.hCameraHandle)
+                                .Clone(new Rectangle(0, 0, intW, intH), System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 
                             if (this.m_objImage != null)
                             {

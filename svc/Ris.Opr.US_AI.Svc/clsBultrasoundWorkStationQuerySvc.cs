@@ -167,16 +167,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetReport(string p_strReportID, string p_strHospitalID, out DataTable p_dtbResult)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query("select r.*, r.reportdoctor_vchr as operate_empname from t_ris_usreport r where r.reportid_chr = ? and r.hospitalid_chr = ?", p_strReportID, p_strHospitalID);
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, "select r.*, r.reportdoctor_vchr as operate_empname from t_ris_usreport r where r.reportid_chr = ? and r.hospitalid_chr = ?", p_strReportID, p_strHospitalID);
         }
 
         public long m_lngJudgeModifyBultraReport(IPrincipal m_objPrincipal, string m_strEmp, string m_strRoleName, string p_strHospitalID, out bool m_blnHasRole)
@@ -433,31 +424,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetBI_RADSLevel(out DataTable p_dtbResult, string p_strHospitalID)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query("select index_int, level_vchr from t_bse_bi_rads where hospitalid_chr = ? order by index_int", p_strHospitalID);
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, "select index_int, level_vchr from t_bse_bi_rads where hospitalid_chr = ? order by index_int", p_strHospitalID);
         }
 
         public long m_lngGetCheckPartBI_RADS(string p_strType, int p_intStatus, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query(@"select partid_chr as partid, assistcode_chr, partname_vchr as partname, typeid_chr as typeid, pycode_vchr, wbcode_vchr, biradsstatus_int
+            return m_lngQuery(out p_dtbResult, @"select partid_chr as partid, assistcode_chr, partname_vchr as partname, typeid_chr as typeid, pycode_vchr, wbcode_vchr, biradsstatus_int
                     from t_bse_ris_checkpart where typeid_chr = ? and biradsstatus_int = ? and hospitalid_chr = ? order by partid_chr", p_strType, p_intStatus, p_strHospitalID);
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
         }
 
         public long m_lngGetReportBI_RADS(string p_strReportID, out DataTable p_dtbResult, string p_strHospitalID)
@@ -501,16 +474,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetDeptData(out DataTable p_dtbResult, string p_strHospitalID)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query("select deptid_chr, deptname_vchr, code_vchr from t_bse_deptdesc where hospitalid_chr = ? order by deptid_chr", p_strHospitalID);
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, "select deptid_chr, deptname_vchr, code_vchr from t_bse_deptdesc where hospitalid_chr = ? order by deptid_chr", p_strHospitalID);
         }
 
         public long m_lngGetMechineData(out DataTable p_dtbResult, string p_strHospitalID)
@@ -540,58 +504,22 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngGetDefaultEmpData(string p_strCriteria, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query(string.Format(c_strDefaultEmpSql, "left join", "and (e.empno_chr like ? or e.lastname_vchr like ?)"), p_strHospitalID, "%" + p_strCriteria + "%", "%" + p_strCriteria + "%");
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, string.Format(c_strDefaultEmpSql, "left join", "and (e.empno_chr like ? or e.lastname_vchr like ?)"), p_strHospitalID, "%" + p_strCriteria + "%", "%" + p_strCriteria + "%");
         }
 
         public long m_lngGetDefaultEmpData(out DataTable p_dtbResult, string p_strHospitalID)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query(string.Format(c_strDefaultEmpSql, "join", ""), p_strHospitalID);
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, string.Format(c_strDefaultEmpSql, "join", ""), p_strHospitalID);
         }
 
         public long m_lngGetVideoCardData(out DataTable p_dtbResult)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query("select index_int as videocardindex, name_vchr as videocardname from t_bse_ris_videocard order by index_int");
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, "select index_int as videocardindex, name_vchr as videocardname from t_bse_ris_videocard order by index_int");
         }
 
         public long m_lngGetRetrialReasonByReportID(string p_strReportID, out DataTable p_dtbResult, string p_strHospitalID)
         {
-            p_dtbResult = null;
-            try
-            {
-                p_dtbResult = clsDbHelper.Query("select retrialreason_vchr from t_ris_usreport where reportid_chr = ? and hospitalid_chr = ?", p_strReportID, p_strHospitalID);
-                return p_dtbResult.Rows.Count;
-            }
-            catch (Exception objEx)
-            {
-                return m_lngLogError(objEx);
-            }
+            return m_lngQuery(out p_dtbResult, "select retrialreason_vchr from t_ris_usreport where reportid_chr = ? and hospitalid_chr = ?", p_strReportID, p_strHospitalID);
         }
 
         public long m_lngGetAIParams4Wechat(string p_strHospitalID, out List<string> p_lstAIParams)
@@ -628,6 +556,23 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
             left join t_bse_deptdesc dd on dd.deptid_chr = de.deptid_chr
             {0} t_ris_workstationdefault w on w.empid_chr = e.empid_chr and w.hospitalid_chr = e.hospitalid_chr
             where e.hospitalid_chr = ? and e.status_int = 1 {1} order by e.empno_chr";
+
+        /// <summary>
+        /// Runs a query into p_dtbResult: the number of rows, or -1 (logged) with p_dtbResult null.
+        /// </summary>
+        private static long m_lngQuery(out DataTable p_dtbResult, string p_strSql, params object[] p_objArgs)
+        {
+            p_dtbResult = null;
+            try
+            {
+                p_dtbResult = clsDbHelper.Query(p_strSql, p_objArgs);
+                return p_dtbResult.Rows.Count;
+            }
+            catch (Exception objEx)
+            {
+                return m_lngLogError(objEx);
+            }
+        }
 
         private static long m_lngLogError(Exception p_objEx)
         {

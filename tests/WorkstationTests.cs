@@ -72,6 +72,37 @@ namespace jalmeBex.Ris.Tests
         }
 
         [Fact]
+        public void NewReportSave_AtZeroCredits_LeavesConnectAndAnalysisOff()
+        {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where patientname_vchr = '扣次甲'");
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            // OK on the message boxes the save shows (the warning of no credits left).
+            Timer timOK = new Timer { Interval = 200 };
+            timOK.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
+            timOK.Start();
+            try
+            {
+                clsUi.Click(frm.m_btnNew);
+                frm.m_txtName.Text = "扣次甲";
+                frm.m_txtAge.Text = "40岁";
+                frm.m_txtCardID.Text = "0000900001";
+                frm.m_txtCheckPart.Text = "乳腺";
+                frm.m_txtDept.Text = "超声科";
+                frm.m_txtApplyDoctor.Text = "张医生";
+                clsUi.Click(frm.m_btnSave);
+                Assert.Equal(1L, jalmeBex.Base.Global.Data.clsDbHelper.Scalar("select count(*) from t_ris_usreport where patientname_vchr = '扣次甲'"));
+                Assert.False(frm.m_btnConnect.Enabled);
+                Assert.False(frm.m_btnAnalysis.Enabled);
+                Assert.True(frm.m_btnSave.Enabled);
+            }
+            finally
+            {
+                timOK.Stop();
+                frm.Close();
+            }
+        }
+
+        [Fact]
         public void Statistics_ReportListTakesTheTabsConditionOnItsColumnNames()
         {
             jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TSTAT01'");

@@ -595,9 +595,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private void SetControlsEnabled(bool bStatus)
         {
             //----[ AI分析 ]----
-            m_btnAnalysis.Enabled = bStatus;
+            m_btnAnalysis.Enabled = bStatus && !m_blnNoPrepaidTimes;
             //----[ 视频预览连接 ]----
-            m_btnConnect.Enabled = bStatus;
+            m_btnConnect.Enabled = bStatus && !m_blnNoPrepaidTimes;
             //----[ 打开图片 ]----
             m_btnOpenPicture.Enabled = bStatus;
             //----[ 打开视频 ]----

@@ -338,6 +338,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 		{
 			// Connect dispatches on the same model and hosted-view rules as analysis; a model with
 			// no matching hosted view does nothing.
+			if (m_blnNoPrepaidTimes) return;
 			string strBSModel = m_cboBSModel.SelectedItem.ToString();
 			if (strBSModel == "USB Convex Probe" || strBSModel.Contains("手持探头"))
 			{
@@ -359,6 +360,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// </summary>
         private void m_btnAnalysis_Click(object sender, EventArgs e)
         {
+            if (m_blnNoPrepaidTimes) return;
             if (!this.m_blnIs64Process)
             {
                 MessageBox.Show("请使用64位 HIS!");

@@ -100,6 +100,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         internal bool m_blnCalcRpt = false;
         internal string m_strRptTips = "";
         internal int m_intTipsTimes = 10;
+        //充值次数已用完：连接仪器与AI分析一直禁用
+        internal bool m_blnNoPrepaidTimes = false;
         internal bool m_blnModifyBIRADS = false;
         internal bool m_blnUseManualBIRADS = false;
         #endregion

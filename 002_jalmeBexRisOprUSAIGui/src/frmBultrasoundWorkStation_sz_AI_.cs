@@ -149,6 +149,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         // can be taken until credits are renewed.
                         if (iLastNum <= 0)
                         {
+                            this.m_blnNoPrepaidTimes = true;
                             this.m_btnConnect.Enabled = false;
                             this.m_btnAnalysis.Enabled = false;
                         }

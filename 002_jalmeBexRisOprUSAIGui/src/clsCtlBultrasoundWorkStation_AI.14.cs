@@ -49,9 +49,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 m_objViewer.m_txtAge.Text = objItem.SubItems[5].Text;
                 m_objViewer.m_txtCardID.Text = objItem.SubItems[7].Text;
                 m_objViewer.m_txtInPatientID.Text = objItem.SubItems[8].Text;
-                m_objViewer.m_txtTel.Text = objItem.SubItems[9].Text;
                 m_objViewer.m_txtAddress.Text = objItem.SubItems[10].Text;
                 m_objViewer.m_txtCheckPart.Text = objItem.SubItems[11].Text;
+                // Last: a known phone offers to register the patient and saves the form at once.
+                m_objViewer.m_txtTel.Text = objItem.SubItems[9].Text;
                 return;
             }
             m_mthLoadReport(objItem, objItem.Tag as clsUltraSoundReport);

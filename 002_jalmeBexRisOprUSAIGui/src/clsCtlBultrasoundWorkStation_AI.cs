@@ -609,7 +609,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
 
             jalmeBex.Ris.ValueObject.clsUltraSoundReport objReport = null;
-            if (m_lngSaveRecord(m_strAddOrEdit, out objReport) > 0)
+            if (m_lngSaveRecord(m_strAddOrEdit, out objReport, true) > 0)
             {
                 if (m_strAddOrEdit.Equals("Add"))
                 {
@@ -972,7 +972,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// <param name="p_strAddOrEdit"></param>
         /// <param name="p_objReport"></param>
         /// <returns></returns>
-        private long m_lngSaveRecord(string p_strAddOrEdit, out jalmeBex.Ris.ValueObject.clsUltraSoundReport p_objReport)
+        private long m_lngSaveRecord(string p_strAddOrEdit, out jalmeBex.Ris.ValueObject.clsUltraSoundReport p_objReport, bool p_blnRegister = false)
         {
             // 中间件调用类 //
             Inf_clsBultrasoundWorkStationSvc m_objInfServcie = clsServiceProxyFactory.Create<Inf_clsBultrasoundWorkStationSvc>();
@@ -983,6 +983,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 System.Windows.Forms.MessageBox.Show("获取中间件失败，请联系管理员重新注册中间件");
             }
             p_objReport = m_objViewer.m_objGetReport();
+            // A registration alone is not a check: the report gets its check date at its first save.
+            if (p_blnRegister) p_objReport.m_dtmCheckDate = DateTime.MinValue;
             p_objReport.m_strHospitalID = this.m_objViewer.m_strHospitalID;
             p_objReport.m_strExecDeptID = this._strExecDeptID;
             long m_lngRes = 0;      

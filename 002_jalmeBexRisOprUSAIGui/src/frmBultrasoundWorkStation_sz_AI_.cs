@@ -221,6 +221,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             clsUltraSoundReport ret = new clsUltraSoundReport();
             ret.m_dtmApplyDate = this.m_dtpDeliverDate.Value;
             ret.m_dtmReportDate = this.m_dtpReportDate.Value;
+            ret.m_dtmCheckDate = this.m_dtpRecordDate.Value;
             ret.m_intHeartNumber = Convert.ToInt32(this.m_objNumHeart.Value);
             // The heart setting is stored as 1 when checked and 0 otherwise.
             if (m_chkSet.Checked)

@@ -96,12 +96,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
 
         public long m_lngModify(clsUltraSoundReport p_objReport)
         {
-            // A field the report leaves empty (null, or an unset date) keeps the stored value.
+            // A field the report leaves empty (null, or an unset date) keeps the stored value; the
+            // check date is written only to a report that has none.
             try
             {
                 object[] objValues = clsRowMapper.m_objValues(p_objReport, s_strReportColumns);
                 List<object> lstArgs = new List<object>(objValues) { p_objReport.m_strReportID, p_objReport.m_strHospitalID };
-                int intRows = clsDbHelper.Execute("update t_ris_usreport set " + string.Join(", ", s_strReportColumns.Select(s => s + " = coalesce(?, " + s + ")")) + " where reportid_chr = ? and hospitalid_chr = ?", lstArgs.ToArray());
+                int intRows = clsDbHelper.Execute("update t_ris_usreport set " + string.Join(", ", s_strReportColumns.Select(s => s == "checkdate_dat" ? s + " = coalesce(" + s + ", ?)" : s + " = coalesce(?, " + s + ")")) + " where reportid_chr = ? and hospitalid_chr = ?", lstArgs.ToArray());
                 clsDbHelper.Execute("update ar_content set ctl_content = ? where recordid = ? and controlid = 'm_txtBultraSoundID'", p_objReport.m_strOtherID, p_objReport.m_strReportID);
                 return intRows;
             }

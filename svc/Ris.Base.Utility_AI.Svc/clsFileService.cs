@@ -445,7 +445,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
         public long m_lngGetReportLesion(string strHospitalID, string p_strReportID, out DataTable dataTable)
         {
             dataTable = clsDbHelper.Query("select filename_vchr, lesionsrect_vchr, rectcount_int, validrect_vchr from t_ris_imagelesion where hospitalid_chr = ? and reportid_vchr = ? order by fileid_int", strHospitalID, p_strReportID);
-            return dataTable.Rows.Count;
+            return dataTable.Rows.Count > 0 ? 1 : 0;
         }
 
         public long m_lngGetFileIDsNotExistsDetail(string p_strHospitalID, string p_strReportID, out Dictionary<long, string> p_dicFileID_LesionRect)

@@ -158,9 +158,14 @@ namespace System.Management
             return lst;
         }
 
+        /// <summary>
+        /// The machine's USB devices, and the hand-held probe that the probe stand-in
+        /// (stubs/native/healsonprobe.c) stands for: a hub whose description holds "HS2".
+        /// </summary>
         private static IEnumerable<ManagementObject> UsbDevices()
         {
-            List<ManagementObject> lst = new List<ManagementObject>();
+            string strProbeId = UsbId("0/0", "HS2PROBE");
+            List<ManagementObject> lst = new List<ManagementObject> { Create("DeviceID", strProbeId, "PNPDeviceID", strProbeId, "Description", "HS2 USB probe (stand-in)") };
             if (!Directory.Exists("/sys/bus/usb/devices")) return lst;
             foreach (string strDir in Directory.GetDirectories("/sys/bus/usb/devices").Where(d => File.Exists(Path.Combine(d, "idVendor"))).OrderBy(d => d))
             {

@@ -47,6 +47,14 @@ insert into t_sys_parameter (hospitalid_chr, paramcode_chr, paramvalue_vchr) val
     ('0001', 'AI05', '1'), ('0001', '6048', '0'), ('0001', '9997', '72');
 insert into t_sys_setting (hospitalid_chr, setid_chr, setvalue_vchr) values
     ('0001', '8015', '0'), ('0001', '8018', '0'), ('0001', '8020', '48');
+-- AI42 'MT': the probe models run through the AI image box (OpenVINO without a GPU); AI17 '1': the
+-- expert BI-RADS grade is kept and shown again; AI22 '1': 发送到报告 fills the report panels.
+insert into t_sys_parameter (hospitalid_chr, paramcode_chr, paramvalue_vchr) values
+    ('0001', 'AI42', 'MT'), ('0001', 'AI17', '1'), ('0001', 'AI22', '1');
+-- Employee 0001 sees a shown report's card, phone and ID boxes (AI超级浏览权限); 0301, a B超医生
+-- without it, sees blank boxes there.
+insert into t_sys_role (roleid_chr, name_vchr) values ('3004', 'AI超级浏览权限');
+insert into t_sys_emprole (empid_chr, roleid_chr) values ('1001', '3004'), ('1301', '3001');
 -- A patient with a card, and a waiting request of hers.
 insert into t_bse_patient (patientid_chr, name_vchr, sex_chr, birth_dat, idcard_chr, mobile_vchr, hospitalid_chr) values
     ('P0001', '王女士', '女', '1980-05-01', '440101198005010026', '13700000001', '0001');

@@ -17,7 +17,9 @@ namespace jalmeBex.Ris.Tests
         {
             DataGridView dgv = PartGrid(p_frm);
             int intRow = dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["partname"].Value == p_strPart).Index;
-            clsUi.Raise(dgv, p_blnDouble ? "OnCellDoubleClick" : "OnCellClick", new DataGridViewCellEventArgs(dgv.Columns[p_strColumn].Index, intRow));
+            int intColumn = dgv.Columns[p_strColumn].Index;
+            if (p_blnDouble) clsUi.Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(intColumn, intRow));
+            else clsUi.Raise(dgv, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(intColumn, intRow, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
         }
 
         private static void PressEnter(Control p_ctl)

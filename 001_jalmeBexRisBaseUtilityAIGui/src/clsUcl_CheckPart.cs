@@ -50,7 +50,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_dgvPart.Columns.Add(new DataGridViewCheckBoxColumn { Name = c_strChecked, DataPropertyName = c_strChecked, HeaderText = "选择", FillWeight = 20, ReadOnly = true });
             m_dgvPart.Columns.Add(new DataGridViewTextBoxColumn { Name = "partname", DataPropertyName = "partname", HeaderText = "检查部位", ReadOnly = true });
             m_dgvPart.Columns.Add(new DataGridViewCheckBoxColumn { Name = "default_int", HeaderText = "默认", FillWeight = 20, ReadOnly = true });
-            m_dgvPart.CellClick += m_dgvPart_CellClick;
+            m_dgvPart.CellMouseClick += m_dgvPart_CellClick;
             m_dgvPart.CellDoubleClick += m_dgvPart_CellDoubleClick;
             m_dgvPart.KeyDown += m_dgvPart_KeyDown;
             m_dgvPart.KeyPress += (s, e) => { if (UserControlKeyPress != null) UserControlKeyPress(this, e); };
@@ -209,9 +209,10 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         }
 
         /// <summary>
-        /// A click on a tick cell turns that tick over.
+        /// A mouse click on a tick cell turns that tick over. Space is KeyDown's: the grid raises
+        /// CellClick for Space too, which would turn the tick back.
         /// </summary>
-        private void m_dgvPart_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void m_dgvPart_CellClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataRow objRow = m_objRowAt(e.RowIndex);
             if (objRow == null || e.ColumnIndex < 0) return;

@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using jalmeBex.Base.Global.Data;
+using jalmeBex.Ris.Opr.US_AI.Gui;
+using Xunit;
+
+namespace jalmeBex.Ris.Tests
+{
+    /// <summary>
+    /// The workstation's handling of what the outside programs return: the ID-card reader's output
+    /// and the video recorder's file.
+    /// </summary>
+    public class DeviceOutputTests
+    {
+        private static bool m_blnWait(Func<bool> p_fnCondition)
+        {
+            DateTime dtmEnd = DateTime.Now.AddSeconds(20);
+            while (!p_fnCondition() && DateTime.Now < dtmEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return p_fnCondition();
+        }
+
+        [Fact]
+        public void IDCard_F1_ReaderOutputFillsNameSexBirthAndIDNumber()
+        {
+            string strCard = Path.GetTempFileName();
+            File.WriteAllLines(strCard, new[] { "赵读卡", "男", "汉", "19850314", "110101198503142857", "北京市东城区1号", "东城分局", "2015.01.01-2035.01.01" });
+            Environment.SetEnvironmentVariable("RIS_IDCARD_FILE", strCard);
+            // The workstation starts the reader from the program's folder, here the test host's.
+            string strReader = Path.Combine(Application.StartupPath, "Pub.Utility.IDCardReader64.exe");
+            if (Path.GetDirectoryName(strReader) != Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).TrimEnd('/', '\\'))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(strReader)), strReader, true);
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            try
+            {
+                // A device is chosen, then 新建, then the card is read with F1.
+                clsUi.Raise(frm.m_cboImageRegion, "OnMouseEnter", EventArgs.Empty);
+                frm.m_cboImageRegion.SelectedIndex = 0;
+                clsUi.Click(frm.m_btnNew);
+                clsUi.Raise(frm, "OnKeyDown", new KeyEventArgs(Keys.F1));
+                Assert.True(m_blnWait(() => frm.m_txtName.Text == "赵读卡"));
+                Assert.Equal("110101198503142857", frm.m_txtIDCard.Text);
+                Assert.Equal("男", frm.m_cboSex.Text);
+                Assert.Equal(new DateTime(1985, 3, 14), frm.m_dtpBirth.Value.Date);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RIS_IDCARD_FILE", null);
+                File.Delete(strCard);
+                frm.Close();
+            }
+        }
+    }
+}

@@ -25,6 +25,7 @@ using jalmeBex.Pacs.Control.Dicom.Gui;
 using jalmeBex.Pub.FileProcessingLib;
 using jalmeBex.Pub.Utility;
 using jalmeBex.Opd.Register.Gui;
+using jalmeBex.Opd.Base.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui;
 using jalmeBex.Base.Gui;
 using System.Text.RegularExpressions;

@@ -1,7 +1,9 @@
+// Stand-in for the tip window of the outpatient base library (Opd.Base.Gui.dll,
+// jalmeBex.Opd.Base.Gui.frmShowMessage_plus) that the workstation shows beside a text box or control.
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace jalmeBex.Ris.Opr.US_AI.Gui
+namespace jalmeBex.Opd.Base.Gui
 {
     /// <summary>
     /// A short tip shown beside a control; it closes itself after a few seconds or on a click.
@@ -26,12 +28,23 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             m_timClose.Tick += (s, e) => { m_timClose.Stop(); Close(); };
         }
 
+        /// <summary>Shows the message right of the text box.</summary>
+        public void m_mthShowByTextBox(TextBox p_txt, string p_strMessage)
+        {
+            m_mthShow(p_txt.PointToScreen(new Point(p_txt.Width, 0)), p_strMessage);
+        }
+
         /// <summary>Shows the message under the control.</summary>
         public void m_mthShowByControl(Control p_ctl, string p_strMessage)
         {
+            m_mthShow(p_ctl.PointToScreen(new Point(0, p_ctl.Height)), p_strMessage);
+        }
+
+        private void m_mthShow(Point p_objLocation, string p_strMessage)
+        {
             m_lblMessage.Text = p_strMessage;
             ClientSize = m_lblMessage.PreferredSize;
-            Location = p_ctl.PointToScreen(new Point(0, p_ctl.Height));
+            Location = p_objLocation;
             Show();
             m_timClose.Start();
         }

@@ -55,5 +55,39 @@ namespace jalmeBex.Ris.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void RecordVideo_ClosingTheRecorderSavesTheReportsVideoRow()
+        {
+            clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TVIDEO01'");
+            clsDbHelper.Execute("delete from t_ris_reportvideo where reportid_vchr = 'TVIDEO01'");
+            clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, otherid_vchr, status_int, patientid_chr, patientcardid_chr, patientname_vchr, sex_vchr, applydate_dat, checkdate_dat, reportdate_dat) values ('TVIDEO01', '0001', 'USTVIDEO01', 1, 'PVIDEO01', 'CARD-VIDEO', '录像甲', '女', now(), now(), now())");
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            Timer timClose = new Timer { Interval = 300 };
+            try
+            {
+                clsUi.Click(frm.m_btnFind);
+                frm.frmFind.m_txtCardID.Text = "CARD-VIDEO";
+                clsUi.Click(frm.frmFind.m_btnFind);
+                Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
+                frm.lsvFinishList.Items.Cast<ListViewItem>().Single().Selected = true;
+                frm.lsvFinishList_Click(null, EventArgs.Empty);
+                // The user stops the recording after a moment by closing the recorder's window.
+                timClose.Tick += (s, e) =>
+                {
+                    Form frmRecorder = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "录制视频");
+                    if (frmRecorder != null) { timClose.Stop(); frmRecorder.Close(); }
+                };
+                timClose.Start();
+                clsUi.Click(frm.btn_RecordVideo);
+                Assert.True(m_blnWait(() => Convert.ToInt32(clsDbHelper.Scalar("select count(*) from t_ris_reportvideo where hospitalid_chr = '0001' and reportid_vchr = 'TVIDEO01' and patientid_vchr = 'PVIDEO01' and patientcardid_vchr = 'CARD-VIDEO'")) == 1));
+                Assert.True(File.Exists(Convert.ToString(clsDbHelper.Scalar("select filename_vchr from t_ris_reportvideo where reportid_vchr = 'TVIDEO01'"))));
+            }
+            finally
+            {
+                timClose.Dispose();
+                frm.Close();
+            }
+        }
     }
 }

@@ -157,7 +157,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
             string strFileName = strPath.Substring(strPath.LastIndexOf('\\') + 1);
             // The extension is removed first, then the name must hold at least five dot-separated
-            // parts: patient number, exam number, film number, creation time and more.
+            // parts, as the recorder names the file: hospital, report, patient, card and time.
             strFileName = strFileName.Substring(0, strFileName.LastIndexOf('.'));
             string[] arr = strFileName.Split('.');
             if (arr.Length < 5)
@@ -170,7 +170,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             string strExamOccNo = arr[1];
             string strFilmNo = arr[2];
             string strFileCreatedTm = arr[3];
-            if (strPatientInpNo.Length < 7 || strExamOccNo.Length < 6 || strFilmNo.Length < 5 || strFileCreatedTm.Length < 5)
+            // Field 0 is the hospital ID, which may be short (e.g. "0001"): it has no least length.
+            if (strExamOccNo.Length < 6 || strFilmNo.Length < 5 || strFileCreatedTm.Length < 5)
             {
                 MessageBox.Show("保存的B超视频参数不合规, 请联系工程师处理", "温馨提示", MessageBoxButtons.OK);
                 return;

@@ -277,17 +277,26 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         #region 打印图像
         /// <summary>
-        /// The screening report prints the same pages as the AI report, on the screening template
-        /// chosen by the form.
+        /// The screening report prints the same pages as the AI report, on the screening background
+        /// that the form checks for: the hospital's own, else the generic report form.
         /// </summary>
         public void m_mthInitialPrintData_Screening(List<clsRISImageInfo> p_lstImageInfo)
         {
             m_mthInitialPrintDataAI(p_lstImageInfo);
+            m_mthSetScreeningBackground();
         }
 
         public void m_mthInitialPrintData_Screening(List<string> p_lstFile)
         {
             m_mthInitialPrintDataAI(p_lstFile);
+            m_mthSetScreeningBackground();
+        }
+
+        private void m_mthSetScreeningBackground()
+        {
+            string strFileURL = Application.StartupPath + "//RisImages//" + m_strHospitalID + ".png";
+            if (!File.Exists(strFileURL)) strFileURL = Application.StartupPath + "//RisImages//超声检查报告单.png";
+            objImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(strFileURL)));
         }
 
         public void m_mthPrintPage_Screening_DynamicPages(PrintPageEventArgs e)

@@ -1,5 +1,3 @@
-// Stand-in for the tip window of the outpatient base library (Opd.Base.Gui.dll,
-// jalmeBex.Opd.Base.Gui.frmShowMessage_plus) that the workstation shows beside a text box or control.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -234,19 +234,22 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
         private void m_timerFrame_Tick(object sender, EventArgs e)
         {
+            // 一帧处理完才再计时：分析、保存慢于间隔时，两帧之间界面线程仍有空处理消息
+            // (Mono的Application.DoEvents在定时器总是到期时不返回)
+            m_timerFrame.Stop();
             try
             {
                 if (m_lngVideo != 0)
-                {
                     m_mthNextVideoFrame();
-                    return;
+                else if (m_blnGrabFrame())
+                {
+                    Bitmap bmpFrame = clsAnalysisCommon.CreateBitmap(m_objImage);
+                    BUAnalysisResult objResult = m_mthNewResult();
+                    if (AnalysisStatus && m_enmPredict(m_objImage, ref objResult) == ErrorCode.SYY_NO_ERROR)
+                        m_mthAnalysed(bmpFrame, objResult);
+                    m_mthShowFrame(bmpFrame, AnalysisStatus ? objResult : (BUAnalysisResult?)null);
                 }
-                if (!m_blnGrabFrame()) return;
-                Bitmap bmpFrame = clsAnalysisCommon.CreateBitmap(m_objImage);
-                BUAnalysisResult objResult = m_mthNewResult();
-                if (AnalysisStatus && m_enmPredict(m_objImage, ref objResult) == ErrorCode.SYY_NO_ERROR)
-                    m_mthAnalysed(bmpFrame, objResult);
-                m_mthShowFrame(bmpFrame, AnalysisStatus ? objResult : (BUAnalysisResult?)null);
+                if (CaptureStatus || m_lngVideo != 0) m_timerFrame.Start();
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.Opr.US_AI.Gui;
@@ -11,6 +12,19 @@ namespace jalmeBex.Ris.Tests
         [Fact]
         public void TrackButton_OpensTrackingWindow_WithRangesAndCameraFrames()
         {
+            // The camera shows the frame of its folder: blocks of colour on a skin tone.
+            string strDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ris-track-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            System.IO.Directory.CreateDirectory(strDir);
+            string strFrame = System.IO.Path.Combine(strDir, "frame.png");
+            using (Bitmap bmp = new Bitmap(640, 480))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.FromArgb(200, 170, 150));
+                g.FillEllipse(Brushes.Lime, 220, 140, 200, 200);
+                g.FillRectangle(Brushes.Blue, 480, 0, 160, 120);
+                bmp.Save(strFrame, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Environment.SetEnvironmentVariable("RIS_TRACK_FOLDER", strDir);
             frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
             frmTrackRecord frmTR = null;
             try
@@ -36,15 +50,33 @@ namespace jalmeBex.Ris.Tests
                     System.Threading.Thread.Sleep(50);
                 }
                 Assert.NotNull(frmTR.CurrentImage);
+                using (Bitmap bmpFrame = new Bitmap(strFrame))
+                    foreach (Point pt in new[] { new Point(5, 5), new Point(320, 240), new Point(600, 60), new Point(500, 300), new Point(639, 479) })
+                        Assert.Equal(bmpFrame.GetPixel(pt.X, pt.Y).ToArgb(), ((Bitmap)frmTR.CurrentImage).GetPixel(pt.X, pt.Y).ToArgb());
 
                 // A capture then saves the probe-position picture through the linked image box.
                 clsUcl_ImageBoxBase objBox = (clsUcl_ImageBoxBase)frm.m_objUSBConvexProbeView ?? frm.m_objOKImgView ?? (clsUcl_ImageBoxBase)frm.m_objAIImageBox;
                 Assert.Same(frmTR, objBox._FrmTracker);
                 string strPath = System.IO.Path.GetTempFileName();
                 Assert.True(objBox.m_blnSaveTrackImage("0", "1", null, strPath));
-                using (System.Drawing.Image img = System.Drawing.Image.FromFile(strPath))
-                    Assert.True(img.Width > 0);
+                // The saved picture is the clock picture as the camera library itself writes it.
+                string strOwn = strPath + ".own.png";
+                TrackRecord_SDK.SaveImage(strOwn, 0);
+                using (Bitmap bmpSaved = new Bitmap(strPath))
+                using (Bitmap bmpOwn = new Bitmap(strOwn))
+                {
+                    Assert.Equal(bmpOwn.Size, bmpSaved.Size);
+                    for (int x = 0; x < bmpOwn.Width; x += 7)
+                        Assert.Equal(bmpOwn.GetPixel(x, bmpOwn.Height / 2).ToArgb(), bmpSaved.GetPixel(x, bmpOwn.Height / 2).ToArgb());
+                }
                 System.IO.File.Delete(strPath);
+                System.IO.File.Delete(strOwn);
+
+                // Closing hides the window, out of the MDI parent, with the camera off.
+                frmTR.Close();
+                Assert.False(frmTR.Visible);
+                Assert.Null(frmTR.MdiParent);
+                Assert.False(frmTR.CameraOpen);
             }
             finally
             {

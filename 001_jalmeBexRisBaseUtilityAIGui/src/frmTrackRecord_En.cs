@@ -1233,14 +1233,24 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         {
             // Closing is always cancelled and the form is hidden instead, so the instance and its
             // settings survive for reuse. Clearing CameraOpen makes the capture thread release the
-            // device.
+            // device. The form leaves the MDI parent hidden and without its window: under Mono the
+            // new window of a form that leaves it is shown, as a top-level one, and Mono waits for
+            // ever for its activation. Mono's MDI manager of the form throws at the size change that
+            // leaving makes, once MdiParent is null: the form has left the MDI parent by then.
             e.Cancel = true;
+            this.Hide();
             if (this.MdiParent != null)
             {
-                this.MdiParent = null;
+                this.DestroyHandle();
+                try
+                {
+                    this.MdiParent = null;
+                }
+                catch (NullReferenceException)
+                {
+                }
             }
             this.CameraOpen = false;
-            this.Hide();
         }
 
         /// <summary>

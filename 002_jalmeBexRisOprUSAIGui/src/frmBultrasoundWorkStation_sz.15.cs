@@ -850,6 +850,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private void Picture_MouseLeave(object sender, EventArgs e)
         {
             var pic = sender as PictureBox;
+            // Mono remakes the window for a new BorderStyle and raises Leave with the pointer on it
+            if (pic.Bounds.Contains(pic.Parent.PointToClient(Control.MousePosition))) return;
             pic.BackColor = Color.Transparent;
             pic.BorderStyle = BorderStyle.FixedSingle;
         }

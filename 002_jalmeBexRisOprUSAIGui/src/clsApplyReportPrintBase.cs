@@ -360,6 +360,21 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         public virtual void m_mthPrintFrame(object sender, PrintPageEventArgs e)
         { }
 
+        /// <summary>
+        /// Every print job calls this first on each page. Mono's printer page (libgdiplus) draws
+        /// in points and places text without the page unit, so a layout in 1/100 inch, as
+        /// PageBounds is, would lose its right quarter: the page is set to points scaled by 0.72.
+        /// Other pages (Windows, previews) keep their 1/100 inch; Mono's printer page alone has
+        /// no visible clip.
+        /// </summary>
+        public static void m_mthScalePrintPage(PrintPageEventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") == null || !e.Graphics.VisibleClipBounds.IsEmpty) return;
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            e.Graphics.ResetTransform();
+            e.Graphics.ScaleTransform(0.72f, 0.72f);
+        }
+
         protected virtual jalmeBex.Ris.ValueObject.clsApplyReport_T_VO m_objGetDataStream()
         {
             return null;

@@ -158,6 +158,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// </summary>
         internal void pdc_PrintPage(object sender, PrintPageEventArgs e)
         {
+            clsApplyReportPrintBase.m_mthScalePrintPage(e);
             try
             {
                 if (m_strRID != null)

@@ -396,6 +396,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         private void printDocument_Screening_PrintPage(object sender, PrintPageEventArgs e)
         {
+            clsApplyReportPrintBase.m_mthScalePrintPage(e);
             if(m_blnNewPushType)
                  ((clsCtlBultrasoundWorkStation_AI)objController).m_mthPrintPage_Screening_DynamicPages(e);
             else

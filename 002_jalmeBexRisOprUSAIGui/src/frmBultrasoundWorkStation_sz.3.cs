@@ -922,6 +922,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         private void printDocument2_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
+            clsApplyReportPrintBase.m_mthScalePrintPage(e);
             ((clsCtlBultrasoundWorkStation_AI)objController).m_mthPrintPageByTwo(e);
         }
     }

@@ -315,6 +315,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private void printDocument_AI_PrintPage(object sender, PrintPageEventArgs e)
         {
             if (!blnPrinting) return;
+            clsApplyReportPrintBase.m_mthScalePrintPage(e);
             if (m_blnNewPushType)
             {
                 ((clsCtlBultrasoundWorkStation_AI)objController).m_mthPrintPageAI_DynamicPages(e);
@@ -812,6 +813,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// <param name="e"></param>
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
+            clsApplyReportPrintBase.m_mthScalePrintPage(e);
             try
             {
                 ((clsCtlBultrasoundWorkStation_AI)objController).m_mthBUltraSoundReportPrintPage(e);

@@ -168,6 +168,24 @@ namespace jalmeBex.Ris.Tests
             }
         }
         [Fact]
+        public void FullScreen_OpensOnDoubleClick_AndEscapeLeavesIt()
+        {
+            clsUcl_OKCardImageBox box = new clsUcl_OKCardImageBox(false, true);
+            try
+            {
+                box.m_pboImgBox_DoubleClick(null, EventArgs.Empty);
+                Assert.True(box.objFullScreen.FullScreen);
+                // Mono raises KeyDown for Escape, and no KeyPress.
+                clsUi.Raise(box.objFullScreen, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                Assert.False(box.objFullScreen.FullScreen);
+                Assert.False(box.objFullScreen.Visible);
+            }
+            finally
+            {
+                box.Dispose();
+            }
+        }
+        [Fact]
         public void ImageUID_NamesLesionTypesSimilarityAndSide()
         {
             BUAnalysisResult result = new BUAnalysisResult { LessionRects = new Rect[BUAnalysisResult.MaxLessions], LessionTypes = new LessionType[BUAnalysisResult.MaxLessions] };

@@ -126,13 +126,14 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         private void frmFullScreen_KeyDown(object sender, KeyEventArgs e)
         {
             // KeyDown fires before KeyPress, so an Escape is still forwarded to the host before
-            // KeyPress leaves full screen.
+            // full screen is left. Mono raises no KeyPress for Escape, so KeyDown leaves it too.
             if (this.FullScreen)
             {
                 if (UserControlSyyKeyDown != null)
                 {
                     UserControlSyyKeyDown(sender, e);
                 }
+                if (e.KeyCode == Keys.Escape) FullScreen = false;
             }
         }
         private void m_btnFS_Exit_Click(object sender, EventArgs e)

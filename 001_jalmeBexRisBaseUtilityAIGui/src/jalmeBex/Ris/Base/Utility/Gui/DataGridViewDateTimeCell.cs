@@ -22,9 +22,11 @@ namespace jalmeBex.Ris.Base.Utility.Gui
             int rowIndex, object initialFormattedValue,
             DataGridViewCellStyle dataGridViewCellStyle)
         {
-            // Set the value of the editing control to the current cell value.
-            base.InitializeEditingControl(
-                rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Set the value of the editing control to the current cell value. Mono's text-box
+            // cell would put its own text box in place of the picker that the grid has made.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(
+                    rowIndex, initialFormattedValue, dataGridViewCellStyle);
             DataGridViewDateTimeEditingControl ctl =
                 this.DataGridView.EditingControl as DataGridViewDateTimeEditingControl;
 

@@ -605,10 +605,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                         {
                                             lngLastBlock = lngTotalLen - intByteIndex * iSize;
                                         }
-                                        //根据大小块大小动态调整（这里的1024就是1k,当大于1k或者被4096整除时就会出错乱）
+                                        //根据大小块大小动态调整；读取流不 Flush：Mono 的 Flush 丢弃读缓冲却不回退文件位置，之后的块会读成 0 字节
                                         buffer = new byte[lngLastBlock];
                                         intFileIndex += objFileStream.Read(buffer, 0, intByteIndex == lngTotalBlock - 1 ? Convert.ToInt32(lngTotalLen - intByteIndex * iSize) : iSize);
-                                        objFileStream.Flush();
                                         intByteIndex += 1;
                                         //修改当前块
                                         l_min = intByteIndex;
@@ -836,10 +835,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                             if (intByteIndex == lngTotalBlock - 1)
                                                 lngLastBlock = lngTotalLen - intByteIndex * iSize;
 
-                                            //根据大小块大小动态调整（这里的1024就是1k,当大于1k或者被4096整除时就会出错乱）
+                                            //根据大小块大小动态调整；读取流不 Flush：Mono 的 Flush 丢弃读缓冲却不回退文件位置，之后的块会读成 0 字节
                                             buffer = new byte[lngLastBlock];
                                             intFileIndex += objFileStream.Read(buffer, 0, intByteIndex == lngTotalBlock - 1 ? Convert.ToInt32(lngTotalLen - intByteIndex * iSize) : iSize);
-                                            objFileStream.Flush();
 
                                             //修改当前块
                                             intByteIndex += 1;
@@ -1347,10 +1345,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                 if (intByteIndex == l_block - 1)
                                     lngLastBlock = l_length - intByteIndex * iSize;
 
-                                //根据大小块大小动态调整（这里的1024就是1k,当大于1k或者被4096整除时就会出错乱）
+                                //根据大小块大小动态调整；读取流不 Flush：Mono 的 Flush 丢弃读缓冲却不回退文件位置，之后的块会读成 0 字节
                                 buffer = new byte[lngLastBlock];
                                 intFileIndex += objFileStream.Read(buffer, 0, intByteIndex == l_block - 1 ? Convert.ToInt32(l_length - intByteIndex * iSize) : iSize);
-                                objFileStream.Flush();
 
                                 //修改当前块
                                 intByteIndex += 1;

@@ -136,9 +136,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Svc
         public long m_lngUpdateServerFileDataInfo(string p_strImageUid, string p_strReportID, string p_strModality, string p_strClientFilePath, string p_strServerFilePath, int p_intUploadStatus, string p_strHospitalID)
         {
             // Upload status: 1 sent, 2 sent and checked, 0 to send again, -1 the local file is gone.
+            // The row of this file only: an analysed frame and its marked copy share the image UID.
             try
             {
-                return clsDbHelper.Execute("update t_ris_reportimage set fileserverrelativepath_vchr = ?, uploadstatus_int = ? where imageuid_vchr = ? and reportid_vchr = ? and modality_chr = ? and hospitalid_chr = ?", p_strServerFilePath, p_intUploadStatus, p_strImageUid, p_strReportID, p_strModality, p_strHospitalID);
+                return clsDbHelper.Execute("update t_ris_reportimage set fileserverrelativepath_vchr = ?, uploadstatus_int = ? where imageuid_vchr = ? and reportid_vchr = ? and modality_chr = ? and filename_vchr = ? and hospitalid_chr = ?", p_strServerFilePath, p_intUploadStatus, p_strImageUid, p_strReportID, p_strModality, p_strClientFilePath, p_strHospitalID);
             }
             catch (Exception objEx)
             {

@@ -199,9 +199,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             try
             {
-                // Everything up to the last backslash is the target folder, created before the
+                // Everything up to the last path separator is the target folder, created before the
                 // download so FileMode.Create can write the file.
-                string tmpName = filename.Substring(0, filename.LastIndexOf(@"\") + 1);
+                string tmpName = filename.Substring(0, filename.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 //如果本地目录不存在该文件夹, 则建立该文件夹
                 if (!Directory.Exists(tmpName))
                 {

@@ -691,7 +691,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             {
                                 if (clsCommon.IsFileCanUse(strOutLocalPath))
                                 {
-                                    string strOutFolderPathInZip = strOutLocalPath.Substring(0, strOutLocalPath.LastIndexOf("\\") + 1);
+                                    string strOutFolderPathInZip = strOutLocalPath.Substring(0, strOutLocalPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                                     ZipHelper.UnZip(strOutLocalPath, strOutFolderPathInZip, "", true);
                                     // Stores the archive's hash so a later download can tell
                                     // whether the existing .zip already matches the server.
@@ -826,7 +826,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             {
                                 if (clsCommon.IsFileCanUse(strOutLocalPath))
                                 {
-                                    string strOutFolderPathInZip = strOutLocalPath.Substring(0, strOutLocalPath.LastIndexOf("\\") + 1);
+                                    string strOutFolderPathInZip = strOutLocalPath.Substring(0, strOutLocalPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                                     ZipHelper.UnZip(strOutLocalPath, strOutFolderPathInZip, "", true);
                                     item.m_strMD5Local = _common.m_strGetHashValue(strOutLocalPath);
                                     // Here the counter rises only after a successful unzip. A .zip

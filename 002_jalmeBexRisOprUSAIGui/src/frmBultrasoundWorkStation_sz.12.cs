@@ -120,10 +120,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         // with folder "ARCH" gives "\a\b.jpg", so the local path becomes startup +
                         // "\ARCH\a\b.jpg". A path without the folder name gives one piece and is
                         // skipped.
-                        string[] arrStr = strFilePath.Split(new string[] { this.m_strDefaultArchiveFolder }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] arrStr = strFilePath.Split(new string[] { this.m_strDefaultArchiveFolder, "DcmImageArchive" + Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
                         if (arrStr != null && arrStr.Length > 1)
                         {
-                            string localPath = string.Format("{0}\\{1}{2}", Application.StartupPath, this.m_strDefaultArchiveFolder, arrStr[1].ToString().Trim());
+                            string localPath = Path.Combine(Application.StartupPath, "DcmImageArchive", arrStr[1].ToString().Trim());
                             // A local copy of this quadrant blocks a second capture. A row whose
                             // file is not present locally does not block it.
                             if (File.Exists(localPath))
@@ -272,10 +272,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             continue;
                         }
 
-                        string[] arrStr = strFilePath.Split(new string[] { this.m_strDefaultArchiveFolder }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] arrStr = strFilePath.Split(new string[] { this.m_strDefaultArchiveFolder, "DcmImageArchive" + Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
                         if (arrStr != null && arrStr.Length > 1)
                         {
-                            string localPath = string.Format("{0}\\{1}{2}", Application.StartupPath, this.m_strDefaultArchiveFolder, arrStr[1].ToString().Trim());
+                            string localPath = Path.Combine(Application.StartupPath, "DcmImageArchive", arrStr[1].ToString().Trim());
                             if (!File.Exists(localPath))
                             {
                                 string strHospId = clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR;
@@ -442,10 +442,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         continue;
                     }
 
-                    string[] arrStr = strFilePath.Split(new string[] { this.m_strDefaultArchiveFolder }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrStr = strFilePath.Split(new string[] { this.m_strDefaultArchiveFolder, "DcmImageArchive" + Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
                     if (arrStr != null && arrStr.Length > 1)
                     {
-                        string localPath = string.Format("{0}\\{1}{2}", Application.StartupPath, this.m_strDefaultArchiveFolder, arrStr[1].ToString().Trim());
+                        string localPath = Path.Combine(Application.StartupPath, "DcmImageArchive", arrStr[1].ToString().Trim());
                         if (File.Exists(localPath))
                         {
                             imgLst.Images.Add(Image.FromFile(localPath));

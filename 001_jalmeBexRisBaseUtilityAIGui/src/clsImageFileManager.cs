@@ -579,8 +579,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     string strOld = arrold[index];
                     if (strNew != strOld)
                     {
-                        // The new text is the key, so it maps to the old text; old and new share
-                        // one set of coordinates, read from the new text.
+                        // The new text is the key, so it maps to the old text; the lesion is found
+                        // by its stored (old) coordinates, the new ones are written.
                         dic.Add(strNew, strOld);
                         // Only the first rectangle that differs is sent; later changes in the same
                         // edit are not in the detail lists.
@@ -605,7 +605,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     bottom = int.Parse(array1[4]);
 
                     //根据文件ID和病灶坐标: 查找病灶ID
-                    proxy.m_lngGetLesionIDWithLesionInfo(fileid, left, top, out lesionid);
+                    proxy.m_lngGetLesionIDWithLesionInfo(fileid, int.Parse(array2[1]), int.Parse(array2[2]), out lesionid);
 
                     enumLesionType lesion_type1 = MappingLesionType(array1[0]);
                     clsLesionDetail obj1 = new clsLesionDetail(fileid, lesionid, lesion_type1, left, top, right, bottom, strHospitalID, reportid, checkdate);

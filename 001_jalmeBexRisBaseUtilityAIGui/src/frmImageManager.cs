@@ -10,7 +10,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
     /// <summary>
     /// Shows report images one at a time (previous/next through a list) and lets the user
     /// measure a lesion again: a rectangle dragged over the image shows its width and height in
-    /// millimetres, and 保存 draws it with its size into the image file.
+    /// millimetres, and 保存 draws it with its size into the image file and gives it, as its
+    /// region, to the stored lesion it was drawn over.
     /// </summary>
     public class frmImageManager : Form
     {
@@ -154,8 +155,42 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 string strExt = Path.GetExtension(strPath).ToLowerInvariant();
                 bmp.Save(strPath, strExt == ".png" ? ImageFormat.Png : strExt == ".bmp" ? ImageFormat.Bmp : ImageFormat.Jpeg);
             }
+            m_mthSaveLesion(strPath);
             m_mthShow(m_intIndex);
             MessageBox.Show(this, "已保存", Text);
+        }
+
+        /// <summary>
+        /// The lesions of a marked copy (.2.) are stored against its original (.1.): the stored
+        /// lesion nearest the dragged box takes the box as its region, through the lesion update
+        /// (with its history row), so the next drawing of the copy shows it.
+        /// </summary>
+        private void m_mthSaveLesion(string p_strPath)
+        {
+            string strOriginal = p_strPath.Replace(".2.", ".1.");
+            string strReportID = clsImageFileManager.m_mthGetReportID();
+            int intCount;
+            string strValid, strLesions;
+            if (strOriginal == p_strPath || clsImageFileManager.m_lngGetLesionsInfoFromDB(strReportID, strOriginal, out intCount, out strValid, out strLesions) != 1) return;
+            string[] arrLesions = strLesions.Split(';');
+            int intNearest = -1;
+            double dblNearest = double.MaxValue;
+            for (int i = 0; i < arrLesions.Length; i++)
+            {
+                string[] arr = arrLesions[i].Split(' ');
+                if (arr.Length != 5) continue;
+                double dblX = int.Parse(arr[1]) + int.Parse(arr[3]) / 2.0 - m_rectLesion.X - m_rectLesion.Width / 2.0;
+                double dblY = int.Parse(arr[2]) + int.Parse(arr[4]) / 2.0 - m_rectLesion.Y - m_rectLesion.Height / 2.0;
+                double dblDistance = dblX * dblX + dblY * dblY;
+                if (dblDistance < dblNearest)
+                {
+                    dblNearest = dblDistance;
+                    intNearest = i;
+                }
+            }
+            if (intNearest < 0) return;
+            arrLesions[intNearest] = string.Format("{0} {1} {2} {3} {4}", arrLesions[intNearest].Split(' ')[0], m_rectLesion.X, m_rectLesion.Y, m_rectLesion.Width, m_rectLesion.Height);
+            clsImageFileManager.m_lngUpateLesionInfo(string.Join(";", arrLesions), strOriginal, strReportID);
         }
     }
 }

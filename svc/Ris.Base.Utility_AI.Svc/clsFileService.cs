@@ -309,7 +309,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
             using (NpgsqlConnection objConn = clsDbHelper.Open())
             using (NpgsqlTransaction objTrans = objConn.BeginTransaction())
             {
-                // The text before the edit goes into the history, each changed lesion's old class likewise.
+                // The text before the edit goes into the history, each changed lesion's old class likewise;
+                // the lesion takes its new class and region.
                 clsDbHelper.Command(objConn, "insert into t_ris_imagelesion_his (fileid_int, lesionsrect_vchr, empid_chr) values (?, ?, ?)",
                     new object[] { p_clsLesionInfo_Bak.m_lngFileID, p_clsLesionInfo_Bak.m_strLesionsRect, p_strEmpID }).ExecuteNonQuery();
                 clsDbHelper.Command(objConn, "update t_ris_imagelesion set lesionsrect_vchr = ? where fileid_int = ?",
@@ -319,8 +320,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
                     clsLesionDetail objNew = p_lstLesionDetail_New[i];
                     clsDbHelper.Command(objConn, "insert into t_ris_lesiondetail_his (lesionid_int, lesiontype_int, empid_chr) values (?, ?, ?)",
                         new object[] { objNew.m_lngLesionID, (int)p_lstLesionDetail_Bak[i].m_enumLesionType, p_strEmpID }).ExecuteNonQuery();
-                    clsDbHelper.Command(objConn, "update t_ris_lesiondetail set lesiontype_int = ? where lesionid_int = ?",
-                        new object[] { (int)objNew.m_enumLesionType, objNew.m_lngLesionID }).ExecuteNonQuery();
+                    clsDbHelper.Command(objConn, "update t_ris_lesiondetail set lesiontype_int = ?, left_int = ?, top_int = ?, right_int = ?, bottom_int = ? where lesionid_int = ?",
+                        new object[] { (int)objNew.m_enumLesionType, objNew.m_intLeft, objNew.m_intTop, objNew.m_intRight, objNew.m_intBottom, objNew.m_lngLesionID }).ExecuteNonQuery();
                 }
                 objTrans.Commit();
                 return 1;

@@ -50,6 +50,12 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         private UInt64 m_lngVideo;
         private int m_intVideoFrame;
         private int m_intVideoFrameCount;
+        // 前后帧：病灶帧前后各几帧存为 .9. 图（"帧时间@病灶时间"），前后帧播放(frmImageViewer)读取
+        private const int FRAMES_AROUND_LESION = 5;
+        private readonly Queue<Bitmap> m_queFramesBefore = new Queue<Bitmap>();
+        private int m_intFramesAfter;
+        private string m_strLesionTime;
+        private DateTime m_datLesion;
 
         protected clsUcl_ImageBoxBase(bool p_blnVideoCardDetection, string p_strStorageName)
         {
@@ -393,7 +399,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
         /// <summary>
         /// 一帧的分析结果：发现新病灶（与上一帧不相似）时保存原图(.1.)和标注图(.2.)，
-        /// 标注图放入显示队列，两者待存数据库
+        /// 标注图放入显示队列，两者待存数据库；其前后几帧存为前后帧图(.9.)
         /// </summary>
         private void m_mthAnalysed(Bitmap p_bmpFrame, BUAnalysisResult p_objResult)
         {
@@ -401,8 +407,18 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_mthShowInfo(string.Format("AI分析中  病灶 {0}", p_objResult.nLessionsCount));
             clsImageBoxDataStorage objStorage = m_objResultStorage();
             clsUltraSoundReport objReport = objStorage._currentReport ?? _DataStorage._currentReport;
-            if (p_objResult.nLessionsCount == 0 || p_objResult.nSimilarity == ImageSimilarity.FOCUS_SIMILAR || objReport == null)
+            bool blnLesion = p_objResult.nLessionsCount > 0 && p_objResult.nSimilarity != ImageSimilarity.FOCUS_SIMILAR && objReport != null;
+            if (!blnLesion)
+            {
+                if (objReport != null && m_intFramesAfter > 0)
+                {
+                    m_intFramesAfter--;
+                    m_mthSaveFrame(new Bitmap(p_bmpFrame), objReport);
+                }
+                m_queFramesBefore.Enqueue(new Bitmap(p_bmpFrame));
+                if (m_queFramesBefore.Count > FRAMES_AROUND_LESION) m_queFramesBefore.Dequeue().Dispose();
                 return;
+            }
             try
             {
                 m_mthSaveAnalysed(p_bmpFrame, p_objResult, objStorage, objReport);
@@ -429,11 +445,27 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             clsRISImageInfo objInfo2 = m_objManager.m_objSaveImageInfoWithMacEX(objReport.m_strReportID, objReport.m_strPatientID, "US", datNow,
                 clsAnalysisCommon.DrawResult2Image(p_bmpFrame, p_objResult), out strFile, out objSrcInfo, 1, strSign, 2, p_objResult);
             if (objInfo1 != null) objStorage.m_mthSerializeImageInfo(objInfo1);
+            // 病灶帧之前的帧现在存，之后的帧随后几帧存
+            m_strLesionTime = strSign.Split('_')[0];
+            m_datLesion = datNow;
+            while (m_queFramesBefore.Count > 0) m_mthSaveFrame(m_queFramesBefore.Dequeue(), objReport);
+            m_intFramesAfter = FRAMES_AROUND_LESION;
             if (objInfo2 != null)
             {
                 objStorage.m_mthSerializeImageInfo(objInfo2);
                 objStorage.m_mthImageInfoEnqueue(objInfo2);
             }
+        }
+
+        /// <summary>
+        /// 存一帧前后帧图(.9.)：与病灶图同一文件夹，名为"帧时间@病灶时间"，只存文件
+        /// </summary>
+        private void m_mthSaveFrame(Bitmap p_bmpFrame, clsUltraSoundReport p_objReport)
+        {
+            string strFile;
+            clsRISImageInfo objSrcInfo;
+            m_objManager.m_objSaveImageInfoWithMacEX(p_objReport.m_strReportID, p_objReport.m_strPatientID, "US", m_datLesion, p_bmpFrame,
+                out strFile, out objSrcInfo, 1, Convert.ToString(DateTime.Now.ToFileTimeUtc()) + "@" + m_strLesionTime, 9, m_mthNewResult());
         }
 
         /// <summary>

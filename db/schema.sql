@@ -156,7 +156,7 @@ create table t_ris_reportimage (
     capturetype_int  integer not null default 0,
     imagetype_int    integer not null default 0,
     pcserialid_vchr  varchar(200),
-    imagegroup_vchr  varchar(50),                        -- the capture's sign (m_strDateUTC)
+    imagegroup_vchr  varchar(200),                       -- the capture's sign (m_strDateUTC), or the image UID it belongs to
     airesult_vchr    varchar(4000),                      -- BUAnalysisResult: "x y w h" of the crop, then ";type x y w h" a lesion
     similar_int      integer not null default 0,         -- ImageSimilarity of the analysis
     positive_int     integer,                            -- 0 unconfirmed, 1 positive, 2 false positive
@@ -174,7 +174,7 @@ create table t_ris_printimage (
     filename_vchr    varchar(500),
     capturetype_int  integer not null default 0,
     imagetype_int    integer not null default 0,
-    imagegroup_vchr  varchar(50),
+    imagegroup_vchr  varchar(200),
     positive_int     integer,
     num_int          integer not null default 0,
     status_int       integer not null default 1,

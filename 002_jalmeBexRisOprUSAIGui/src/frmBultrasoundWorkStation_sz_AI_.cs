@@ -164,6 +164,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // After a save the image state and hash dictionaries are emptied so the next
                 // patient starts with no leftover images.
                 this.InitializeBiradsAndPrintImageSetting();
+                // The saved report stays open: its AI grades are worked out again from its lesions
+                // for the combos (and stored), instead of showing the reset 1/1.
+                this.CalculateBIRADS(out LeftBIRADSImagePathStack, out RightBIRADSImagePathStack, out OldBIRADSImagePathStack);
+                this.SetBIRADSComboBox();
                 this.flowLayoutPanel1.Controls.Clear();
                 (this.objController as clsCtlBultrasoundWorkStation_AI).InitializeImageDict();
                 // Marks the form as ready for a new patient once the save has gone through.

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using jalmeBex.Base.Global.Data;
+using jalmeBex.Ris.Base.Utility_AI.Gui;
+using jalmeBex.Ris.Opr.US_AI.Gui;
+using jalmeBex.Ris.ValueObject;
+using Xunit;
+
+namespace jalmeBex.Ris.Tests
+{
+    /// <summary>
+    /// Report images to the file service and back, and a lesion's region adjusted in the image manager.
+    /// </summary>
+    public class ReportImageTests
+    {
+        /// <summary>
+        /// The file-service stand-in of stubs/ on 127.0.0.1:8733, started when none answers there.
+        /// </summary>
+        private static Process m_procFileService()
+        {
+            try { using (new TcpClient("127.0.0.1", 8733)) return null; } catch (SocketException) { }
+            string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FileServiceHost/bin/Debug/net48/FileServiceHost.exe");
+            Process proc = Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\" http://127.0.0.1:8733/ \"" + Path.Combine(Path.GetTempPath(), "ris-fileservice") + "\"") { UseShellExecute = false });
+            m_mthWait(() => { try { using (new TcpClient("127.0.0.1", 8733)) return true; } catch (SocketException) { return false; } });
+            return proc;
+        }
+
+        private static void m_mthWait(Func<bool> p_fnDone)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!p_fnDone() && sw.ElapsedMilliseconds < 60000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void AnalysedImages_UploadWhole_AndComeBackWhenRemoved()
+        {
+            Assert.NotNull(clsTestSession.Main);
+            Process procHost = m_procFileService();
+            string strReportID = "T" + DateTime.Now.Ticks;
+            clsImageFileManager objManager = new clsImageFileManager();
+            Dictionary<string, byte[]> dicSaved = new Dictionary<string, byte[]>();
+            Random rnd = new Random(11);
+            // Two analysed frames as the image boxes save them: a noisy original (.1.) and its small
+            // marked copy (.2.) under one UID, so a small zip is read just before a large one.
+            for (int i = 0; i < 2; i++)
+            {
+                string strSign = DateTime.Now.ToFileTimeUtc() + i + "_Type_";
+                for (int intType = 1; intType <= 2; intType++)
+                {
+                    Bitmap bmp = new Bitmap(120, 120);
+                    for (int x = 0; x < bmp.Width; x++)
+                        for (int y = 0; y < bmp.Height; y++)
+                            bmp.SetPixel(x, y, intType == 1 ? Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)) : Color.Gray);
+                    string strPath;
+                    clsRISImageInfo objCopy;
+                    clsRISImageInfo objInfo = objManager.m_objSaveImageInfoWithMacEX(strReportID, "P001", "US", DateTime.Now, bmp, out strPath, out objCopy, 1, strSign, intType, new BUAnalysisResult());
+                    Assert.Equal(1, objManager.m_lngSaveImageInfoWithMacToDBEX(objInfo));
+                    dicSaved[strPath] = File.ReadAllBytes(strPath);
+                }
+            }
+            try
+            {
+                // The workstation's upload loop: after its first pass every row is uploaded and checked.
+                string strFirstPass = null;
+                clsImageThreadPool objPool = new clsImageThreadPool();
+                objPool.UserControlSyyUploadProgressMsg += p => { if (p == "完成上传" && strFirstPass == null) strFirstPass = Convert.ToString(clsDbHelper.Scalar("select string_agg(uploadstatus_int::text, ',' order by imageid_int) from t_ris_reportimage where reportid_vchr = ?", strReportID)); };
+                m_mthWait(() => strFirstPass != null);
+                objPool.IsUpload = false;
+                Assert.Equal("2,2,2,2", strFirstPass);
+
+                // The local files are removed; opening the report downloads and unzips them again.
+                foreach (string strPath in dicSaved.Keys)
+                {
+                    File.Delete(strPath);
+                    File.Delete(strPath + ".zip");
+                }
+                List<clsRISImageInfo> lstInfo;
+                Assert.Equal(1, objManager.m_lngGetImage(strReportID, "US", out lstInfo));
+                clsFilePreprocessor objPreprocessor = new clsFilePreprocessor(lstInfo);
+                objPreprocessor.m_mthCleanupData();
+                ConcurrentQueue<AIclsRISImageInfo> queInfo;
+                Assert.Equal(4, objPreprocessor.m_mthBuildAIImageInfo(out queInfo, -1, 10).Count);
+                objPreprocessor.m_mthExecDownLoad(queInfo);
+                foreach (KeyValuePair<string, byte[]> kv in dicSaved)
+                    Assert.Equal(kv.Value, File.ReadAllBytes(kv.Key));
+            }
+            finally
+            {
+                if (procHost != null) procHost.Kill();
+            }
+        }
+
+        [Fact]
+        public void LesionRegionAdjusted_ReachesTheDatabaseWithHistory()
+        {
+            Assert.NotNull(clsTestSession.Main);
+            string strReportID = "T" + DateTime.Now.Ticks;
+            frmImageManager frm = new frmImageManager();
+            Timer timClose = new Timer { Interval = 100 };
+            try
+            {
+                frm.Show();
+                Application.DoEvents();
+                PictureBox pbo = frm.Controls.OfType<PictureBox>().Single();
+                // An analysed frame of the picture box's size (shown 1:1), with two lesions, and its marked copy.
+                string strOriginal;
+                clsRISImageInfo objCopy;
+                new clsImageFileManager().m_objSaveImageInfoWithMacEX(strReportID, "P001", "US", DateTime.Now, new Bitmap(pbo.Width, pbo.Height), out strOriginal, out objCopy, 1,
+                    DateTime.Now.ToFileTimeUtc() + "_Type_", 1, new BUAnalysisResult());
+                string strMarked = strOriginal.Replace(".1.", ".2.");
+                File.Copy(strOriginal, strMarked);
+                Assert.Equal(1, clsImageFileManager.m_lngSaveLesionInfoToDB(3, strReportID, strOriginal, "r 0 0 400 300", "CLS_BT 40 40 60 40;CLS_CT 300 200 50 40;"));
+                frm.SetImagePath(strMarked);
+
+                // A box dragged over the second lesion, then 保存 (its message box is closed).
+                clsUi.Raise(pbo, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 280, 180, 0));
+                clsUi.Raise(pbo, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 370, 260, 0));
+                clsUi.Raise(pbo, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 370, 260, 0));
+                timClose.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+                timClose.Start();
+                clsUi.Click(frm.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "保存"));
+
+                Assert.Equal("CLS_BT 40 40 60 40;CLS_CT 280 180 90 80;", clsDbHelper.Scalar("select lesionsrect_vchr from t_ris_imagelesion where reportid_vchr = ?", strReportID));
+                Assert.Equal("CLS_BT 40 40 60 40;CLS_CT 300 200 50 40;", clsDbHelper.Scalar("select h.lesionsrect_vchr from t_ris_imagelesion_his h join t_ris_imagelesion l on l.fileid_int = h.fileid_int where l.reportid_vchr = ?", strReportID));
+            }
+            finally
+            {
+                timClose.Stop();
+                frm.Close();
+            }
+        }
+    }
+}

@@ -26,7 +26,7 @@ namespace jalmeBex.Ris.Tests
         private static Process m_procFileService()
         {
             try { using (new TcpClient("127.0.0.1", 8733)) return null; } catch (SocketException) { }
-            string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/FileServiceHost/bin/Debug/net48/FileServiceHost.exe");
+            string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileServiceHost.exe");
             Process proc = Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\" http://127.0.0.1:8733/ \"" + Path.Combine(Path.GetTempPath(), "ris-fileservice") + "\"") { UseShellExecute = false });
             m_mthWait(() => { try { using (new TcpClient("127.0.0.1", 8733)) return true; } catch (SocketException) { return false; } });
             return proc;

@@ -11,7 +11,7 @@ namespace jalmeBex.Ris.Tests
         /// <summary>
         /// Waits, pumping the UI, until the condition holds (the lists fill on background workers).
         /// </summary>
-        private static bool m_blnWait(Func<bool> p_fnCondition)
+        internal static bool m_blnWait(Func<bool> p_fnCondition)
         {
             DateTime dtmEnd = DateTime.Now.AddSeconds(20);
             while (!p_fnCondition() && DateTime.Now < dtmEnd)

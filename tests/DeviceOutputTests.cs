@@ -32,7 +32,7 @@ namespace jalmeBex.Ris.Tests
                 frm.m_cboImageRegion.SelectedIndex = 0;
                 clsUi.Click(frm.m_btnNew);
                 clsUi.Raise(frm, "OnKeyDown", new KeyEventArgs(Keys.F1));
-                Assert.True(WorkstationTests.m_blnWait(() => frm.m_txtName.Text == "赵读卡"));
+                Assert.True(clsUi.Wait(() => frm.m_txtName.Text == "赵读卡"));
                 Assert.Equal("110101198503142857", frm.m_txtIDCard.Text);
                 Assert.Equal("男", frm.m_cboSex.Text);
                 Assert.Equal(new DateTime(1985, 3, 14), frm.m_dtpBirth.Value.Date);
@@ -69,7 +69,7 @@ namespace jalmeBex.Ris.Tests
                 };
                 timClose.Start();
                 clsUi.Click(frm.btn_RecordVideo);
-                Assert.True(WorkstationTests.m_blnWait(() => Convert.ToInt32(clsDbHelper.Scalar("select count(*) from t_ris_reportvideo where hospitalid_chr = '0001' and reportid_vchr = 'TVIDEO01' and patientid_vchr = 'PVIDEO01' and patientcardid_vchr = 'CARD-VIDEO'")) == 1));
+                Assert.True(clsUi.Wait(() => Convert.ToInt32(clsDbHelper.Scalar("select count(*) from t_ris_reportvideo where hospitalid_chr = '0001' and reportid_vchr = 'TVIDEO01' and patientid_vchr = 'PVIDEO01' and patientcardid_vchr = 'CARD-VIDEO'")) == 1));
                 Assert.True(File.Exists(Convert.ToString(clsDbHelper.Scalar("select filename_vchr from t_ris_reportvideo where reportid_vchr = 'TVIDEO01'"))));
             }
             finally

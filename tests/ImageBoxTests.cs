@@ -36,16 +36,6 @@ namespace jalmeBex.Ris.Tests
             return strDir;
         }
 
-        private static void m_mthWaitFor(Func<bool> p_fnDone)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!p_fnDone() && sw.ElapsedMilliseconds < 5000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         [Fact]
         public void CaptureFromTheCard_ReturnsTheFolderFrame()
         {
@@ -57,7 +47,7 @@ namespace jalmeBex.Ris.Tests
                 box.m_mthCaptrueSwitch();
                 Assert.True(box.CaptureStatus);
                 Assert.Equal(1, box.BoxStatus);
-                m_mthWaitFor(() => box.m_objSaveCaptrue() != null);
+                clsUi.Wait(() => box.m_objSaveCaptrue() != null, 5);
                 byte[] arrData = box.m_objSaveCaptrue();
                 Assert.NotNull(arrData);
                 using (Bitmap bmpSource = new Bitmap(Path.Combine(strDir, "frame.png")))
@@ -99,7 +89,7 @@ namespace jalmeBex.Ris.Tests
 
                 Environment.SetEnvironmentVariable("RIS_FRAME_FOLDER", strDark);
                 System.Collections.Generic.List<clsRISImageInfo> lstInfo = null;
-                m_mthWaitFor(() => (lstInfo = box._DataStorage.m_mthImageInfoDequeueBatch(10)).Count > 0);
+                clsUi.Wait(() => (lstInfo = box._DataStorage.m_mthImageInfoDequeueBatch(10)).Count > 0, 5);
                 Assert.Single(lstInfo);
                 BUAnalysisResult result = lstInfo[0].m_AIAnalysisResult;
                 Assert.Equal(1, result.nLessionsCount);

@@ -28,18 +28,8 @@ namespace jalmeBex.Ris.Tests
             try { using (new TcpClient("127.0.0.1", 8733)) return null; } catch (SocketException) { }
             string strExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileServiceHost.exe");
             Process proc = Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\" http://127.0.0.1:8733/ \"" + Path.Combine(Path.GetTempPath(), "ris-fileservice") + "\"") { UseShellExecute = false });
-            m_mthWait(() => { try { using (new TcpClient("127.0.0.1", 8733)) return true; } catch (SocketException) { return false; } });
+            clsUi.Wait(() => { try { using (new TcpClient("127.0.0.1", 8733)) return true; } catch (SocketException) { return false; } }, 60);
             return proc;
-        }
-
-        private static void m_mthWait(Func<bool> p_fnDone)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!p_fnDone() && sw.ElapsedMilliseconds < 60000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
         }
 
         [Fact]
@@ -75,7 +65,7 @@ namespace jalmeBex.Ris.Tests
                 string strFirstPass = null;
                 clsImageThreadPool objPool = new clsImageThreadPool();
                 objPool.UserControlSyyUploadProgressMsg += p => { if (p == "完成上传" && strFirstPass == null) strFirstPass = Convert.ToString(clsDbHelper.Scalar("select string_agg(uploadstatus_int::text, ',' order by imageid_int) from t_ris_reportimage where reportid_vchr = ?", strReportID)); };
-                m_mthWait(() => strFirstPass != null);
+                clsUi.Wait(() => strFirstPass != null, 60);
                 objPool.IsUpload = false;
                 Assert.Equal("2,2,2,2", strFirstPass);
 

@@ -8,20 +8,6 @@ namespace jalmeBex.Ris.Tests
 {
     public class WorkstationTests
     {
-        /// <summary>
-        /// Waits, pumping the UI, until the condition holds (the lists fill on background workers).
-        /// </summary>
-        internal static bool m_blnWait(Func<bool> p_fnCondition)
-        {
-            DateTime dtmEnd = DateTime.Now.AddSeconds(20);
-            while (!p_fnCondition() && DateTime.Now < dtmEnd)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return p_fnCondition();
-        }
-
         [Fact]
         public void Open_LoadRunsToItsEnd_WithListsTemplatesAndLeftPanel()
         {
@@ -33,8 +19,8 @@ namespace jalmeBex.Ris.Tests
                 Assert.Equal(8, frm.m_dicAIReportorParams.Count);
                 Assert.Equal("01", frm.m_strBSTypeID);
                 // The seeded request fills the request list, the seeded template set the tree.
-                Assert.True(m_blnWait(() => frm.lsvApplyList.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "王女士")));
-                Assert.True(m_blnWait(() => frm.m_trvTemplate.Nodes.Count > 0));
+                Assert.True(clsUi.Wait(() => frm.lsvApplyList.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "王女士")));
+                Assert.True(clsUi.Wait(() => frm.m_trvTemplate.Nodes.Count > 0));
                 // The left panel's tabs and the quadrant buttons that Part5 lays out.
                 Assert.Equal(frm.m_ctcSupport, frm.m_tbpLesion.Parent);
                 Assert.Equal(frm.panel_track, frm.btn_L1.Parent);

@@ -35,6 +35,23 @@ namespace jalmeBex.Ris.Tests
             Raise(p_dgv, "OnCellClick", new DataGridViewCellEventArgs(p_dgv.Columns[p_strColumn].Index, objRow.Index));
         }
 
+        /// <summary>
+        /// Waits, pumping the UI, until the condition holds or the seconds have passed (lists fill
+        /// and uploads run on background workers); answers the condition, evaluated once a round, as
+        /// a condition may take what it checks (a dequeue).
+        /// </summary>
+        public static bool Wait(Func<bool> p_fnCondition, int p_intSeconds = 20)
+        {
+            DateTime dtmEnd = DateTime.Now.AddSeconds(p_intSeconds);
+            bool blnDone;
+            while (!(blnDone = p_fnCondition()) && DateTime.Now < dtmEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return blnDone;
+        }
+
         public static string[] Column(DataGridView p_dgv, string p_strColumn)
         {
             return p_dgv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[p_strColumn].Value)).ToArray();

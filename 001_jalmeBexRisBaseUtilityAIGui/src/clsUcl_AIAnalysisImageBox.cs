@@ -7,9 +7,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
     /// AI分析图像控件（多实例分析）：探头SDK取图，两个OpenVINO推理实例轮流分析实时帧，
     /// 各实例的结果进各自的数据存储(_DataStorages)
     /// </summary>
-    public class clsUcl_AIAnalysisImageBox : clsUcl_ImageBoxBase
+    public class clsUcl_AIAnalysisImageBox : clsUcl_ProbeImageBoxBase
     {
-        private UInt64 m_lngProbe;
         private readonly UInt64[] m_lngEngines = new UInt64[2];
         private int m_intInstance;
 
@@ -19,36 +18,6 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             : base(p_blnVideoCardDetection, "AIAnalysis")
         {
             _DataStorages = new clsImageBoxDataStorage[] { new clsImageBoxDataStorage("AIAnalysis"), new clsImageBoxDataStorage("AIAnalysis") };
-        }
-
-        public bool IsUSBHealsonProbe { get; set; }
-
-        /// <summary>
-        /// 连接/冻结探头，p_strModel：探头品牌 "OEM"、"HEALSON"
-        /// </summary>
-        public void m_mthCaptrueSwitch(string p_strModel)
-        {
-            m_mthCaptrueToggle(p_strModel);
-        }
-
-        protected override bool m_blnOpenDevice(string p_strModel)
-        {
-            return HealsonProbeSDK.InitHealsonProbe(p_strModel ?? "OEM", FRAME_WIDTH, FRAME_HEIGHT, ref m_lngProbe, ref m_objImage) == ErrorCode.SYY_NO_ERROR;
-        }
-
-        protected override bool m_blnGrabFrame()
-        {
-            return HealsonProbeSDK.CaptureFrameFromProbe(m_lngProbe, ref m_objImage) == ErrorCode.SYY_NO_ERROR;
-        }
-
-        protected override void m_mthFreezeDevice(bool p_blnFreeze)
-        {
-            HealsonProbeSDK.FreezeHealsonProbe(m_lngProbe, p_blnFreeze ? 1 : 0);
-        }
-
-        protected override void m_mthCloseDevice()
-        {
-            HealsonProbeSDK.ReleaseHealsonProbe(ref m_lngProbe);
         }
 
         protected override bool m_blnInitEngine()

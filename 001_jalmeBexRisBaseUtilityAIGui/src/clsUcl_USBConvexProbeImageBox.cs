@@ -7,9 +7,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
     /// <summary>
     /// 手持超声探头（USB凸阵探头）图像控件：探头SDK取图，PyTorch引擎分析
     /// </summary>
-    public class clsUcl_USBConvexProbeImageBox : clsUcl_ImageBoxBase
+    public class clsUcl_USBConvexProbeImageBox : clsUcl_ProbeImageBoxBase
     {
-        private UInt64 m_lngProbe;
         private UInt64 m_lngEngine;
 
         public clsUcl_USBConvexProbeImageBox(bool p_blnVideoCardDetection)
@@ -23,15 +22,6 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// </summary>
         public string ModelVersion { get; private set; }
         public bool IsUSBConvexProbe { get; set; }
-        public bool IsUSBHealsonProbe { get; set; }
-
-        /// <summary>
-        /// 连接/冻结探头，p_strModel：探头品牌 "OEM"、"HEALSON"
-        /// </summary>
-        public void m_mthCaptrueSwitch(string p_strModel)
-        {
-            m_mthCaptrueToggle(p_strModel);
-        }
 
         /// <summary>
         /// 设置USB凸阵探头存图的文件夹（探头从这里取图）
@@ -44,26 +34,6 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 if (dlg.ShowDialog() == DialogResult.OK)
                     Environment.SetEnvironmentVariable("RIS_FRAME_FOLDER", dlg.SelectedPath);
             }
-        }
-
-        protected override bool m_blnOpenDevice(string p_strModel)
-        {
-            return HealsonProbeSDK.InitHealsonProbe(p_strModel ?? "OEM", FRAME_WIDTH, FRAME_HEIGHT, ref m_lngProbe, ref m_objImage) == ErrorCode.SYY_NO_ERROR;
-        }
-
-        protected override bool m_blnGrabFrame()
-        {
-            return HealsonProbeSDK.CaptureFrameFromProbe(m_lngProbe, ref m_objImage) == ErrorCode.SYY_NO_ERROR;
-        }
-
-        protected override void m_mthFreezeDevice(bool p_blnFreeze)
-        {
-            HealsonProbeSDK.FreezeHealsonProbe(m_lngProbe, p_blnFreeze ? 1 : 0);
-        }
-
-        protected override void m_mthCloseDevice()
-        {
-            HealsonProbeSDK.ReleaseHealsonProbe(ref m_lngProbe);
         }
 
         protected override bool m_blnInitEngine()

@@ -58,34 +58,87 @@ namespace jalmeBex.Ris.Tests
         }
 
         [Fact]
-        public void NewReportSave_AtZeroCredits_LeavesConnectAndAnalysisOff()
+        public void NewReportSave_AtZeroCredits_LeavesConnectAnalysisAndProbeModelsOff()
         {
             jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where patientname_vchr = '扣次甲'");
             frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
-            // OK on the message boxes the save shows (the warning of no credits left).
-            Timer timOK = new Timer { Interval = 200 };
-            timOK.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
-            timOK.Start();
+            Timer timOK = m_timCloseMessageBoxes();
             try
             {
-                clsUi.Click(frm.m_btnNew);
-                frm.m_txtName.Text = "扣次甲";
-                frm.m_txtAge.Text = "40岁";
-                frm.m_txtCardID.Text = "0000900001";
-                frm.m_txtCheckPart.Text = "乳腺";
-                frm.m_txtDept.Text = "超声科";
-                frm.m_txtApplyDoctor.Text = "张医生";
-                clsUi.Click(frm.m_btnSave);
+                // 开始分析 on the unsaved new report saves it first; the equipment was queried
+                // (a hover on the region box), so only the lockout keeps it from analysing.
+                m_mthNewReport(frm, "扣次甲");
+                clsUi.Raise(frm.m_cboImageRegion, "OnMouseEnter", EventArgs.Empty);
+                clsUi.Click(frm.m_btnAnalysis);
                 Assert.Equal(1L, jalmeBex.Base.Global.Data.clsDbHelper.Scalar("select count(*) from t_ris_usreport where patientname_vchr = '扣次甲'"));
                 Assert.False(frm.m_btnConnect.Enabled);
                 Assert.False(frm.m_btnAnalysis.Enabled);
                 Assert.True(frm.m_btnSave.Enabled);
+                Assert.False(m_blnLive(frm));
+                // No probe model goes live either.
+                for (int i = 0; i < frm.m_cboBSModel.Items.Count; i++)
+                {
+                    frm.m_cboBSModel.SelectedIndex = i;
+                    Application.DoEvents();
+                    Assert.False(m_blnLive(frm), frm.m_cboBSModel.Text);
+                }
             }
             finally
             {
                 timOK.Stop();
                 frm.Close();
             }
+        }
+
+        [Fact]
+        public void Credits_NewReportsSaveTakesOne_ItsResaveNone()
+        {
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where patientname_vchr = '扣次乙'");
+            jalmeBex.Base.ObjectGenerator.clsServiceProxyFactory.Create<jalmeBex.Ris.Base.Utility_AI.Gui.Inf_clsRisUtilityQuerySvc>().m_lngAddPreRechargeRecords("0001", 10);
+            Func<long> fnUsed = () => Convert.ToInt64(jalmeBex.Base.Global.Data.clsDbHelper.Scalar("select count(*) from t_ris_prerecharge_used where hospitalid_chr = '0001'"));
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            Timer timOK = m_timCloseMessageBoxes();
+            try
+            {
+                long lngUsed = fnUsed();
+                m_mthNewReport(frm, "扣次乙");
+                clsUi.Click(frm.m_btnSave);
+                Assert.Equal(lngUsed + 1, fnUsed());
+                clsUi.Click(frm.m_btnSave);
+                Assert.Equal(lngUsed + 1, fnUsed());
+            }
+            finally
+            {
+                timOK.Stop();
+                frm.Close();
+                jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_prerecharge where hospitalid_chr = '0001'");
+            }
+        }
+
+        /// <summary>OK on the message boxes a save shows (the credit warning).</summary>
+        private static Timer m_timCloseMessageBoxes()
+        {
+            Timer timOK = new Timer { Interval = 200 };
+            timOK.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
+            timOK.Start();
+            return timOK;
+        }
+
+        private static void m_mthNewReport(frmBultrasoundWorkStation_sz frm, string p_strName)
+        {
+            clsUi.Click(frm.m_btnNew);
+            frm.m_txtName.Text = p_strName;
+            frm.m_txtAge.Text = "40岁";
+            frm.m_txtCardID.Text = "0000900001";
+            frm.m_txtCheckPart.Text = "乳腺";
+            frm.m_txtDept.Text = "超声科";
+            frm.m_txtApplyDoctor.Text = "张医生";
+        }
+
+        private static bool m_blnLive(frmBultrasoundWorkStation_sz frm)
+        {
+            return new jalmeBex.Ris.Base.Utility_AI.Gui.clsUcl_ImageBoxBase[] { frm.m_objOKImgView, frm.m_objUSBConvexProbeView, frm.m_objAIImageBox }
+                .Any(v => v != null && (v.CaptureStatus || v.AnalysisStatus));
         }
 
         [Fact]

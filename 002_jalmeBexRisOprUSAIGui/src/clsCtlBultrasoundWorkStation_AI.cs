@@ -800,6 +800,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 IsFirst = true;
             }
+            // Set again below only when this save adds a report.
+            m_objViewer.m_blnNewAdd = false;
             try
             {
                 // 检测基本信息是否正确

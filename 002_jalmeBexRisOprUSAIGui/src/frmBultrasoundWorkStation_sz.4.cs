@@ -373,6 +373,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 if (m_lblNewInfo.Visible)
                 {
                     this.m_btnSave_Click(null, null);
+                    if (m_blnNoPrepaidTimes) return;
                 }
 
                 // A case number shorter than 11 characters after trimming counts as no patient

@@ -345,7 +345,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             // "专用"; every other probe item uses "OEM".
                             string model = "OEM";
                             if (check.Contains("专用")) model = "HEALSON";
-                            this.m_objAIImageBox.m_mthCaptrueSwitch(model);
+                            if (!m_blnNoPrepaidTimes) this.m_objAIImageBox.m_mthCaptrueSwitch(model);
                         }
                         else
                         {
@@ -404,7 +404,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             this.m_objUSBConvexProbeView.m_mthCaptureClose();
                             string model = "OEM";
                             if (check.Contains("专用")) model = "HEALSON";
-                            this.m_objUSBConvexProbeView.m_mthCaptrueSwitch(model);
+                            if (!m_blnNoPrepaidTimes) this.m_objUSBConvexProbeView.m_mthCaptrueSwitch(model);
 
                             this.m_objUSBConvexProbeView.UserControlSyyImageBoxDoubleClick += new clsUcl_USBConvexProbeImageBox.SyyImageBoxDoubleClickHandler(m_mthImageBoxDoubleClick);
                             m_lblModelVersion.Text = this.m_objUSBConvexProbeView.ModelVersion;

@@ -1,14 +1,18 @@
 /* Stand-in for the TensorRT inference library (TensorRTPredictSDK_V8_x64.dll): "prediction"
  * reports the dark regions inside the frame's valid region as lesions; drawing marks them on the
- * image or PNG file; a "video" is a folder of PNG frames (or one PNG); GetGPUInfo reports the GPU
- * the machine has (none: empty name, no memory). Not the maker's code. */
+ * image or PNG file; a "video" is a folder of PNG frames, one PNG or a Motion-JPEG AVI (as the
+ * video tool records); GetGPUInfo reports the GPU the machine has (none: empty name, no memory).
+ * Not the maker's code. */
 #include "rissdk.h"
+#include <setjmp.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
+#include <jpeglib.h>
 
-typedef struct { char **names; int count; int width, height; unsigned char *buf; } Video;
+/* The frames: PNG file names, or the offsets of an AVI's JPEG chunks. */
+typedef struct { char **names; FILE *avi; long *offs; int count; int width, height; unsigned char *buf; } Video;
 
 int GetTensorRTInstance(uint64_t *hHandle) { if (*hHandle) return SYY_SDK_REPEAT_INIT; *hHandle = ris_engine_new(); return SYY_NO_ERROR; }
 int InitTensorRTModule(uint64_t *hHandle) { return ris_engine_init(hHandle); }
@@ -100,6 +104,68 @@ int DrawResult2ImageHighlightEx(const char *filePath, BUAnalysisResult pResult, 
     return rc;
 }
 
+/* A Motion-JPEG AVI: where the sizes of its frame ('##dc') chunks are, in whichever list. */
+static FILE *avi_open(const char *path, long **offs, int *count)
+{
+    char id[12];
+    uint32_t size;
+    FILE *f = fopen(path, "rb");
+    if (!f) return NULL;
+    if (fread(id, 1, 12, f) != 12 || memcmp(id, "RIFF", 4) || memcmp(id + 8, "AVI ", 4)) { fclose(f); return NULL; }
+    int cap = 0;
+    while (fread(id, 1, 4, f) == 4 && fread(&size, 4, 1, f) == 1) {
+        long pos = ftell(f);
+        if (!memcmp(id, "LIST", 4)) { fseek(f, 4, SEEK_CUR); continue; }
+        if (id[2] == 'd' && id[3] == 'c') {
+            if (*count == cap) { cap = cap ? cap * 2 : 64; *offs = realloc(*offs, cap * sizeof **offs); }
+            (*offs)[(*count)++] = pos - 4;
+        }
+        fseek(f, pos + size + (size & 1), SEEK_SET);
+    }
+    return f;
+}
+
+typedef struct { struct jpeg_error_mgr mgr; jmp_buf jmp; } JpegError;
+static void jpeg_fail(j_common_ptr c) { longjmp(((JpegError *)c->err)->jmp, 1); }
+
+/* Frame i as a 3-channel BGR buffer (malloc'ed). */
+static unsigned char *video_frame(Video *v, int i, int *w, int *h)
+{
+    if (!v->avi) return ris_png_load(v->names[i], w, h);
+    uint32_t n;
+    if (fseek(v->avi, v->offs[i], SEEK_SET) || fread(&n, 4, 1, v->avi) != 1) return NULL;
+    unsigned char *jpg = malloc(n), *volatile buf = NULL;
+    struct jpeg_decompress_struct c;
+    JpegError err;
+    c.err = jpeg_std_error(&err.mgr);
+    err.mgr.error_exit = jpeg_fail;
+    jpeg_create_decompress(&c);
+    if (setjmp(err.jmp)) { free(buf); buf = NULL; }
+    else if (fread(jpg, 1, n, v->avi) == n) {
+        jpeg_mem_src(&c, jpg, n);
+        jpeg_read_header(&c, TRUE);
+        c.out_color_space = JCS_EXT_BGR;
+        jpeg_start_decompress(&c);
+        *w = c.output_width; *h = c.output_height;
+        buf = malloc((size_t)*w * *h * 3);
+        while (c.output_scanline < c.output_height) {
+            JSAMPROW row = buf + (size_t)c.output_scanline * *w * 3;
+            jpeg_read_scanlines(&c, &row, 1);
+        }
+        jpeg_finish_decompress(&c);
+    }
+    jpeg_destroy_decompress(&c);
+    free(jpg);
+    return buf;
+}
+
+static void video_free(Video *v)
+{
+    for (int i = 0; v->names && i < v->count; i++) free(v->names[i]);
+    if (v->avi) fclose(v->avi);
+    free(v->names); free(v->offs); free(v->buf); free(v);
+}
+
 int LoadVideoFile(const char *pVideoFile, int nVideoFileStrLength, uint64_t *hHandle, uint64_t *hVideo, CImage *cImage, int *frameCount)
 {
     char path[4096];
@@ -108,9 +174,9 @@ int LoadVideoFile(const char *pVideoFile, int nVideoFileStrLength, uint64_t *hHa
     if (stat(path, &st)) return SYY_SYS_ERROR;
     Video *v = calloc(1, sizeof *v);
     if (S_ISDIR(st.st_mode)) v->names = ris_list_pngs(path, &v->count);
-    else { v->names = malloc(sizeof(char *)); v->names[0] = strdup(path); v->count = 1; }
-    unsigned char *first = v->count ? ris_png_load(v->names[0], &v->width, &v->height) : NULL;
-    if (!first) { for (int i = 0; i < v->count; i++) free(v->names[i]); free(v->names); free(v); return SYY_SYS_ERROR; }
+    else if (!(v->avi = avi_open(path, &v->offs, &v->count))) { v->names = malloc(sizeof(char *)); v->names[0] = strdup(path); v->count = 1; }
+    unsigned char *first = v->count ? video_frame(v, 0, &v->width, &v->height) : NULL;
+    if (!first) { video_free(v); return SYY_SYS_ERROR; }
     v->buf = first;
     if (!*hHandle) { *hHandle = ris_engine_new(); ris_engine_init(hHandle); }
     *hVideo = (uint64_t)(uintptr_t)v;
@@ -126,7 +192,7 @@ int GetVideoFrame(uint64_t hHandle, uint64_t hVideo, CImage *cImage, BUAnalysisR
     if (!v) return SYY_SDK_NO_INIT;
     if (*frameIdx < 0 || *frameIdx >= v->count) return SYY_VIDEO_END_FRAME;
     int w, h;
-    unsigned char *src = ris_png_load(v->names[*frameIdx], &w, &h);
+    unsigned char *src = video_frame(v, *frameIdx, &w, &h);
     if (!src) return SYY_SYS_ERROR;
     for (int y = 0; y < v->height; y++)
         for (int x = 0; x < v->width; x++)
@@ -142,8 +208,7 @@ int ReleaseVideo(uint64_t *hHandle, uint64_t *hVideo)
 {
     Video *v = (Video *)(uintptr_t)*hVideo;
     if (!v) return SYY_SDK_NO_INIT;
-    for (int i = 0; i < v->count; i++) free(v->names[i]);
-    free(v->names); free(v->buf); free(v);
+    video_free(v);
     *hVideo = 0;
     return SYY_NO_ERROR;
 }

@@ -63,6 +63,11 @@ namespace jalmeBex.Ris.Tests
             Assert.Equal(LessionType.AILT_Cystic, objBack.m_AIAnalysisResult.LessionTypes[0]);
             Assert.Equal(ImageSimilarity.FOCUS_SIMILAR, objBack.m_AIAnalysisResult.nSimilarity);
 
+            // Marked 无效, it comes back invalid to the workstation's list (its thumbnail filter).
+            clsImageFileManager.m_lngUpdateValidStatus(objInfo.m_strImageUID, 2);
+            objManager.m_lngGetImage(strReportID, "US", out lstImages);
+            Assert.Equal(2, new jalmeBex.Ris.Opr.US_AI.Gui.AIclsRISImageInfo(Assert.Single(lstImages)).m_intIsValid);
+
             // Read back locally, an image comes as its 100x100 thumbnail.
             Image img;
             Assert.Equal(1, objManager.m_lngGetImage(strPath, out img));

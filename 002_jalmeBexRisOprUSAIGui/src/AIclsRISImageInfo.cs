@@ -58,6 +58,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             m_intCaptureType = obj.m_intCaptureType;
             m_intImageType = obj.m_intImageType;
             m_intIsPositive = obj.m_intIsPositive;
+            m_intIsValid = obj.m_intIsValid;
             m_intPrintImageNum = obj.m_intPrintImageNum;
             m_intStatus = obj.m_intStatus;
             m_intUploadStatus = obj.m_intUploadStatus;

@@ -458,7 +458,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 					//外部文件db更新
 					obj_FileService.m_lngUpdatePositive(strImageId, m_strHospitalID, positiveStatus);
 				}
-				_activatedImageInfo.m_intIsPositive = positiveStatus;
+				_activatedImageInfo.m_intIsPositive = _activatedImageInfo.m_intIsValid = positiveStatus;
 
 				//2.上下文状态更新
 				string fileName = _activatedImageInfo.m_strFileName;
@@ -489,14 +489,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 					imgName = objController.m_lstImage[i].m_strFileName;
 					imgName = imgName.Substring(0, imgName.Length - 5);
 					if (imageName == imgName)
-						objController.m_lstImage[i].m_intIsPositive = positiveStatus;
+						objController.m_lstImage[i].m_intIsPositive = objController.m_lstImage[i].m_intIsValid = positiveStatus;
 				}
 				count = objController.m_lstImageTemp.Count;
 				for (int i = 0; i < count; i++) {
 					imgName = objController.m_lstImageTemp[i].m_strFileName;
 					imgName = imgName.Substring(0, imgName.Length - 5);
 					if (imageName == imgName)
-						objController.m_lstImageTemp[i].m_intIsPositive = positiveStatus;
+						objController.m_lstImageTemp[i].m_intIsPositive = objController.m_lstImageTemp[i].m_intIsValid = positiveStatus;
 				}
 				//2.3需要根据状态来更新报告展示列表
 				if (objController.reportImageList != null && objController.reportImageList.Count > 0) {
@@ -507,7 +507,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 						imgName = objController.reportImageList[i].m_strFileName;
 						imgName = imgName.Substring(0, imgName.Length - 5);
 						if (imageName == imgName)
-							objController.reportImageList[i].m_intIsPositive = positiveStatus;
+							objController.reportImageList[i].m_intIsPositive = objController.reportImageList[i].m_intIsValid = positiveStatus;
 						//不需要参与报告图像选取
 						if (objController.reportImageList[i].m_intIsPositive == 2) continue;
 						temp.Add(objController.reportImageList[i]);

@@ -53,6 +53,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Svc
                 {
                     objInfo.m_strPCSerialID = Str(dr["pcserialid_vchr"]);
                     objInfo.m_strFileServerRelativePath = Str(dr["fileserverrelativepath_vchr"]);
+                    objInfo.m_intIsValid = Convert.ToInt32(dr["validinvalid_int"]);
                     objInfo.m_AIAnalysisResult = m_objParseResult(Str(dr["airesult_vchr"]), Convert.ToInt32(dr["similar_int"]));
                 }
                 p_lstImageInfo.Add(objInfo);

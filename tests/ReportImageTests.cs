@@ -130,5 +130,50 @@ namespace jalmeBex.Ris.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void SaveReportImages_ConfirmStoresTheTickedImages_CancelNothing()
+        {
+            clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TRPTIMG01'");
+            clsDbHelper.Execute("delete from t_ris_printimage where reportid_vchr = 'TRPTIMG01'");
+            clsDbHelper.Execute("insert into t_ris_usreport (reportid_chr, hospitalid_chr, otherid_vchr, status_int, patientcardid_chr, patientname_vchr, sex_vchr, applydate_dat, checkdate_dat, reportdate_dat) values ('TRPTIMG01', '0001', 'USTRPTIMG01', 1, 'CARD-RPTIMG', '报告图甲', '女', now(), now(), now())");
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            string strButton = null;
+            Timer timDialog = new Timer { Interval = 200 };
+            timDialog.Tick += (s, e) =>
+            {
+                Form frmViewer = Application.OpenForms.OfType<frmImageInfoViewer>().FirstOrDefault();
+                if (frmViewer != null) clsUi.Click(frmViewer.Controls.Find(strButton, true).Single());
+            };
+            try
+            {
+                clsUi.Click(frm.m_btnFind);
+                frm.frmFind.m_txtCardID.Text = "CARD-RPTIMG";
+                clsUi.Click(frm.frmFind.m_btnFind);
+                Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
+                frm.lsvFinishList.Items.Cast<ListViewItem>().Single().Selected = true;
+                frm.lsvFinishList_Click(null, EventArgs.Empty);
+                // One ticked image in the report panel.
+                string strPath;
+                clsRISImageInfo objCopy;
+                clsRISImageInfo objInfo = new clsImageFileManager().m_objSaveImageInfoWithMacEX("TRPTIMG01", "P001", "US", DateTime.Now, new Bitmap(200, 150), out strPath, out objCopy, 1,
+                    DateTime.Now.ToFileTimeUtc() + "_Type_", 1, new BUAnalysisResult());
+                objInfo.m_blnIsChecked = true;
+                frm.m_lstReportImageInfo = new List<clsRISImageInfo> { objInfo };
+                Func<object> fnStored = () => clsDbHelper.Scalar("select string_agg(filename_vchr, ',') from t_ris_printimage where reportid_vchr = 'TRPTIMG01'");
+                timDialog.Start();
+                strButton = "btn_Cancel";
+                clsUi.Click(frm.btn_SaveReportImage);
+                Assert.Null(fnStored());
+                strButton = "btn_Confirm";
+                clsUi.Click(frm.btn_SaveReportImage);
+                Assert.Equal(strPath, fnStored());
+            }
+            finally
+            {
+                timDialog.Stop();
+                frm.Close();
+            }
+        }
     }
 }

@@ -375,10 +375,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 frmViewer.SetTaskExecuter(m_objOKImgView, "m_objOKImgView");
             else if (m_objAIImageBox != null)
                 frmViewer.SetTaskExecuter(m_objAIImageBox, "m_objAIImageBox");
-            ((System.Windows.Forms.Control)frmViewer).Show();
+            frmViewer.ShowDialog();
 
-            // Show is non-modal, so ConfirmStatus is read right after the window opens, not after
-            // the user closes it.
+            // ShowDialog returns once the user has closed the window with 确认 or 取消.
             bool blnConfirmed = frmViewer.ConfirmStatus;
             if (blnConfirmed)
             {

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using jalmeBex.Ris.Base.Utility_AI.Gui;
 using jalmeBex.Ris.ValueObject;
@@ -173,6 +174,29 @@ namespace jalmeBex.Ris.Tests
             finally
             {
                 box.Dispose();
+            }
+        }
+        [Fact]
+        public void BeforeAfterFrames_PlayInTimeOrder()
+        {
+            // A lesion image and its frames (<frame time>@<lesion time>), written out of time order.
+            string strDir = Path.Combine(Path.GetTempPath(), "ris-lesion-frames-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(strDir);
+            string strLesion = Path.Combine(strDir, "1.0001.R1.P1.500_Type_A.L.2.png");
+            new Bitmap(8, 8).Save(strLesion, ImageFormat.Png);
+            string[] arrFrames = new[] { 507, 501, 509, 503, 505 }.Select(t => Path.Combine(strDir, "1.0001.R1.P1." + t + "@500.L.9.png")).ToArray();
+            foreach (string strFrame in arrFrames) new Bitmap(8, 8).Save(strFrame, ImageFormat.Png);
+            frmImageViewer frm = new frmImageViewer();
+            try
+            {
+                frm.Show();
+                frm.m_mthSetImagePath(strLesion);
+                Assert.Equal(arrFrames.OrderBy(f => f), frm.Controls.Find("panel_up", true).Single().Controls.Cast<Control>().Select(c => (string)c.Tag));
+            }
+            finally
+            {
+                frm.Close();
+                Directory.Delete(strDir, true);
             }
         }
         [Fact]

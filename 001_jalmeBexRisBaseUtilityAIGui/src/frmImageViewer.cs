@@ -64,7 +64,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         public static bool m_mthHasFramesAfterLesion(string strFileName)
         {
             bool result = false;
-            string[] files = System.IO.Directory.GetFiles(Path.GetDirectoryName(strFileName), "*.png");
+            string[] files = System.IO.Directory.GetFiles(Path.GetDirectoryName(strFileName), "*.png").OrderBy(f => f, StringComparer.Ordinal).ToArray();
             // Same name rule as m_mthSetImagePath, so both agree on which files count as frames of
             // this lesion.
             string strName = Path.GetFileName(strFileName).Split('.')[4];
@@ -95,7 +95,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         {
             m_lstVideoFrames.Clear();
 
-            string[] files = System.IO.Directory.GetFiles(Path.GetDirectoryName(strFileName), "*.png");
+            string[] files = System.IO.Directory.GetFiles(Path.GetDirectoryName(strFileName), "*.png").OrderBy(f => f, StringComparer.Ordinal).ToArray();
             // The frame filter keys on the fifth dot-separated field of the selected file's name.
             // A name with fewer than four dots throws here.
             string strName = Path.GetFileName(strFileName).Split('.')[4];

@@ -166,6 +166,10 @@ namespace jalmeBex.Ris.Tests
             {
                 box.m_pboImgBox_DoubleClick(null, EventArgs.Empty);
                 Assert.True(box.objFullScreen.FullScreen);
+                // The tip a capture shows there (采集成功) leaves it the keyboard.
+                new jalmeBex.Opd.Base.Gui.frmShowMessage_plus().m_mthShowByControl(box.objFullScreen.m_btnFS_Captrue, "采集成功");
+                Application.DoEvents();
+                Assert.True(box.objFullScreen.ContainsFocus);
                 // Mono raises KeyDown for Escape, and no KeyPress.
                 clsUi.Raise(box.objFullScreen, "OnKeyDown", new KeyEventArgs(Keys.Escape));
                 Assert.False(box.objFullScreen.FullScreen);

@@ -26,6 +26,23 @@ namespace jalmeBex.Opd.Base.Gui
             m_timClose.Tick += (s, e) => { m_timClose.Stop(); Close(); };
         }
 
+        /// <summary>The tip leaves the keyboard with the window that has it.</summary>
+        protected override bool ShowWithoutActivation
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Mono focuses a form it shows all the same: the focus (WM_SETFOCUS) goes straight back to
+        /// the window that had it.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            Control ctlPrevious = m.Msg == 0x0007 ? Control.FromHandle(m.WParam) : null;
+            if (ctlPrevious != null) ctlPrevious.Focus();
+            else base.WndProc(ref m);
+        }
+
         /// <summary>Shows the message right of the text box.</summary>
         public void m_mthShowByTextBox(TextBox p_txt, string p_strMessage)
         {

@@ -115,7 +115,38 @@ namespace jalmeBex.Ris.Tests
             }
         }
 
-        /// <summary>OK on the message boxes a save shows (the credit warning).</summary>
+        [Fact]
+        public void CommonValue_InsertsAtTheCaretOfTheFindingsBoxThatHadTheFocus()
+        {
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_commonvalue where content_vchr = '未见异常回声'");
+            jalmeBex.Base.Global.Data.clsDbHelper.Execute("insert into t_ris_commonvalue (empid_chr, content_vchr, hospitalid_chr) values (?, '未见异常回声', '0001')",
+                jalmeBex.Base.Global.Info.clsGlobalValueTool.m_ObjGlobalEmployee.m_strEMPID_CHR);
+            jalmeBex.Ris.Base.Utility_AI.Gui.frmCommonTemplate_AI frmTem = null;
+            Timer timOK = m_timCloseMessageBoxes();
+            try
+            {
+                // The findings box is clicked, then 常用值模板 opened from its menu.
+                frm.m_ctcMain.SelectTab("m_tbpPatientInfo");
+                frm.m_txtPatholoySaw.Text = "左乳：。";
+                frm.m_txtPatholoySaw.Focus();
+                frm.m_txtPatholoySaw.SelectionStart = 3;
+                frm.menuItem5.PerformClick();
+                frmTem = Application.OpenForms.OfType<jalmeBex.Ris.Base.Utility_AI.Gui.frmCommonTemplate_AI>().Single();
+                ListBox lstValue = frmTem.Controls.OfType<ListBox>().Single();
+                lstValue.SelectedIndex = lstValue.FindStringExact("未见异常回声");
+                clsUi.Click(frmTem.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Text == "插入"));
+                Assert.Equal("左乳：未见异常回声。", frm.m_txtPatholoySaw.Text);
+            }
+            finally
+            {
+                timOK.Stop();
+                if (frmTem != null) frmTem.Close();
+                frm.Close();
+            }
+        }
+
+        /// <summary>OK on the message boxes a step shows (the credit warning, the device prompt).</summary>
         private static Timer m_timCloseMessageBoxes()
         {
             Timer timOK = new Timer { Interval = 200 };

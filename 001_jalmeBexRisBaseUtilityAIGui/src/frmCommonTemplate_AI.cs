@@ -50,11 +50,12 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_mthWatch(p_frmParent);
         }
 
-        /// <summary>Remembers the text box of the parent that last took the focus.</summary>
+        /// <summary>Remembers the text box of the parent that has or last took the focus.</summary>
         private void m_mthWatch(Control p_ctl)
         {
             TextBoxBase txt = p_ctl as TextBoxBase;
             if (txt != null) txt.Enter += (s, e) => m_txtTarget = txt;
+            if (txt != null && txt.Focused) m_txtTarget = txt;
             foreach (Control ctl in p_ctl.Controls) m_mthWatch(ctl);
         }
 

@@ -46,7 +46,7 @@ namespace jalmeBex.Ris.Tests
         }
 
         [Fact]
-        public void RecordVideo_ClosingTheRecorderSavesTheReportsVideoRow()
+        public void RecordVideo_ClosingTheRecorderSavesTheReportsVideoRow_AndOpenVideoPlaysIt()
         {
             clsDbHelper.Execute("delete from t_ris_usreport where reportid_chr = 'TVIDEO01'");
             clsDbHelper.Execute("delete from t_ris_reportvideo where reportid_vchr = 'TVIDEO01'");
@@ -70,7 +70,23 @@ namespace jalmeBex.Ris.Tests
                 timClose.Start();
                 clsUi.Click(frm.btn_RecordVideo);
                 Assert.True(clsUi.Wait(() => Convert.ToInt32(clsDbHelper.Scalar("select count(*) from t_ris_reportvideo where hospitalid_chr = '0001' and reportid_vchr = 'TVIDEO01' and patientid_vchr = 'PVIDEO01' and patientcardid_vchr = 'CARD-VIDEO'")) == 1));
-                Assert.True(File.Exists(Convert.ToString(clsDbHelper.Scalar("select filename_vchr from t_ris_reportvideo where reportid_vchr = 'TVIDEO01'"))));
+                string strVideo = Convert.ToString(clsDbHelper.Scalar("select filename_vchr from t_ris_reportvideo where reportid_vchr = 'TVIDEO01'"));
+                Assert.True(File.Exists(strVideo));
+
+                // 打开视频, the recording picked in its file dialog: the image box plays its frames.
+                timClose.Tick += (s, e) =>
+                {
+                    Form frmDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
+                    if (frmDialog == null) return;
+                    timClose.Stop();
+                    frmDialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = strVideo.Replace('\\', '/');
+                    frmDialog.AcceptButton.PerformClick();
+                };
+                timClose.Start();
+                clsUi.Click(frm.m_btnOpenVideo);
+                jalmeBex.Ris.Base.Utility_AI.Gui.clsUcl_ImageBoxBase box = new jalmeBex.Ris.Base.Utility_AI.Gui.clsUcl_ImageBoxBase[] { frm.m_objOKImgView, frm.m_objUSBConvexProbeView, frm.m_objAIImageBox }.Single(v => v != null);
+                Assert.True(clsUi.Wait(() => box.Controls.OfType<PictureBox>().Single().Image != null, 10));
+                Assert.NotEqual("无法打开视频", box.Controls.OfType<Label>().Single().Text);
             }
             finally
             {

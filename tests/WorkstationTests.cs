@@ -75,10 +75,11 @@ namespace jalmeBex.Ris.Tests
                 Assert.False(frm.m_btnAnalysis.Enabled);
                 Assert.True(frm.m_btnSave.Enabled);
                 Assert.False(m_blnLive(frm));
-                // No probe model goes live either.
-                for (int i = 0; i < frm.m_cboBSModel.Items.Count; i++)
+                // No probe model goes live either (each chosen once, the saved default last, as other tests start from it).
+                int intDefault = frm.m_cboBSModel.SelectedIndex, intCount = frm.m_cboBSModel.Items.Count;
+                for (int i = 1; i <= intCount; i++)
                 {
-                    frm.m_cboBSModel.SelectedIndex = i;
+                    frm.m_cboBSModel.SelectedIndex = (intDefault + i) % intCount;
                     Application.DoEvents();
                     Assert.False(m_blnLive(frm), frm.m_cboBSModel.Text);
                 }

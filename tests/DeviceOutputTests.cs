@@ -55,12 +55,7 @@ namespace jalmeBex.Ris.Tests
             Timer timClose = new Timer { Interval = 300 };
             try
             {
-                clsUi.Click(frm.m_btnFind);
-                frm.frmFind.m_txtCardID.Text = "CARD-VIDEO";
-                clsUi.Click(frm.frmFind.m_btnFind);
-                Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
-                frm.lsvFinishList.Items.Cast<ListViewItem>().Single().Selected = true;
-                frm.lsvFinishList_Click(null, EventArgs.Empty);
+                clsTestSession.OpenReport(frm, "CARD-VIDEO");
                 // The user stops the recording after a moment by closing the recorder's window.
                 timClose.Tick += (s, e) =>
                 {

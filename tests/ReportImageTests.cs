@@ -147,12 +147,7 @@ namespace jalmeBex.Ris.Tests
             };
             try
             {
-                clsUi.Click(frm.m_btnFind);
-                frm.frmFind.m_txtCardID.Text = "CARD-RPTIMG";
-                clsUi.Click(frm.frmFind.m_btnFind);
-                Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
-                frm.lsvFinishList.Items.Cast<ListViewItem>().Single().Selected = true;
-                frm.lsvFinishList_Click(null, EventArgs.Empty);
+                clsTestSession.OpenReport(frm, "CARD-RPTIMG");
                 // One ticked image in the report panel.
                 string strPath;
                 clsRISImageInfo objCopy;

@@ -1,5 +1,8 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 using jalmeBex.Base.Gui;
+using jalmeBex.Ris.Opr.US_AI.Gui;
 using jalmeBex.Ris.Start;
 using Xunit;
 
@@ -35,6 +38,19 @@ namespace jalmeBex.Ris.Tests
             T frm = (T)Main.m_mthOpen(typeof(T).AssemblyQualifiedName);
             Application.DoEvents();
             return frm;
+        }
+
+        /// <summary>
+        /// Finds a report by its card (查找) and opens it from the finished list, as a user does.
+        /// </summary>
+        public static void OpenReport(frmBultrasoundWorkStation_sz frm, string p_strCardID)
+        {
+            clsUi.Click(frm.m_btnFind);
+            frm.frmFind.m_txtCardID.Text = p_strCardID;
+            clsUi.Click(frm.frmFind.m_btnFind);
+            Assert.NotEqual(IntPtr.Zero, frm.lsvFinishList.Handle);
+            frm.lsvFinishList.Items.Cast<ListViewItem>().Single().Selected = true;
+            frm.lsvFinishList_Click(null, EventArgs.Empty);
         }
     }
 }

@@ -97,7 +97,7 @@ namespace jalmeBex.Ris.Tests
             Assert.NotNull(clsTestSession.Main);
             string strReportID = "T" + DateTime.Now.Ticks;
             frmImageManager frm = new frmImageManager();
-            Timer timClose = new Timer { Interval = 100 };
+            Timer timClose = clsUi.m_timCloseMessageBoxes();
             try
             {
                 frm.Show();
@@ -117,8 +117,6 @@ namespace jalmeBex.Ris.Tests
                 clsUi.Raise(pbo, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 280, 180, 0));
                 clsUi.Raise(pbo, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 370, 260, 0));
                 clsUi.Raise(pbo, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 370, 260, 0));
-                timClose.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
-                timClose.Start();
                 clsUi.Click(frm.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "保存"));
 
                 Assert.Equal("CLS_BT 40 40 60 40;CLS_CT 280 180 90 80;", clsDbHelper.Scalar("select lesionsrect_vchr from t_ris_imagelesion where reportid_vchr = ?", strReportID));

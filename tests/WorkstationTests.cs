@@ -62,7 +62,7 @@ namespace jalmeBex.Ris.Tests
         {
             jalmeBex.Base.Global.Data.clsDbHelper.Execute("delete from t_ris_usreport where patientname_vchr = '扣次甲'");
             frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
-            Timer timOK = m_timCloseMessageBoxes();
+            Timer timOK = clsUi.m_timCloseMessageBoxes();
             try
             {
                 // 开始分析 on the unsaved new report saves it first; the equipment was queried
@@ -98,7 +98,7 @@ namespace jalmeBex.Ris.Tests
             jalmeBex.Base.ObjectGenerator.clsServiceProxyFactory.Create<jalmeBex.Ris.Base.Utility_AI.Gui.Inf_clsRisUtilityQuerySvc>().m_lngAddPreRechargeRecords("0001", 10);
             Func<long> fnUsed = () => Convert.ToInt64(jalmeBex.Base.Global.Data.clsDbHelper.Scalar("select count(*) from t_ris_prerecharge_used where hospitalid_chr = '0001'"));
             frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
-            Timer timOK = m_timCloseMessageBoxes();
+            Timer timOK = clsUi.m_timCloseMessageBoxes();
             try
             {
                 long lngUsed = fnUsed();
@@ -124,7 +124,7 @@ namespace jalmeBex.Ris.Tests
             jalmeBex.Base.Global.Data.clsDbHelper.Execute("insert into t_ris_commonvalue (empid_chr, content_vchr, hospitalid_chr) values (?, '未见异常回声', '0001')",
                 jalmeBex.Base.Global.Info.clsGlobalValueTool.m_ObjGlobalEmployee.m_strEMPID_CHR);
             jalmeBex.Ris.Base.Utility_AI.Gui.frmCommonTemplate_AI frmTem = null;
-            Timer timOK = m_timCloseMessageBoxes();
+            Timer timOK = clsUi.m_timCloseMessageBoxes();
             try
             {
                 // The findings box is clicked, then 常用值模板 opened from its menu.
@@ -145,15 +145,6 @@ namespace jalmeBex.Ris.Tests
                 if (frmTem != null) frmTem.Close();
                 frm.Close();
             }
-        }
-
-        /// <summary>OK on the message boxes a step shows (the credit warning, the device prompt).</summary>
-        private static Timer m_timCloseMessageBoxes()
-        {
-            Timer timOK = new Timer { Interval = 200 };
-            timOK.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
-            timOK.Start();
-            return timOK;
         }
 
         private static void m_mthNewReport(frmBultrasoundWorkStation_sz frm, string p_strName)

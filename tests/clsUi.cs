@@ -52,6 +52,18 @@ namespace jalmeBex.Ris.Tests
             return blnDone;
         }
 
+        /// <summary>
+        /// Answers the message boxes that a step shows (the credit warning, the device prompt, a
+        /// saved-notice) by closing every modal form, until stopped.
+        /// </summary>
+        public static Timer m_timCloseMessageBoxes()
+        {
+            Timer timOK = new Timer { Interval = 200 };
+            timOK.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
+            timOK.Start();
+            return timOK;
+        }
+
         public static string[] Column(DataGridView p_dgv, string p_strColumn)
         {
             return p_dgv.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[p_strColumn].Value)).ToArray();

@@ -46,8 +46,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// Ansi export that fills the caller's builder, which must have enough capacity before the
         /// call.
         /// </summary>
+        public static ErrorCode GetCameraDevice(ref StringBuilder device_name_id)
+        {
+            return GetCameraDeviceNative(device_name_id);
+        }
+
         [DllImport(Dll_Name, EntryPoint = "GetCameraDevice", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        public static extern ErrorCode GetCameraDevice(ref StringBuilder device_name_id);
+        private static extern ErrorCode GetCameraDeviceNative(StringBuilder device_name_id);
 
         #endregion
     }

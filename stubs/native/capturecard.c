@@ -32,9 +32,9 @@ int CaptureFrameFromCard(uint64_t hHandle, CImage *cImage)
     return SYY_NO_ERROR;
 }
 
-/* "name*index|..." of the sources; the string is malloc'ed, the caller's marshaller frees it. */
-int GetCameraDevice(char **device_name_id)
+/* "name*index|..." of the sources, written into the caller's buffer. */
+int GetCameraDevice(char *device_name_id)
 {
-    *device_name_id = strdup("RIS frame folder*0");
+    strcpy(device_name_id, "RIS frame folder*0");
     return SYY_NO_ERROR;
 }

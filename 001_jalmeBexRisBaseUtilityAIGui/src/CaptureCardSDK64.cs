@@ -47,8 +47,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         * @brief 获取设备列表
         * @return 错误码
         */
+        public static ErrorCode GetCameraDevice(ref StringBuilder device_name_id)
+        {
+            return GetCameraDeviceNative(device_name_id);
+        }
+
         [DllImport(Dll_Name, EntryPoint = "GetCameraDevice", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        public static extern ErrorCode GetCameraDevice(ref StringBuilder device_name_id);
+        private static extern ErrorCode GetCameraDeviceNative(StringBuilder device_name_id);
 
         #endregion
     }

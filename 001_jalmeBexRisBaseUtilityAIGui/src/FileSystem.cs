@@ -260,7 +260,10 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 {
                     using (System.IO.MemoryStream objMemory = new System.IO.MemoryStream(p_objBytes))
                     {
-                        objResultBitmap = new Bitmap(objMemory);
+                        using (Bitmap objTempBitmap = new Bitmap(objMemory))
+                        {
+                            objResultBitmap = new Bitmap(objTempBitmap);
+                        }
                     }
 
                 }
@@ -561,7 +564,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                                         // the streams disposed when this method returns.
                                         Bitmap objBitmap = new Bitmap(objImage.Width, objImage.Height);
                                         Graphics objGraphics = Graphics.FromImage(objBitmap);
-                                        objGraphics.DrawImage(objImage, 0, 0);
+                                        objGraphics.DrawImage(objImage, 0, 0, objImage.Width, objImage.Height);
                                         return objBitmap;
                                     }
                                 }

@@ -78,7 +78,12 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         /// before the call.
         /// </summary>
         [DllImport(Dll_Name, EntryPoint = "GetCameraDevice", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        public static extern void GetCameraDevice(ref StringBuilder device_name_id);
+        private static extern void GetCameraDeviceNative(StringBuilder device_name_id);
+
+        public static void GetCameraDevice(ref StringBuilder device_name_id)
+        {
+            GetCameraDeviceNative(device_name_id);
+        }
 
         [DllImport(Dll_Name, EntryPoint = "IsDeviceBeUsed", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
         public static extern int IsDeviceBeUsed(string strDeviceName);

@@ -1326,7 +1326,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
             try
             {
-                strbDeviceInfo = new StringBuilder();
+                strbDeviceInfo = new StringBuilder(1024);
                 TrackRecord_SDK.GetCameraDevice(ref strbDeviceInfo);
                 if (strbDeviceInfo != null && !string.IsNullOrWhiteSpace(strbDeviceInfo.ToString()))
                 {

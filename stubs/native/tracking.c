@@ -106,7 +106,7 @@ int OpenCamera(int port) { if (port < 0) return 0; opened = 1; frameNo = 0; mems
 int CloseCamera(void) { opened = 0; return 1; }
 int GetCameraStatus(void) { return opened; }
 int IsDeviceBeUsed(const char *strDeviceName) { return 0; }
-void GetCameraDevice(char **device_name_id) { *device_name_id = strdup("RIS tracking camera*0"); }
+void GetCameraDevice(char *device_name_id) { strcpy(device_name_id, "RIS tracking camera*0"); }
 void LBPress(void) { lbDown = 1; }
 void LBRelease(void) { lbDown = 0; }
 void SetROIRect(int tlx, int tly, int brx, int bry) { roi[0] = tlx; roi[1] = tly; roi[2] = brx; roi[3] = bry; }

@@ -54,18 +54,26 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         }
 
         /// <summary>
-        /// Draws the file's picture onto a new bitmap of the same size and pixel format. The bitmap
-        /// read from the file can then be disposed, which releases the lock GDI+ keeps on the file.
+        /// Draws the file's picture onto a new bitmap of the same size and pixel format, or 32bpp ARGB
+        /// when the file's format is indexed. The bitmap read from the file is then disposed, which
+        /// releases the lock GDI+ keeps on the file.
         /// </summary>
         public Image GetImageCopy(string p_strFileName)
         {
             Bitmap bm = new Bitmap(p_strFileName);
-            Bitmap bm1 = new Bitmap(bm.Width, bm.Height, bm.PixelFormat);
-            Graphics g = Graphics.FromImage(bm1);
-            g.DrawImage(bm, 0, 0);
-            g.Dispose();
-            bm.Dispose();
-            return bm1;
+            try
+            {
+                System.Drawing.Imaging.PixelFormat pf = (bm.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : bm.PixelFormat;
+                Bitmap bm1 = new Bitmap(bm.Width, bm.Height, pf);
+                Graphics g = Graphics.FromImage(bm1);
+                g.DrawImage(bm, 0, 0, bm.Width, bm.Height);
+                g.Dispose();
+                return bm1;
+            }
+            finally
+            {
+                bm.Dispose();
+            }
         }
 
 

@@ -83,7 +83,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             {
                 using (FileStream fs2 = new FileStream(strPic2, FileMode.Open, FileAccess.Read))
                 {
-                    picBox.Image = Image.FromStream(fs2);
+                    using (Image imgTmp = Image.FromStream(fs2))
+                        picBox.Image = new Bitmap(imgTmp);
                 }
             }
         }
@@ -225,6 +226,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     typeName = "LG";
                     break;
                 case LessionType.AILT_HyperPlasia:
+                case LessionType.AILT_AdeNosis:
                     typeName = "HP";
                     break;
                 case LessionType.AILT_Others:
@@ -303,7 +305,9 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             if (File.Exists(strPic))
             {
                 FileStream fs2 = new FileStream(strPic, FileMode.Open, FileAccess.Read);
-                Image img = Image.FromStream(fs2);
+                Image img;
+                using (Image imgTmp = Image.FromStream(fs2))
+                    img = new Bitmap(imgTmp);
                 fs2.Close();
                 // Images narrower than 200 px are treated as crops. Their highlights are redrawn
                 // by the active view before the ".2." file is read again.
@@ -355,7 +359,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     // The ".2." file must exist by now. Unlike the first read, there is no
                     // File.Exists check, so a missing file throws.
                     FileStream fs3 = new FileStream(strPic, FileMode.Open, FileAccess.Read);
-                    img = Image.FromStream(fs3);
+                    using (Image imgTmp = Image.FromStream(fs3))
+                        img = new Bitmap(imgTmp);
                     fs3.Close();
                 }
                 picBox.Image = img;

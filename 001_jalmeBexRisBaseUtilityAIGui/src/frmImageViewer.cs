@@ -127,7 +127,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                         pbox.Location = new Point(startPoint.X + offsetX, startPoint.Y);
                         using (System.IO.FileStream fs = new System.IO.FileStream(f, System.IO.FileMode.Open))
                         {
-                            pbox.Image = Image.FromStream(fs);
+                            using (Image imgTmp = Image.FromStream(fs)) pbox.Image = new Bitmap(imgTmp);
                         }
                         panel_up.Controls.Add(pbox);
                     }
@@ -136,7 +136,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
             using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, System.IO.FileMode.Open))
             {
-                pictureBox1.Image = Image.FromStream(fs);
+                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
             }
             // Each new image restarts at the first matching frame.
             m_idx = 0;
@@ -167,7 +167,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
         {
             using (System.IO.FileStream fs = new System.IO.FileStream((sender as PictureBox).Tag as string, System.IO.FileMode.Open))
             {
-                pictureBox1.Image = Image.FromStream(fs);
+                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
             }
         }
 
@@ -192,7 +192,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_idx = m_idx < 0 ? 0 : m_idx;
             using (System.IO.FileStream fs = new System.IO.FileStream(m_lstVideoFrames[m_idx], System.IO.FileMode.Open))
             {
-                pictureBox1.Image = Image.FromStream(fs);
+                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
                 this.Invalidate();
             }
         }
@@ -209,7 +209,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
             using (System.IO.FileStream fs = new System.IO.FileStream(m_lstVideoFrames[m_idx], System.IO.FileMode.Open))
             {
-                pictureBox1.Image = Image.FromStream(fs);
+                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
                 this.Invalidate();
             }
         }
@@ -234,7 +234,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_idx = (m_idx == m_cnt) ? 0 : m_idx;
             using (System.IO.FileStream fs = new System.IO.FileStream(m_lstVideoFrames[m_idx], System.IO.FileMode.Open))
             {
-                pictureBox1.Image = Image.FromStream(fs);
+                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
             }
         }
 

@@ -953,11 +953,14 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 // The order here matters. The flag is cleared, the device is closed, and only then
                 // is ErrorImage set. The wait loop in m_cboVideoSource_SelectedIndexChanged treats
                 // ErrorImage as the sign that CloseCamera has already run.
-                this.CameraOpen = false;
+                this.m_blnCameraOpened = false;
+                this.m_blnCameraPaused = false;
                 Thread.Sleep(50);
                 //执行线程为开启状态时候，不执行到这里面来
                 TrackRecord_SDK.CloseCamera();
-                this.m_pboImage.Image = this.m_pboImage.ErrorImage;
+                if (this.m_btnCameraSwitch.IsHandleCreated)
+                    this.m_btnCameraSwitch.BeginInvoke(new Action(() => { if (!this.m_blnCameraOpened) this.m_btnCameraSwitch.Text = "Turn on camera"; }));
+                m_objControlInvoke(this.m_pboImage, this.m_pboImage.ErrorImage);
             }
         }
         #endregion
@@ -1021,6 +1024,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     //重新打开选择的摄像头
                     while (flgWhileFlag)
                     {
+                        Application.DoEvents();
                         //当摄像头关闭后，重新打开摄像头
                         if (this.m_pboImage.Image == this.m_pboImage.ErrorImage)
                         {

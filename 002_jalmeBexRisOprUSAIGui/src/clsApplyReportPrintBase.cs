@@ -161,7 +161,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 try
                 {
                     System.Drawing.Image czfImage = m_objPicArr[i].m_imgBack;
-                    e.Graphics.DrawImage(czfImage, new Rectangle(m_intLeft + 5, p_intPosY, intWidth, intHeight));
+                    e.Graphics.DrawImage(czfImage, new Rectangle(m_intLeft + 5, p_intPosY, intWidth, m_objPicArr[i].intHeight));
                 }
                 catch { continue; }
 
@@ -178,13 +178,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         m_intLeft = 40;
                         // Before starting the new row, checks that its tallest image fits above
                         // 1080. If not, it saves the next start index and returns true.
-                        if (p_intPosY + m_intGetMaxHeight(i + 1) > 1080)//新行的高度加上原来的高度超过换页标准
+                        if (p_intPosY + intHeight + 5 + m_intGetMaxHeight(i + 1) > 1080)//新行的高度加上原来的高度超过换页标准
                         {
                             p_intPosY += intHeight;
                             m_intCurrentPic = i + 1;//下一页图片的起始图
                             return true;
                         }
                         p_intPosY += intHeight + 5;//每行图片纵向坐标增加
+                        intHeight = 0;
                     }
 
                 }
@@ -245,7 +246,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     if (790 - m_intLeft < intWidth)//横坐标增加小于长度需换行
                     {
                         m_intLeft = p_intPosX;
-                        if (p_intPosY + intHeight > 1080)//新行的高度加上原来的高度超过换页标准
+                        if (p_intPosY + intHeight + 5 + intHeight > 1080)//新行的高度加上原来的高度超过换页标准
                         {
                             p_intPosY += intHeight;
                             m_intCurrentPic = i + 1;//下一页图片的起始图

@@ -202,6 +202,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // blocks below continue from the m_intY it leaves.
                 m_mthPrintTitle(e);
 
+                float fltTopY = m_intY;
+
                 m_mthPrintLogo(e);
 
                 // The images appear only on the first page. Later pages start directly with any
@@ -219,8 +221,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                     // The 0.92 limit matches the footer rule drawn at 92% of the page height in
                     // m_mthPrintEnd, so a block that would reach the footer goes to the next page
-                    // instead.
-                    if ((m_intY + m_intTextHegiht + 20) > (e.PageBounds.Height * 0.92))
+                    // instead, unless nothing is printed below the header yet.
+                    if ((m_intY + m_intTextHegiht + 20) > (e.PageBounds.Height * 0.92) && m_intY > fltTopY)
                     {
                         // Printing this page stops here. The same state fields are read again on
                         // the next PrintPage call, so the findings are retried at the top of the
@@ -270,8 +272,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                     // The findings block is checked against the same 92% limit. Because it may
                     // have moved the pages on, the prompts block can be the only content on a
-                    // later page.
-                    if ((m_intY + m_intTextHegiht + 20) > (e.PageBounds.Height * 0.92))
+                    // later page, and is then printed there.
+                    if ((m_intY + m_intTextHegiht + 20) > (e.PageBounds.Height * 0.92) && m_intY > fltTopY)
                     {
                         e.HasMorePages = true;
                         m_intTotalPage = m_intTotalPage + 1;

@@ -162,7 +162,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // The file is opened for read and write with no sharing restriction; failure means
             // another process locks it or access is denied.
             IntPtr vHandle = _lopen(filePath, OF_READWRITE | OF_SHARE_DENY_NONE);
-            if (vHandle == HFILE_ERROR)
+            if (unchecked((int)vHandle.ToInt64()) == HFILE_ERROR.ToInt32())
             {
                 return false;
             }
@@ -184,7 +184,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 return true;
             }
             IntPtr vHandle = _lopen(filePath, OF_READWRITE | OF_SHARE_DENY_NONE);
-            if (vHandle == HFILE_ERROR)
+            if (unchecked((int)vHandle.ToInt64()) == HFILE_ERROR.ToInt32())
             {
                 return false;
             }

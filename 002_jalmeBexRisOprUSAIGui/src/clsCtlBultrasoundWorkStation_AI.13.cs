@@ -861,7 +861,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // Opens with flags 0x42; a busy or locked file makes _lopen fail with HFILE_ERROR, so
             // a false result here means the file is present but cannot be opened right now.
             IntPtr intPtr = _lopen(filePath, 0x42);
-            if (intPtr == HFILE_ERROR)
+            if (unchecked((int)intPtr.ToInt64()) == HFILE_ERROR.ToInt32())
             {
                 return false;
             }
@@ -889,7 +889,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // Same open-and-close probe as IsFileCanUse, but a missing file counts as usable
             // because the name is still free to be written.
             IntPtr intPtr = _lopen(filePath, 0x42);
-            if (intPtr == HFILE_ERROR)
+            if (unchecked((int)intPtr.ToInt64()) == HFILE_ERROR.ToInt32())
             {
                 //被使用时不可用
                 return false;

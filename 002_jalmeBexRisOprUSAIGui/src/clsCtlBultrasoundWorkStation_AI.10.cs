@@ -36,20 +36,21 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // A running download is stopped before m_lstImage is handed to a new worker, so the
             // old and new threads never work on the list at the same time. The cancel flag is
             // raised before Abort so that code which checks the flag can also stop.
-            if (_ThreadDownload?.ThreadState == ThreadState.Running)
+            if (_ThreadDownload != null && _ThreadDownload.IsAlive)
             {
                 _filePreprocessor._isCancel = true;
                 _ThreadDownload.Abort();
+                _ThreadDownload.Join();
                 _ThreadDownload = null;
             }
 
-            // Only threads whose state is exactly Running are aborted. A thread that is sleeping
-            // or blocked reports a different state, so it is left alone and its reference is
-            // overwritten below.
-            if (_ThreadUnzip?.ThreadState == ThreadState.Running)
+            // Any thread that is still alive is aborted and waited for, whether it is running,
+            // sleeping or blocked, before its reference is overwritten below.
+            if (_ThreadUnzip != null && _ThreadUnzip.IsAlive)
             {
                 _filePreprocessor._isCancel = true;
                 _ThreadUnzip.Abort();
+                _ThreadUnzip.Join();
                 _ThreadUnzip = null;
             }
 

@@ -76,11 +76,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         finally
                         {
                             // The clip is always lifted in finally, even when loading throws, so
-                            // the cursor is never left trapped. The clip is reset to the bounds of
-                            // the first screen in Screen.AllScreens, and the cursor goes back to
-                            // where it was before loading.
-                            Screen[] screenArray = Screen.AllScreens;
-                            Cursor.Clip = screenArray[0].Bounds;
+                            // the cursor is never left trapped. The clip is cleared, and the
+                            // cursor goes back to where it was before loading.
+                            Cursor.Clip = Rectangle.Empty;
                             Cursor.Position = _pLast;
                             m_objViewer.Cursor = Cursors.Default;
                         }
@@ -470,7 +468,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             int _fileSize = (int)_fs.Length;
             byte[] _buffer = new byte[_fileSize];
             _fs.Read(_buffer, 0, _fileSize);
-            objImage = System.Drawing.Image.FromStream(_fs);
+            objImage = System.Drawing.Image.FromStream(new System.IO.MemoryStream(_buffer));
             _fs.Close();
 
             m_objBultraSoundVo = new clsBultraSoundVO();
@@ -654,7 +652,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             byte[] _buffer = new byte[_fileSize];
             _fs.Read(_buffer, 0, _fileSize);
 
-            objImage = System.Drawing.Image.FromStream(_fs);
+            objImage = System.Drawing.Image.FromStream(new System.IO.MemoryStream(_buffer));
             _fs.Close();
 
             m_objBultraSoundVo = new clsBultraSoundVO();

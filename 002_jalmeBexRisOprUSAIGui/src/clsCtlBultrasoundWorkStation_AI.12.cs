@@ -76,7 +76,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             int intStreamLength = (int)objFileStream.Length;
             byte[] objImage_Byte = new byte[intStreamLength];
             objFileStream.Read(objImage_Byte, 0, intStreamLength);
-            objImage = Image.FromStream(objFileStream);
+            objImage = Image.FromStream(new MemoryStream(objImage_Byte));
             objFileStream.Close();
             #endregion
 
@@ -1112,31 +1112,37 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     // image was drawn, and a top exactly equal to the limit takes neither branch.
                     if (m_top != 445f && m_top < intBirads1)
                     {
-                        m_blnAddPage = true;
-                        m_intPagesAddTips = m_intPages + 1;
-                        e.HasMorePages = true;
+                        if (m_objViewer.m_dicAIReportorParams["AI28"])
+                        {
+                            m_blnAddPage = true;
+                            m_intPagesAddTips = m_intPages + 1;
+                            e.HasMorePages = true;
+                        }
                         printSituation = PrintSituation.Situation1;
 
-                        // The box starts 40 units below the last image.
-                        m_top += 40f;
-                        e.Graphics.DrawRectangle(new Pen(Color.FromArgb(249, 101, 150), 1f), m_left, m_top, m_width, m_height);
-
-                        //填充BI-RADS分析推荐提示文字
-                        int intTempY = 0;
-                        foreach (var str in objRightInfo)
+                        if (m_objViewer.m_dicAIReportorParams["AI27"])
                         {
-                            Font font = new Font("微软雅黑", 8);//标题行字体
-                            if (intTempY == 0) font = new Font("微软雅黑", 10);
-                            if (intTempY == 8) font = new Font("微软雅黑", 6);//9个段落，最后一段落内容样式不同于其他段落
+                            // The box starts 40 units below the last image.
+                            m_top += 40f;
+                            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(249, 101, 150), 1f), m_left, m_top, m_width, m_height);
 
-                            // Line k is placed at 18k. Every line after the title gets 10 more,
-                            // and the footnote (k = 8) gets 5 beyond that, so it sits at 144+10+5
-                            // = 159.
-                            int intTempTextTopY = 18 * intTempY++;
-                            if (intTempY > 1) intTempTextTopY += 10;
-                            if (intTempY == 9) intTempTextTopY += 5;
+                            //填充BI-RADS分析推荐提示文字
+                            int intTempY = 0;
+                            foreach (var str in objRightInfo)
+                            {
+                                Font font = new Font("微软雅黑", 8);//标题行字体
+                                if (intTempY == 0) font = new Font("微软雅黑", 10);
+                                if (intTempY == 8) font = new Font("微软雅黑", 6);//9个段落，最后一段落内容样式不同于其他段落
 
-                            e.Graphics.DrawString(str, font, Brushes.Black, m_left, m_top + intTempTextTopY);
+                                // Line k is placed at 18k. Every line after the title gets 10 more,
+                                // and the footnote (k = 8) gets 5 beyond that, so it sits at 144+10+5
+                                // = 159.
+                                int intTempTextTopY = 18 * intTempY++;
+                                if (intTempY > 1) intTempTextTopY += 10;
+                                if (intTempY == 9) intTempTextTopY += 5;
+
+                                e.Graphics.DrawString(str, font, Brushes.Black, m_left, m_top + intTempTextTopY);
+                            }
                         }
                     }
                     #endregion

@@ -241,12 +241,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             catch (Exception ex)
             {
                 v_theError = ex.ToString();
+                m_objViewer.Invoke((Action)delegate
+                {
+                    MessageBox.Show("上传图片时出错：" + ex.Message);
+                });
             }
             finally
             {
                  // This cleanup runs whether the loop finished, was stopped by the reachability
-                 // check, or threw. A thrown exception is caught and only kept in v_theError,
-                 // never shown.
+                 // check, or threw. A thrown exception is caught, kept in v_theError and
+                 // shown to the user.
                  m_host = null;
                 if (dt != null)
                 {
@@ -497,6 +501,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             catch (Exception ex)
             {
                 v_theError = ex.ToString();
+                m_objViewer.Invoke((Action)delegate
+                {
+                    MessageBox.Show("上传图片时出错：" + ex.Message);
+                });
             }
             finally
             {
@@ -846,12 +854,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         if (p_strAddOrEdit == "Add")
                         {
                             v_objArry = new object[6];
-                            v_objArry[0] = this.m_objViewer.Name.Replace("'", "''");
-                            v_objArry[1] = m_objViewer.m_strPatientID.Replace("'", "''");
+                            v_objArry[0] = this.m_objViewer.Name;
+                            v_objArry[1] = m_objViewer.m_strPatientID;
                             v_objArry[2] = p_strSaveDate;
-                            v_objArry[3] = ctl.Name.Replace("'", "''");
-                            v_objArry[4] = m_strValue.Replace("'", "''");
-                            v_objArry[5] = m_strValueXml.Replace("'", "''");
+                            v_objArry[3] = ctl.Name;
+                            v_objArry[4] = m_strValue;
+                            v_objArry[5] = m_strValueXml;
                             v_objSQLParam = new clsSQLAndParams();
                             v_objSQLParam.m_strSQL = v_strSql;
                             v_objSQLParam.m_objArr = v_objArry;
@@ -868,9 +876,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             )";
                             v_objArry = new object[4];
                             v_objArry[0] = m_strEditRecodid;
-                            v_objArry[1] = ctl.Name.Replace("'", "''");
-                            v_objArry[2] = m_strValue.Replace("'", "''");
-                            v_objArry[3] = m_strValueXml.Replace("'", "''");
+                            v_objArry[1] = ctl.Name;
+                            v_objArry[2] = m_strValue;
+                            v_objArry[3] = m_strValueXml;
                             v_objSQLParam = new clsSQLAndParams();
                             v_objSQLParam.m_strSQL = v_strSql;
                             v_objSQLParam.m_objArr = v_objArry;

@@ -132,6 +132,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                 //缩进
                 float lenth = e.Graphics.MeasureString("缩进", objFontNormal, e.PageBounds.Width - 30).Width;
+                bool blnPageHasContent = m_intCurrentpage == 1;
 
                 // m_blnSeePrinted and m_blnTipPrinted carry state across PrintPage calls. A block
                 // moved to the next page is drawn there, and a block already drawn is skipped.
@@ -141,9 +142,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     //留文字的高度
                     int textLenth = m_mthGetTextHegiht(m_objBultraSoundVo.m_strBultraSoundSee, e.PageBounds.Width - 30, objFontNormal, e.Graphics);
                     // A block is never split across pages. If its measured height plus 20 would
-                    // pass 92% of the page height, the whole block moves to the next page. One
-                    // block taller than that limit would keep asking for another page.
-                    if (textLenth + m_intY + 20 > e.PageBounds.Height * 0.92)//如果超出诊断那行则换页
+                    // pass 92% of the page height, the whole block moves to the next page. A
+                    // block on a page holding only the title is drawn there even if it is taller.
+                    if (blnPageHasContent && textLenth + m_intY + 20 > e.PageBounds.Height * 0.92)//如果超出诊断那行则换页
                     {
                         // Returning right after HasMorePages is set ends this page with only its
                         // footer. The page counter must go up before the next call, so that call
@@ -172,6 +173,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     m_intY += textLenth + 10;
 
                     m_blnSeePrinted = true;
+                    blnPageHasContent = true;
                 }
 
                 // The conclusion is checked on its own. The findings can fit on one page while the
@@ -180,7 +182,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 {
                     //留文字的高度
                     int textLenth = m_mthGetTextHegiht(m_objBultraSoundVo.m_strBultraSoundTip, e.PageBounds.Width - 30, objFontNormal, e.Graphics);
-                    if (textLenth + m_intY + 20 > e.PageBounds.Height * 0.92)//如果超出诊断那行则换页
+                    if (blnPageHasContent && textLenth + m_intY + 20 > e.PageBounds.Height * 0.92)//如果超出诊断那行则换页
                     {
                         e.HasMorePages = true;
                         m_intTotalPage++;

@@ -134,8 +134,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     m_intCurrentpage = m_objViewer.intPrintPage + 1;
                 }
 
-                // Page 2 draws only images. The layout branches below cover counts 1 to 6; with 7
-                // or 8 images loaded nothing is drawn, because no branch matches.
+                // Page 2 draws only images. The layout branches below cover counts 1 to 8; 7 or 8
+                // images are laid out in rows of two.
                 if (m_intCurrentpage == 2)
                 {
                     if (m_objBultraSoundVo.m_objPictrueArr.Count > 0)
@@ -248,6 +248,22 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             e.Graphics.DrawImage(objImage, m_intLeftX + objImage.Width + 60, m_intY);
                             m_intY += objImage.Height + 30;
 
+                        }
+                        else
+                        {
+                            objImage = (Image)m_objBultraSoundVo.m_objPictrueArr[0];
+                            m_intLeftX = (e.PageBounds.Width - (objImage.Width * 2) - 60) / 2;
+                            for (int i = 0; i < m_objBultraSoundVo.m_objPictrueArr.Count; i += 2)
+                            {
+                                objImage = (Image)m_objBultraSoundVo.m_objPictrueArr[i];
+                                e.Graphics.DrawImage(objImage, m_intLeftX, m_intY);
+                                if (i + 1 < m_objBultraSoundVo.m_objPictrueArr.Count)
+                                {
+                                    objImage = (Image)m_objBultraSoundVo.m_objPictrueArr[i + 1];
+                                    e.Graphics.DrawImage(objImage, m_intLeftX + objImage.Width + 60, m_intY);
+                                }
+                                m_intY += objImage.Height + 30;
+                            }
                         }
                     }
 

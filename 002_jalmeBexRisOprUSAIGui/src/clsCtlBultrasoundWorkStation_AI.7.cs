@@ -364,7 +364,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 this.m_objViewer.m_btnOpenVideo.Enabled = true;
                 // This runs in finally, so the button images are refreshed even when opening the
                 // video failed.
-                m_mthResetSign(m_objViewer.m_objOKImgView.BoxStatus);
+                if (m_objViewer.m_objOKImgView != null)
+                    m_mthResetSign(m_objViewer.m_objOKImgView.BoxStatus);
             }
 
         }
@@ -423,7 +424,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 this.m_objViewer.m_btnConnect.Enabled = true;
                 // This refreshes the images from the probe view's status after the re-enable, also
                 // when the switch threw.
-                m_mthResetSign(m_objViewer.m_objUSBConvexProbeView.BoxStatus);
+                if (m_objViewer.m_objUSBConvexProbeView != null)
+                    m_mthResetSign(m_objViewer.m_objUSBConvexProbeView.BoxStatus);
             }
         }
         /// <summary>
@@ -501,7 +503,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 this.m_objViewer.m_btnOpenPicture.Enabled = true;
                 // The images are refreshed in finally, so they follow the view's status whether or
                 // not the open succeeded.
-                m_mthResetSign(m_objViewer.m_objUSBConvexProbeView.BoxStatus);
+                if (m_objViewer.m_objUSBConvexProbeView != null)
+                    m_mthResetSign(m_objViewer.m_objUSBConvexProbeView.BoxStatus);
             }
         }
 
@@ -537,7 +540,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             finally
             {
                 this.m_objViewer.m_btnOpenVideo.Enabled = true;
-                m_mthResetSign(m_objViewer.m_objUSBConvexProbeView.BoxStatus);
+                if (m_objViewer.m_objUSBConvexProbeView != null)
+                    m_mthResetSign(m_objViewer.m_objUSBConvexProbeView.BoxStatus);
             }
 
         }
@@ -597,7 +601,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 this.m_objViewer.m_btnConnect.Enabled = true;
                 // The button images come from the box status in finally, so they match the device
                 // even after an error.
-                m_mthResetSign(m_objViewer.m_objAIImageBox.BoxStatus);
+                if (m_objViewer.m_objAIImageBox != null)
+                    m_mthResetSign(m_objViewer.m_objAIImageBox.BoxStatus);
             }
         }
         /// <summary>
@@ -672,7 +677,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             finally
             {
                 this.m_objViewer.m_btnOpenVideo.Enabled = true;
-                m_mthResetSign(m_objViewer.m_objAIImageBox.BoxStatus);
+                if (m_objViewer.m_objAIImageBox != null)
+                    m_mthResetSign(m_objViewer.m_objAIImageBox.BoxStatus);
             }
 
         }
@@ -710,7 +716,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             finally
             {
                 this.m_objViewer.m_btnOpenPicture.Enabled = true;
-                m_mthResetSign(m_objViewer.m_objAIImageBox.BoxStatus);
+                if (m_objViewer.m_objAIImageBox != null)
+                    m_mthResetSign(m_objViewer.m_objAIImageBox.BoxStatus);
             }
         }
         #endregion

@@ -582,9 +582,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     Image img = null;
                     if (fs != null)
                     {
-                        // The stream is closed in finally, but GDI+ images read from a stream may
-                        // need that stream later. Callers here resize the image straight away.
-                        img = Image.FromStream(fs);
+                        // The stream is closed in finally, so the image is copied off it first.
+                        using (Image imgTmp = Image.FromStream(fs)) img = new Bitmap(imgTmp);
                     }
                     return img;
                 }
@@ -624,7 +623,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 Image img = null;
                 if (fs != null)
                 {
-                    img = Image.FromStream(fs);
+                    using (Image imgTmp = Image.FromStream(fs)) img = new Bitmap(imgTmp);
                 }
                 return img;
             }

@@ -271,8 +271,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 if (p_bytImage != null)
                 {
                     using (System.IO.MemoryStream objStream = new System.IO.MemoryStream(p_bytImage))
+                    using (System.Drawing.Image objTmp = new System.Drawing.Bitmap(objStream))
                     {
-                        objPicture = new System.Drawing.Bitmap(objStream);
+                        objPicture = new System.Drawing.Bitmap(objTmp);
                     }
                 }
             }
@@ -301,7 +302,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     System.Drawing.Image objPicture = null;
                     if (objFileStream != null)
                     {
-                        objPicture = System.Drawing.Image.FromStream(objFileStream);
+                        using (System.Drawing.Image objTmp = System.Drawing.Image.FromStream(objFileStream))
+                        {
+                            objPicture = new System.Drawing.Bitmap(objTmp);
+                        }
                     }
                     return objPicture;
                 }

@@ -702,7 +702,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         _filePreprocessor.m_mthRefreshImageInfo(_lstImageInfo);
                     // A preparation thread that is still running is aborted before another one is
                     // started, so two never fill the same preprocessor at once.
-                    if (_ThreadPrepare?.ThreadState == ThreadState.Running || _ThreadPrepare?.ThreadState == ThreadState.Running)
+                    if (_ThreadPrepare != null && _ThreadPrepare.IsAlive)
                     {
                         _ThreadPrepare.Abort();
                         _ThreadPrepare = null;

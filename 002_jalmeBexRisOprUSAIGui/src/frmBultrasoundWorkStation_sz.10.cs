@@ -266,19 +266,19 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 {
                     objctlTemp._filePreprocessor._isCancel = true;
                 }
-                // Only threads in the Running state are aborted. A thread in another state, such
-                // as sleeping or waiting, keeps running and its reference is kept.
-                if (objctlTemp._ThreadPrepare != null && objctlTemp._ThreadPrepare.ThreadState == System.Threading.ThreadState.Running)
+                // Any thread that is still alive is aborted, whether it is running, sleeping or
+                // waiting.
+                if (objctlTemp._ThreadPrepare != null && objctlTemp._ThreadPrepare.IsAlive)
                 {
                     objctlTemp._ThreadPrepare.Abort();
                     objctlTemp._ThreadPrepare = null;
                 }
-                if (objctlTemp._ThreadDownload != null && objctlTemp._ThreadDownload.ThreadState == ThreadState.Running)
+                if (objctlTemp._ThreadDownload != null && objctlTemp._ThreadDownload.IsAlive)
                 {
                     objctlTemp._ThreadDownload.Abort();
                     objctlTemp._ThreadDownload = null;
                 }
-                if (objctlTemp._ThreadUnzip != null && objctlTemp._ThreadUnzip.ThreadState == ThreadState.Running)
+                if (objctlTemp._ThreadUnzip != null && objctlTemp._ThreadUnzip.IsAlive)
                 {
                     objctlTemp._ThreadUnzip.Abort();
                     objctlTemp._ThreadUnzip = null;

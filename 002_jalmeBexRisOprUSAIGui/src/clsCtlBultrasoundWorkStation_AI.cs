@@ -378,6 +378,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             if (m_objQueryService == null)
             {
                 System.Windows.Forms.MessageBox.Show("获取中间件失败，请联系管理员重新注册中间件");
+                return 0;
             }
 
             long m_lngRes = 0;
@@ -792,7 +793,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             DateTime begintime = DateTime.Now;
             DateTime begintimeA = System.DateTime.Now;
-            bool blnRes = true;
+            bool blnRes = false;
             // IsFirst records the mode before saving, because a successful add switches
             // m_strAddOrEdit to "Edit" before the tab and capture steps run.
             bool IsFirst = false;
@@ -815,6 +816,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // leaves the form in its current mode.
                 if (m_lngSaveRecord(m_strAddOrEdit, out reportvo) > 0)
                 {
+                    blnRes = true;
                     this.finishDate = reportvo.m_dtmReportDate;
 
                     if (m_strAddOrEdit.Equals("Add"))
@@ -949,8 +951,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
             catch (Exception ex)
             {
-                // Errors are logged and swallowed; blnRes stays true unless the save result set it
-                // false, so an exception after a successful save still returns true.
+                // Errors are logged and swallowed; blnRes is true only once the save result was
+                // positive, so an exception after a successful save still returns true.
                 jalmeBex.Pub.Utility.clsLogText log = new jalmeBex.Pub.Utility.clsLogText();
                 log.LogError("[SaveRpt]" + ex.Message);
             }

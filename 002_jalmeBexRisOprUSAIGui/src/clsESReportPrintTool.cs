@@ -197,8 +197,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         objFontNormal, Brushes.Black, new RectangleF(m_intLeftX  + 15, m_intY, (int)(e.PageBounds.Width * 0.88f), 250));                   
                     m_intY += 250;
                 }
-                // m_blnTipPrinted is set after the first page, so the diagnosis prints once per
-                // tool instance. It must be reset before the same instance prints again.
+                // m_blnTipPrinted is set once the diagnosis is printed and cleared at the end of a
+                // page that asks for no more pages, so each record printed on the same instance
+                // gets its diagnosis.
                 if (!m_blnTipPrinted)
                 {
                     m_strTemp = "内镜诊断:";
@@ -241,6 +242,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // The footer sets its own Y from the page height, so it lands at the same spot
                 // whatever height the sections above used.
                 m_mthPrintEnd(e);
+                if (!e.HasMorePages)
+                {
+                    m_blnTipPrinted = false;
+                }
             }
         }
 

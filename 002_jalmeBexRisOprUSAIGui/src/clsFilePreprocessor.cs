@@ -37,6 +37,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private FileManager.FileServiceClient _objfs = null;          
         private bool _isDownloading = false;
         private bool _isUnzipping = false;
+        //下載放棄的檔案(重試失敗或Server端無Hash)
+        private ConcurrentDictionary<string, bool> _dicGiveUpFile = new ConcurrentDictionary<string, bool>();
 
         public bool _isCancel = false;
         public int _intIndex = 0;
@@ -559,6 +561,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             try
             {
                 _intLoadedCounter = 0;
+                _dicGiveUpFile.Clear();
                 // Downloads use plain HTTP to the host and port of the WCF endpoint. The relative
                 // path is appended to this base.
                 string strUri = "http://" + _objfs.Endpoint.Address.Uri.Authority + "/";
@@ -590,6 +593,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         strMD5Server = m_mthGetServerFileMD5(_objfs, item.m_strFileServerRelativePath);
                         if (string.IsNullOrWhiteSpace(strMD5Server))
                         {
+                            _dicGiveUpFile[item.m_strFileName] = true;
                             _intLoadedCounter++;
                             continue;
                         }
@@ -639,6 +643,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             }
                         }                                           
                     }                    
+                    if (!File.Exists(strOutLocalPath)) _dicGiveUpFile[item.m_strFileName] = true;
                 }
             }
             catch (Exception ex)
@@ -652,8 +657,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
         }
         /// <summary>
-        /// Polls once a second until every target file exists, unzipping any .zip that is free to
-        /// open. It stops early only on cancel. The flag blocks a second concurrent run.
+        /// Polls once a second until every target file exists or was given up by the download,
+        /// unzipping any .zip that is free to open. It stops early only on cancel. The flag blocks
+        /// a second concurrent run.
         /// </summary>
         public void m_mthExecUnzipFile(List<AIclsRISImageInfo> p_lstImageInfo)
         {
@@ -678,6 +684,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         if (_isCancel) { break; }
                         //已存在
                         if (File.Exists(item.m_strFileName))
+                        {
+                            cntFileWant++;
+                            continue;
+                        }
+                        if (_dicGiveUpFile.ContainsKey(item.m_strFileName))
                         {
                             cntFileWant++;
                             continue;

@@ -898,7 +898,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                 objLogText.LogError(string.Format("上传+更新状态耗时：{0} ms, {1} 字节\t{2}",
                                                                   swLocalFile.ElapsedMilliseconds,
                                                                   lngTotalLen,
-                                                                  strZipFilePath.Substring(strZipFilePath.Length - 50)));
+                                                                  strZipFilePath.Substring(Math.Max(0, strZipFilePath.Length - 50))));
 
                             }
                             else //文件不存在，设置上传状态失败：-1
@@ -1127,7 +1127,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             DataTable packet = ds1.Tables[i];
 
                             //初始化标志值
-                            this.FinishedFlags.Add(false);
+                            lock (this.FinishedFlags)
+                            {
+                                this.FinishedFlags.Add(false);
+                            }
 
                             //多线程上传图像
                             Thread uploadMulti = new Thread(m_mthExecuteUpload);
@@ -1145,13 +1148,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             //统计已完成与未完成的标志数目
                             int checkAll = 0;
                             int fakeMoveNext = 0;
-                            foreach (bool item in this.FinishedFlags)
+                            lock (this.FinishedFlags)
                             {
-                                if (item)
-                                    checkAll++;
-                                else
+                                foreach (bool item in this.FinishedFlags)
                                 {
-                                    fakeMoveNext++;
+                                    if (item)
+                                        checkAll++;
+                                    else
+                                    {
+                                        fakeMoveNext++;
+                                    }
                                 }
                             }
                             // Exits only when finished and unfinished counts are equal, e.g. 6
@@ -1253,6 +1259,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
 
             objDataTable = (DataTable)p_dt;
+            try
+            {
             foreach (DataRow drow in objDataTable.Rows)
             {
                 strReportID = drow["REPORTID_VCHR"].ToString();
@@ -1407,6 +1415,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     objClient.m_lngUpdateServerFileDataInfo(strUID, strReportID, "US", strPath, strServerRelativeFilePath, -1, strHospitalCode);
                 }
             }
+            }
+            catch (System.Exception ex)
+            {
+                objLogText.LogError(ex);
+            }
 
             if (blnExceptionFlag)
             {
@@ -1419,10 +1432,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
 
             //增加对应位置的标志量为真，保证所有线程都执行完毕后，跳出循环
-            FinishedFlags.Add(blnFinished);
-            // Each worker adds its own count of confirmed uploads; the scheduling loop sums these
-            // after all workers finish to log the total.
-            ArchivedCounter.Add(iUploadedCount);
+            lock (FinishedFlags)
+            {
+                FinishedFlags.Add(blnFinished);
+                // Each worker adds its own count of confirmed uploads; the scheduling loop sums these
+                // after all workers finish to log the total.
+                ArchivedCounter.Add(iUploadedCount);
+            }
         }
 
         /// <summary>

@@ -139,12 +139,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         }
 
         /// <summary>
-        /// Changes only the timer, not Interval, so ConvertToString keeps scaling by the interval
-        /// given to the constructor.
+        /// Changes both the timer and Interval, so ConvertToString scales by the new interval.
         /// </summary>
         public void ChangeInterval(double interval)
         {
             CalcualteSpeedTimer.Interval = interval;
+            Interval = Convert.ToInt32(interval);
         }
 
         public void StartReportSpeed()

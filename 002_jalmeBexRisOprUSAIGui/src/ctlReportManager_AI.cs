@@ -564,11 +564,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 {
                    
                     // Only the first kept image's valid rectangle is read. Its fields are space
-                    // separated, and indexes 1 to 4 are taken as x, y, width and height, so it
-                    // needs at least five numeric fields or int.Parse throws. For example, "0 240
+                    // separated, and indexes 1 to 4 are taken as x, y, width and height; with fewer
+                    // than five fields the cached equipment rectangle ("x y w h", no tag) is used,
+                    // or zeros when that is missing too. For example, "0 240
                     // 20 800 600" gives the size key "240,20," and the far corner (1040, 620).
                     string strValidRectValue = strValidRectList[0];
                     string[] strValidRectAray = strValidRectValue.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (strValidRectAray.Length < 5)
+                        strValidRectAray = ("r " + m_strValidRect).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (strValidRectAray.Length < 5)
+                        strValidRectAray = new string[] { "r", "0", "0", "0", "0" };
 
                     string szSourceImageSize = string.Format("{0},{1},", int.Parse(strValidRectAray[1]), int.Parse(strValidRectAray[2]));
 

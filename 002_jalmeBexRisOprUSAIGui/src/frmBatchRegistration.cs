@@ -77,14 +77,23 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 string filePath = ofd.FileName;
                 this.m_blnHasFile = true;
 
-                this.ParsingInfo(filePath);
+                try
+                {
+                    this.ParsingInfo(filePath);
+                }
+                catch (Exception ex)
+                {
+                    this.dgv_roster.Rows.Clear();
+                    this.m_blnHasFile = false;
+                    m_mthShowMsg("无法读取该文件：" + ex.Message);
+                }
             }
         }
 
         private void ParsingInfo(string p_strFilePath)
         {
-            // The extension test is case-sensitive.
-            if (!p_strFilePath.EndsWith(".xlsx") && !p_strFilePath.EndsWith(".xls"))
+            // The extension test ignores case.
+            if (!p_strFilePath.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) && !p_strFilePath.EndsWith(".xls", StringComparison.OrdinalIgnoreCase))
                 return;
 
             FileInfo newFile = new FileInfo(p_strFilePath);
@@ -108,8 +117,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         private void WorksheetToTable(ExcelWorksheet worksheet)
         {
+            if (worksheet.Dimension == null)
+            {
+                this.m_blnHasFile = false;
+                return;
+            }
             int numberOfRows = worksheet.Dimension.End.Row;
-            int numberOfColums = worksheet.Dimension.End.Column;
+            int numberOfColums = Math.Min(worksheet.Dimension.End.Column, this.dgv_roster.Columns.Count);
 
             this.dgv_roster.Rows.Add(numberOfRows);
             // EPPlus cells are 1-based and the grid is 0-based. Sheet row i and column j land at
@@ -141,8 +155,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         private void dgv_roster_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Column index -1 is the row header.
-            if (e.ColumnIndex == -1)
+            // Column index -1 is the row header and row index -1 is the column header.
+            if (e.ColumnIndex == -1 || e.RowIndex == -1)
                 return;
 
             if (!this.m_blnHasFile)
@@ -220,7 +234,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// Registers one grid row as an outpatient breast ultrasound exam. The steps run in this
         /// order: length checks, the "已登记" check, the phone/ID duplicate check, the ultrasound
         /// number, a new patient card, patient info, then the report. Any early return leaves the
-        /// row showing "登记", with no message except from the duplicate check or a missing service.
+        /// row showing "登记", with no message except from the duplicate check, ID validation or a missing service.
         /// </summary>
         private void m_mthRegistion(int p_intRowIndex)
         {
@@ -297,9 +311,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 string p_strAge = string.Empty;
                 string p_strSex = string.Empty;
                 DateTime p_dtBirth;
-                // The return value is not used. For an ID that fails validation, age and sex stay
-                // empty and p_dtBirth stays at the current time.
-                mthIDCardToAge(strIDCard, out p_strAge, out p_strSex, out p_dtBirth);
+                // For an ID that fails validation, the row is not registered.
+                if (!mthIDCardToAge(strIDCard, out p_strAge, out p_strSex, out p_dtBirth))
+                    return;
                 p_objPatient.m_strAge = p_strAge;
                 p_objPatient.m_strSex = p_strSex;
 
@@ -318,11 +332,15 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                                           strPhone, strIDCard, strName, p_strSex, p_dtBirth,
                                                           ref p_out_strNewPatientID);
                 svc_clsCtl_PatientReg = null;
+                if (string.IsNullOrEmpty(p_out_strNewPatientID))
+                    return;
 
 
                 //新建诊疗卡后，加载患者信息
                 clsPatientInfo_Value floPatientValue;
                 m_lngOutAffectedRows = m_svcBultraSoundStationQuerySvc.m_lngGetPatientInfo("", p_out_strNewPatientID, out floPatientValue, p_strHospitalID);
+                if (floPatientValue == null)
+                    return;
                 // The report carries both the card ID returned by m_lngQuickAddNewPatient and the
                 // patient ID loaded for that card.
                 p_objPatient.m_strPatientCardID = p_out_strNewPatientID;

@@ -676,7 +676,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             intIndex++;
                             // bolFlag is set only when every round ran, meaning fewer than 16
                             // images were gathered before intTotal rounds.
-                            if (intIndex == intTotal)
+                            if (intIndex >= intTotal)
                             {
                                 bolFlag = true;
                                 break;
@@ -690,11 +690,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             foreach (string str5 in lstOther)
                                 queueOther.Enqueue(str5);
 
-                            // Other images are added until the report holds exactly 4 or the Other
+                            // Other images are added until the report holds at least 4 or the Other
                             // images run out. Union skips an Other path already present.
                             while (true)
                             {
-                                if (intOtherCount == 0 || intReportCount == 4)
+                                if (intOtherCount == 0 || intReportCount >= 4)
                                 {
                                     break;
                                 }

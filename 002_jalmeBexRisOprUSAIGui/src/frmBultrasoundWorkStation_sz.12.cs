@@ -157,7 +157,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     if (this.m_objManager == null) this.m_objManager = new clsImageFileManager();
                     string strSavedFile;
                     clsRISImageInfo objSavedInfo;
-                    clsRISImageInfo objInfo = m_objManager.m_objSaveImageInfoWithMac(objRep.m_strReportID, objRep.m_strPatientID, "US", objRep.m_dtmReportDate, img, out strSavedFile, out objSavedInfo, intPosID, now, intPosID);
+                    clsRISImageInfo objInfo = m_objManager.m_objSaveImageInfoWithMac(strReportID, objRep.m_strPatientID, "US", objRep.m_dtmReportDate, img, out strSavedFile, out objSavedInfo, intPosID, now, intPosID);
                     // A failed save returns silently, so no image info is serialized and no
                     // message is shown.
                     if (objInfo == null) return;

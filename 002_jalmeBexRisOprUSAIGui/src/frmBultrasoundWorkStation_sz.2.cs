@@ -238,11 +238,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 objMus[15].MenuItems.AddRange(objMenus);
                 dicMenuShortcut.Clear();
 
-                // The objMenus array is reused from the first submenu and is sized by its count.
-                // If submenu 16 has more items, the index overflows; if it has fewer, stale items
-                // from submenu 15 stay at the end and get added by AddRange.
+                // The objMenus array is allocated again, sized by the item count of submenu 16.
                 Menu.MenuItemCollection objTAl = objMus[16].MenuItems;
                 objBIRADS = objMus[16].MenuItems;
+                objMenus = new MenuItem[objBIRADS.Count];
                 foreach (MenuItem BIRADS in objBIRADS)
                 {
                     if (BIRADS != null)

@@ -874,7 +874,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 if (dt.Month > DateTime.Now.Month)
                 {
                     // A month-day taken from the picker that does not exist in the target year,
-                    // such as 29 February, yields a string the picker cannot use.
+                    // such as 29 February, is moved to the last day of that month.
+                    n = Math.Min(n, DateTime.DaysInMonth(DateTime.Now.AddYears((res + 1) * -1).Year, m));
                     strDate = (DateTime.Now.AddYears((res + 1) * -1)).Year.ToString() + "-" + (m.ToString().PadLeft(2, '0')) + "-" + (n.ToString().PadLeft(2, '0')) + "";
                     m_dtpBirth.Text = strDate;
                 }
@@ -886,17 +887,20 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         // age + 1 years are subtracted. An equal day counts as already passed.
                         if (dt.Day > DateTime.Now.Day)
                         {
+                            n = Math.Min(n, DateTime.DaysInMonth(DateTime.Now.AddYears((res + 1) * -1).Year, m));
                             strDate = (DateTime.Now.AddYears((res + 1) * -1)).Year.ToString() + "-" + (m.ToString().PadLeft(2, '0')) + "-" + (n.ToString().PadLeft(2, '0')) + "";
                             m_dtpBirth.Text = strDate;
                         }
                         else
                         {
+                            n = Math.Min(n, DateTime.DaysInMonth(DateTime.Now.AddYears(res * -1).Year, m));
                             strDate = (DateTime.Now.AddYears(res * -1)).Year.ToString() + "-" + (m.ToString().PadLeft(2, '0')) + "-" + (n.ToString().PadLeft(2, '0')) + "";
                             m_dtpBirth.Text = strDate;
                         }
                     }
                     else
                     {
+                        n = Math.Min(n, DateTime.DaysInMonth(DateTime.Now.AddYears(res * -1).Year, m));
                         strDate = ((DateTime.Now.AddYears(res * -1)).Year.ToString()) + "-" + (m.ToString().PadLeft(2, '0')) + "-" + (n.ToString().PadLeft(2, '0')) + "";
                         m_dtpBirth.Text = strDate;
                     }

@@ -192,7 +192,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 
 		#region 模板BackgroundWorker
 		private void m_bgwTemplate_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) {
-			m_trvTemplate.Enabled = false;
+			this.Invoke(new MethodInvoker(delegate { m_trvTemplate.Enabled = false; }));
 			try {
 				DataTable objTemplateTable = null;
 				if (this.objController != null) {
@@ -249,7 +249,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 		}
 
 		private void m_bgwApplyList_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) {
-			m_mthSetListViewEnable(false);
+			this.Invoke(new MethodInvoker(delegate { m_mthSetListViewEnable(false); }));
 			try {
 				ListViewItem[] objTagList = null;
 				if (this.objController != null) {
@@ -282,7 +282,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui {
 
 		#region 已登记和已完成列表BackgroundWorker
 		private void m_bgwRegAndFinishList_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) {
-			m_mthSetListViewEnable(false);
+			this.Invoke(new MethodInvoker(delegate { m_mthSetListViewEnable(false); }));
 			try {
 				Dictionary<string, ListViewItem[]> objResultList = new Dictionary<string, ListViewItem[]>();
 				if (this.objController != null) {

@@ -148,13 +148,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     string strBefore = "", strAfter = "";
                     // The manual combo boxes carry an extra leading entry, so SelectedIndex - 1 is
                     // the grade. The first item maps to 0 and no selection (-1) maps to -2, which
-                    // is not caught by the -1 check below.
+                    // the check below also treats as unset.
                     HandSetLeftBreastBIRADS = m_cboLeftBI_RADS_Manual.SelectedIndex - 1;  //手动设置的BIRADS分级
                     HandSetRightBreastBIRADS = m_cboRightBI_RADS_Manual.SelectedIndex - 1; //手动设置的BIRADS分级
 
-                    // A result of -1 means the first, unset entry. It is normalised to 0 so that 0
-                    // means "not graded" in the checks that follow.
-                    if (HandSetLeftBreastBIRADS == -1)
+                    // A negative result means the first, unset entry or no selection. It is
+                    // normalised to 0 so that 0 means "not graded" in the checks that follow.
+                    if (HandSetLeftBreastBIRADS < 0)
                     {
                         HandSetLeftBreastBIRADS = 0;
                         strBefore = "左乳未设置分级";
@@ -164,7 +164,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         strBefore = string.Format("判断左乳 BI-RADS {0}级", HandSetLeftBreastBIRADS);
                     }
 
-                    if (HandSetRightBreastBIRADS == -1)
+                    if (HandSetRightBreastBIRADS < 0)
                     {
                         HandSetRightBreastBIRADS = 0;
                         strAfter = "右乳未设置分级";
@@ -856,7 +856,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 List<clsAIEquipmentInfo> m_equipment;
                 clsAIEquipmentManager.m_lngGetAIEquipmentUsed(out m_equipment);
                 // An empty result leaves m_isQueryed false, so the next hover queries again. Blank
-                // display names are skipped, so combo indexes may no longer line up with
+                // display names are kept as empty entries, so combo indexes line up with
                 // m_lstEquipmant.
                 if (m_equipment != null && m_equipment.Count > 0)
                 {
@@ -866,7 +866,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     {
                         clsAIEquipmentInfo item = m_lstEquipmant[i];
                         string strString = item.m_strDisplayName;
-                        if (!string.IsNullOrWhiteSpace(strString)) m_cboImageRegion.Items.Add(strString);
+                        m_cboImageRegion.Items.Add(strString ?? string.Empty);
                     }
                     m_isQueryed = true;
                 }

@@ -186,16 +186,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     return;
                 }
                 // The list numbers only the lesions that are shown, while the drawing index counts
-                // every record in the lesion string. Lesions hidden by unchecked kinds come before
-                // it and are added back. For example, list item "3" with 2 hidden records gives
-                // drawing index 3 - 1 + 2 = 4. The count is only correct when the hidden records
-                // precede the shown ones.
+                // every record in the lesion string. Each item keeps the position of its record in
+                // the lesion string, and that position is used as the drawing index.
                 string _StrLesionId = listView_LesionInfo.SelectedItems[0].SubItems[0].Text;
                 bool _blnBool = false;
                 // int.Parse throws if the first column is not numeric; this column is always
                 // filled from the running counter in GetLesionInfoFromDB.
                 int _intInDex = int.Parse(_StrLesionId) - 1;
-                _intInDex = _intInDex + m_intNotInterestCnt;
+                _intInDex = (int)listView_LesionInfo.SelectedItems[0].Tag;
                 
                 //如果需要强制缩小则改为100
                 _intInDex = m_bReduction ? 100 : _intInDex;
@@ -332,7 +330,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             listView_LesionInfo.BeginUpdate();
 
             string _strAllLesionInfo = string.Empty;
-            // Reset for each image because the selection handler adds it to the list index. Only
+            // Reset for each image. Only
             // records skipped by an unchecked kind are counted. Records dropped by the size filter
             // or with the wrong field count are not counted.
             m_intNotInterestCnt = 0;
@@ -488,6 +486,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     lvitem.ForeColor = Color.FromArgb(0, 255, 0);
                     //病灶的索引
                     lvitem.Text = (index++).ToString();
+                    lvitem.Tag = i;
                     //病灶的信息
                     if (!checkBox_switch.Checked)
                     {

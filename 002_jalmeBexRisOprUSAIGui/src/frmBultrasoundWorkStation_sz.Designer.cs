@@ -99,9 +99,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                     if (System.IO.File.Exists(strVideo))
                     {
-                        risVideo = jalmeBex.Ris.VideoTool.RisVideoTool.CreateInstance(strVideo, "play");
-                        if (risVideo.PlayVideo(strVideo))
-                            risVideo.ShowDialog();
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            risVideo = jalmeBex.Ris.VideoTool.RisVideoTool.CreateInstance(strVideo, "play");
+                            if (risVideo.PlayVideo(strVideo))
+                                risVideo.ShowDialog();
+                        });
                     }
                     #endregion
                 }
@@ -443,7 +446,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                         if (intFlag == 2)
                         {
-                            ((clsCtlBultrasoundWorkStation_AI)objController).downloadImageLesionsDetailDict[strAbsoluteImgFilePath] |= 4;
+                            if (((clsCtlBultrasoundWorkStation_AI)objController).downloadImageLesionsDetailDict.ContainsKey(strAbsoluteImgFilePath))
+                                ((clsCtlBultrasoundWorkStation_AI)objController).downloadImageLesionsDetailDict[strAbsoluteImgFilePath] |= 4;
 
                             //将它的彩图也设置为 阳性图像
                             string strImgFileColorPath = strAbsoluteImgFilePath.Replace(".2.", ".1.");

@@ -46,12 +46,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
 
                 // Cancelling the save prompt cancels the preview too; after OK the flag is cleared
-                // without checking whether the save succeeded.
+                // only when the save succeeded.
                 if (m_blnIsChanged)
                 {
                     if (MessageBox.Show("还有新内容未保存，是否先保存报告？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         this.m_btnSave_Click(null, null);
+                        if (!m_blnSaveSucceeded) return;
                         this.m_blnIsChanged = false;
 
                     }
@@ -117,6 +118,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     if (MessageBox.Show("还有新内容未保存，是否先保存报告？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         this.m_btnSave_Click(null, null);
+                        if (!m_blnSaveSucceeded) return;
                         this.m_blnIsChanged = false;
 
                     }

@@ -21,6 +21,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 {
     public partial class frmBultrasoundWorkStation_sz : frmMDI_Child_Base
     {
+        private bool m_blnSaveSucceeded = false;
+
         /// <summary>
         /// 保存按钮函数
         /// </summary>
@@ -28,6 +30,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// <param name="e"></param>
         internal void m_btnSave_Click(object sender, EventArgs e)
         {
+            m_blnSaveSucceeded = false;
             // Every action handler exits at once when JudgingAnalysisStatus returns true, so
             // nothing below runs and the controls stay as they were.
             if (JudgingAnalysisStatus("m_btnSave_Click")) return;
@@ -94,10 +97,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // hospital.
                 s_strValue = clsGlobalParameterSettingTool.s_strGetSysParameterValue("9997", jalmeBex.Base.Global.Info.clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR);
                 int intModifyReport = 72;
-                // TryParse writes 0 into intModifyReport when the text does not parse. Example:
+                // When the text does not parse, the 72-hour default is kept. Example:
                 // with "48" and a report dated 09:00 on day 1, edits are refused from just after
                 // 09:00 on day 3.
-                int.TryParse(s_strValue, out intModifyReport);
+                if (!int.TryParse(s_strValue, out intModifyReport)) intModifyReport = 72;
                 // The window is counted from the report date, not the submit date, for the
                 // report's own doctor.
                 if (dtmReportDate.AddHours(intModifyReport) < System.DateTime.Now)
@@ -130,7 +133,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 // A prepaid credit is deducted only when the save succeeds and the record is new.
                 // Re-saving an existing report costs nothing.
-                if ((this.objController as clsCtlBultrasoundWorkStation_AI).m_mthSave(false) && m_blnNewAdd)
+                if (!(this.objController as clsCtlBultrasoundWorkStation_AI).m_mthSave(false)) return;
+                m_blnSaveSucceeded = true;
+                if (m_blnNewAdd)
                 {
                     Inf_clsRisUtilityQuerySvc proxyUtil = clsServiceProxyFactory.Create<Inf_clsRisUtilityQuerySvc>();
                     string strHospitalID = clsGlobalValueTool.m_OblGlobalHospital.m_strHOSPITALID_CHR;
@@ -177,8 +182,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             catch (Exception ex)
             {
                 clsLogText LogText=new clsLogText();
-                // A failed save is only logged here. The user gets no message from this handler.
+                // A failed save is logged and shown to the user.
                 LogText.LogError(ex.Message);
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -347,24 +353,30 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
             else
             {
-                // Other users get blank boxes of the same size placed over the hidden ones. Every
-                // call adds three more controls to m_pnlPatInfo.
+                // Other users get blank boxes of the same size placed over the hidden ones. Boxes
+                // left by an earlier call are disposed first.
                 m_txtCardID.Visible = false;
                 m_txtTel.Visible = false;
                 m_txtIDCard.Visible = false;
+                m_mthRemovePatInfoMask("txtCardIDNew");
+                m_mthRemovePatInfoMask("txtTelNew");
+                m_mthRemovePatInfoMask("txtIDCardNew");
                 TextBox txtCardIDNew = new TextBox();
+                txtCardIDNew.Name = "txtCardIDNew";
                 txtCardIDNew.Location = m_txtCardID.Location;
                 txtCardIDNew.Size = m_txtCardID.Size;
                 txtCardIDNew.BackColor = m_txtCardID.BackColor;
                 txtCardIDNew.BorderStyle = BorderStyle.FixedSingle;
                 m_pnlPatInfo.Controls.Add(txtCardIDNew);
                 TextBox txtTelNew = new TextBox();
+                txtTelNew.Name = "txtTelNew";
                 txtTelNew.Location = m_txtTel.Location;
                 txtTelNew.Size = m_txtTel.Size;
                 txtTelNew.BackColor = m_txtTel.BackColor;
                 txtTelNew.BorderStyle = BorderStyle.FixedSingle;
                 m_pnlPatInfo.Controls.Add(txtTelNew);
                 TextBox txtIDCardNew = new TextBox();
+                txtIDCardNew.Name = "txtIDCardNew";
                 txtIDCardNew.Location = m_txtIDCard.Location;
                 txtIDCardNew.Size = m_txtIDCard.Size;
                 txtIDCardNew.BackColor = m_txtIDCard.BackColor;
@@ -424,6 +436,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // prompt to save.
             m_blnIsChanged = false;
         }
+        private void m_mthRemovePatInfoMask(string p_strName)
+        {
+            foreach (Control ctlOld in m_pnlPatInfo.Controls.Find(p_strName, false))
+                ctlOld.Dispose();
+        }
         /// <summary>
         /// 删除按钮函数
         /// </summary>
@@ -459,9 +476,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 {
                     if (MessageBox.Show("还有新内容未保存，是否先保存报告？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
-                        // The report is saved first. The change flag is cleared after the save
-                        // call whatever its outcome.
+                        // The report is saved first. The change flag is cleared only when the
+                        // save succeeded.
                         this.m_btnSave_Click(null, null);
+                        if (!m_blnSaveSucceeded) return;
                         m_blnIsChanged = false;
                     }
                     else
@@ -816,6 +834,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     if (MessageBox.Show("还有新内容未保存，是否先保存报告？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         this.m_btnSave_Click(null, null);
+                        if (!m_blnSaveSucceeded) return;
                         m_blnIsChanged = false;
                     }
                     else

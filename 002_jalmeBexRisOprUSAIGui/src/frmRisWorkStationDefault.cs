@@ -223,6 +223,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 clsLogText objLogText = new clsLogText();
                 objLogText.LogError(ex.ToString());
+                MessageBox.Show(this, ex.Message, m_btnEdit.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -96,7 +96,6 @@ create table t_bse_bi_rads (
     primary key (hospitalid_chr, index_int)
 );
 
--- issue 6
 -- Patients and their patient cards (outpatient quick registration).
 create sequence seq_patientid;
 create sequence seq_patientcard;
@@ -144,7 +143,7 @@ create table t_ris_commonvalue (
     content_vchr    varchar(500) not null,
     hospitalid_chr  varchar(20) not null references t_bse_hospital
 );
--- Issue 4 [C] (part 001, data side): report images, lesions, BI-RADS, probe positions, report videos, report
+-- Report images, lesions, BI-RADS, probe positions, report videos, report
 -- status, templates, AI devices and prepaid credits (Ris.Base.Utility_AI.Svc).
 create table t_ris_reportimage (
     imageid_int      serial primary key,
@@ -370,7 +369,6 @@ create table t_ris_prerecharge_used (
     useddate_dat     timestamp not null default localtimestamp
 );
 
--- issue 3
 -- Each doctor's workstation defaults (B超工作站用户默认设置); the workstation reads them at start.
 -- defaultpart_vchr: check part IDs joined with "*"; defaultsex_vchr: the index of 男/女/未知.
 create table t_ris_workstationdefault (
@@ -394,7 +392,6 @@ create table t_bse_ris_videocard (
 
 alter table t_bse_deptdesc add column code_vchr varchar(20);
 
--- issue 7
 -- Examination requests (申请单); status_int 0 waiting, 1 registered, 2 returned; sysfrom_int
 -- 1 out-patient, 2 in-patient, 3 health check.
 create table ar_common_apply (

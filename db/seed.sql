@@ -22,7 +22,7 @@ insert into t_bse_bi_rads (hospitalid_chr, index_int, level_vchr) values
     ('0001', 0, '0'), ('0001', 1, '1'), ('0001', 2, '2'), ('0001', 3, '3'),
     ('0001', 4, '4a'), ('0001', 5, '4b'), ('0001', 6, '4c'), ('0001', 7, '5'), ('0001', 8, '6');
 
--- Issue 4 [C] (part 001, data side): lesion classes a doctor may choose, and one AI capture device.
+-- Lesion classes a doctor may choose, and one AI capture device.
 insert into t_bse_lesioncategory (hospitalid_chr, index_int, name_vchr) values
     ('0001', 0, '恶性肿块'), ('0001', 1, '肿块'), ('0001', 2, '囊肿'), ('0001', 3, '增生'), ('0001', 4, '淋巴结'),
     ('0001', 5, '其他真阳性'), ('0001', 6, '健康'), ('0001', 7, '结节'), ('0001', 8, '纤维腺瘤'), ('0001', 9, '导管扩张'),
@@ -30,7 +30,7 @@ insert into t_bse_lesioncategory (hospitalid_chr, index_int, name_vchr) values
 insert into t_ris_aiequipment (hospitalid_chr, deviceid_int, eqname_vchr, displayname_vchr, imagelevel_int, validrect_vchr, phylocation_vchr, pixcel2mm_flt) values
     ('0001', 1, 'USB超声探头', 'USB超声探头', 1, '0 0 640 480', '超声诊室', 20);
 
--- issue 3
+-- Department codes, a second doctor (0301) and the capture-device list.
 update t_bse_deptdesc set code_vchr = 'CSK' where deptid_chr = '2001';
 update t_bse_deptdesc set code_vchr = 'RXK' where deptid_chr = '2002';
 insert into t_bse_employee (empid_chr, empno_chr, lastname_vchr, hospitalid_chr) values ('1301', '0301', '李医生', '0001');
@@ -38,7 +38,6 @@ insert into t_bse_deptemp (empid_chr, deptid_chr, default_int) values ('1301', '
 insert into t_bse_ris_videocard (index_int, name_vchr) values
     (0, 'Capture Card'), (1, '手持探头[专用]'), (2, '手持探头[通用]'), (3, 'USB Convex Probe');
 
--- issue 7
 -- Parameters and settings the workstation's start reads where its code has no default for a
 -- missing value: AI05 (track display), 6048 (leave full screen after analysis), 9997 (hours an
 -- author may edit a committed report), 8015/8018 (extra panel, report style), 8020 (hours the

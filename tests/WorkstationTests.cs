@@ -21,7 +21,7 @@ namespace jalmeBex.Ris.Tests
                 // The seeded request fills the request list, the seeded template set the tree.
                 Assert.True(clsUi.Wait(() => frm.lsvApplyList.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "王女士")));
                 Assert.True(clsUi.Wait(() => frm.m_trvTemplate.Nodes.Count > 0));
-                // The left panel's tabs and the quadrant buttons that Part5 lays out.
+                // The left panel's tabs and the quadrant buttons that InitializeLeftPanelTabs lays out.
                 Assert.Equal(frm.m_ctcSupport, frm.m_tbpLesion.Parent);
                 Assert.Equal(frm.panel_track, frm.btn_L1.Parent);
                 Assert.Equal(frm.m_tlpBtnG_64, frm.m_btnAnalysis.Parent);

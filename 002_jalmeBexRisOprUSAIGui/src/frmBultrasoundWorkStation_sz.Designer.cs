@@ -1259,12 +1259,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // m_btnQueryApplyList
             // 
             this.m_btnQueryApplyList.BackColor = System.Drawing.Color.FromArgb(65, 65, 65);
-InitializeComponentPart2();
-InitializeComponentPart3();
-InitializeComponentPart4();
-InitializeComponentPart5();
-InitializeComponentPart6();
-InitializeComponentPart7();
+InitializeImageAndPatientTabs();
+InitializePatientFields();
+InitializeRequestAndCaptureSlots();
+InitializeLeftPanelTabs();
+InitializeFiltersAndToolbar();
+InitializeTrailingComponents();
         }
 
         #endregion

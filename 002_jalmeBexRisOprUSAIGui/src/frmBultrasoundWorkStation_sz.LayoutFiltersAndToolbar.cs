@@ -17,7 +17,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// Sets up layout; all focus and filter boxes start checked, several toolbar controls
         /// hidden.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeFiltersAndToolbar()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBultrasoundWorkStation_sz));
             this.checkBox_cls1.Location = new System.Drawing.Point(3, 2);

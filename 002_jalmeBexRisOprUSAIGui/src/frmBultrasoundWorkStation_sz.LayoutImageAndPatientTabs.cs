@@ -26,7 +26,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// Sets layout and wires events for controls that must already exist, or this throws. The
         /// page box accepts 1 to 100000, starting at 1; listItem5 is both m_txtReportDoctor tags.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeImageAndPatientTabs()
         {
             System.Windows.Forms.ListViewItem listItem5 = new System.Windows.Forms.ListViewItem("");
             this.m_btnQueryApplyList.Cursor = System.Windows.Forms.Cursors.Hand;

@@ -11,7 +11,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// Lays out the left panel's tabs: capture buttons and quadrant buttons, lesion list and
         /// filters, probe track, templates and the first properties of the settings tab.
         /// </summary>
-        private void InitializeComponentPart5()
+        private void InitializeLeftPanelTabs()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBultrasoundWorkStation_sz));
             this.m_tbpImageBtnGroup.Location = new System.Drawing.Point(4, 30);

@@ -16,7 +16,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// Only sets properties, so every control field must already be constructed before this
         /// runs.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializePatientFields()
         {
             System.Windows.Forms.ListViewItem listViewItem_其他科室 = new System.Windows.Forms.ListViewItem("");
             System.Windows.Forms.ListViewItem listViewItem_其他科室2 = new System.Windows.Forms.ListViewItem("");

@@ -19,7 +19,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// their slot number "0" to "7" in Tag. Delete and print controls start disabled; the
         /// visit-type strip starts hidden.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeRequestAndCaptureSlots()
         {
             #region 门诊申请单
             tableLayoutPanel_other.RowStyles.Add(new RowStyle(SizeType.Percent, 25F));

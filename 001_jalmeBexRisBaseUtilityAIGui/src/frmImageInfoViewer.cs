@@ -314,18 +314,18 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 if (img.Width < 200)
                 {
                     var len = objImageInfo.m_AIAnalysisResult.nLessionsCount;
-                    var temp = objImageInfo.m_AIAnalysisResult.rCropRect;
+                    var rectCrop = objImageInfo.m_AIAnalysisResult.rCropRect;
                     // Crop rectangle as "r x y w h".
-                    string strCIS = string.Format("r {0} {1} {2} {3}", temp.x, temp.y, temp.w, temp.h);
+                    string strCIS = string.Format("r {0} {1} {2} {3}", rectCrop.x, rectCrop.y, rectCrop.w, rectCrop.h);
                     string strCLR = "";
                     string strCLS = "";
                     for (int i = 0; i < len; i++)
                     {
                         var cls = objImageInfo.m_AIAnalysisResult.LessionTypes[i];
-                        var clr = objImageInfo.m_AIAnalysisResult.LessionRects[i];
+                        var rectLesion = objImageInfo.m_AIAnalysisResult.LessionRects[i];
                         string strName = m_mthConvLesionType(cls);
                         // Each lesion is "code x y w h;", for example "CLS_CT 10 20 30 40;".
-                        strCLS += string.Format("{0} {1} {2} {3} {4};", strName, clr.x, clr.y, clr.w, clr.h);
+                        strCLS += string.Format("{0} {1} {2} {3} {4};", strName, rectLesion.x, rectLesion.y, rectLesion.w, rectLesion.h);
                     }
                     strCLR = strCLS ?? "";
                     // The count sent is lesions plus one. With two lesions the list carries "3",

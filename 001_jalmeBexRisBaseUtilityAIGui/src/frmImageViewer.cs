@@ -245,7 +245,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             btn_NextImage.Enabled = true;
         }
 
-        const int VM_NCLBUTTONDOWN = 161;
+        const int WM_NCLBUTTONDOWN = 161;
         const int HTCAPTION = 2;
         /// <summary>
         /// Runs on every close path, including Close() from btn_Close_Click.
@@ -261,7 +261,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             ReleaseCapture();
             // WM_NCLBUTTONDOWN with HTCAPTION makes Windows drag the borderless form as if by its
             // caption.
-            SendMessage(this.Handle, VM_NCLBUTTONDOWN, HTCAPTION, 0);
+            SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
         }
 
         void btn_MouseEnter(object sender, EventArgs e)

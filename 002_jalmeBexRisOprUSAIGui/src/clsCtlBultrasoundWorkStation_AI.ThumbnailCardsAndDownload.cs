@@ -69,48 +69,48 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     // still leaves it counted towards the eight.
                     m_lstRptPath.Add(p_objImageInfo.m_strFileName);
 
-                    clsUcl_ImageSelect temp = new clsUcl_ImageSelect();
-                    temp.BackColor = Color.FromArgb(65, 65, 65);
+                    clsUcl_ImageSelect objCard = new clsUcl_ImageSelect();
+                    objCard.BackColor = Color.FromArgb(65, 65, 65);
 
-                    temp.CurrentVO = p_objImageInfo;
-                    temp.m_pboImage.Image = Img;
+                    objCard.CurrentVO = p_objImageInfo;
+                    objCard.m_pboImage.Image = Img;
 
-                    temp.m_likDelete.Text = "删除";
+                    objCard.m_likDelete.Text = "删除";
 
-                    temp.m_likDelete.Tag = p_objImageInfo.m_strFileName;
+                    objCard.m_likDelete.Tag = p_objImageInfo.m_strFileName;
                     // A file name containing neither ".L." nor ".R." gets no side label and is
                     // placed in the right panel.
                     bool isLeft = false;
                     if (p_objImageInfo.m_strFileName.Contains(".L."))
                     {
-                        temp.m_labelLR.Text = "左";
-                        temp.m_labelLR.ForeColor = Color.FromArgb(255, 0, 0);
+                        objCard.m_labelLR.Text = "左";
+                        objCard.m_labelLR.ForeColor = Color.FromArgb(255, 0, 0);
                         isLeft = true;
                     }
                     else if (p_objImageInfo.m_strFileName.Contains(".R."))
                     {
-                        temp.m_labelLR.Text = "右";
-                        temp.m_labelLR.ForeColor = Color.FromArgb(255, 255, 0);
+                        objCard.m_labelLR.Text = "右";
+                        objCard.m_labelLR.ForeColor = Color.FromArgb(255, 255, 0);
                         isLeft = false;
                     }
                     // Deleting also clears the print flag of every image in m_lstImage sharing the
                     // report ID, capture time and image type, saves each through the file manager,
                     // then rebuilds reportImageList from the server record.
-                    temp.m_likDelete.LinkClicked += (send, obj) =>
+                    objCard.m_likDelete.LinkClicked += (send, obj) =>
                     {
                         LinkLabel link = send as LinkLabel;
                         // The link sits two levels below the clsUcl_ImageSelect card, so
                         // Parent.Parent reaches the card; changing the card's layout nesting
                         // changes what this cast finds.
-                        clsUcl_ImageSelect obj1234 = link.Parent.Parent as clsUcl_ImageSelect;
+                        clsUcl_ImageSelect objClickedCard = link.Parent.Parent as clsUcl_ImageSelect;
 
 
                         if (MessageBox.Show("是否删除", "是否删除", MessageBoxButtons.OKCancel) == DialogResult.OK)
                         {
-                            if (obj1234 != null && obj1234.CurrentVO != null && obj1234.CurrentVO is clsRISImageInfo
+                            if (objClickedCard != null && objClickedCard.CurrentVO != null && objClickedCard.CurrentVO is clsRISImageInfo
                                 && m_lstImage != null && m_lstImage.Count > 0)
                             {
-                                var vo = obj1234.CurrentVO as clsRISImageInfo;
+                                var vo = objClickedCard.CurrentVO as clsRISImageInfo;
                                 if (vo != null)
                                 {
                                     // Images are matched by report ID, capture time and image type
@@ -181,11 +181,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             }
                             // The card is always removed from the left panel, so a right-side card
                             // is disposed without being taken out of flowLayoutPanel2.
-                            m_objViewer.flowLayoutPanel1.Controls.Remove(obj1234);
-                            obj1234.Dispose();
+                            m_objViewer.flowLayoutPanel1.Controls.Remove(objClickedCard);
+                            objClickedCard.Dispose();
                         }
                     };
-                    temp.m_pboImage.MouseClick += (sender, e) =>
+                    objCard.m_pboImage.MouseClick += (sender, e) =>
                     {
                         if (e.Button == MouseButtons.Right)
                         {
@@ -201,10 +201,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             ctxMenStrip.Items.Add(oriImage);
                             ctxMenStrip.Items.Add(tagImage);
                             ctxMenStrip.Items.Add(traImage);
-                            ctxMenStrip.Show(temp.PointToScreen(e.Location));
+                            ctxMenStrip.Show(objCard.PointToScreen(e.Location));
                         }
                     };
-                    temp.m_pboImage.MouseDoubleClick += (sender, e) =>
+                    objCard.m_pboImage.MouseDoubleClick += (sender, e) =>
                     {
                         if (File.Exists(p_objImageInfo.m_strFileName))
                         {
@@ -215,16 +215,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             m_objViewer.ctlViewBox1.m_mthShowBigImage(p_objImageInfo.m_strFileName, sortIndex);
                         }
                     };
-                    temp.m_cboPrint.CheckedChanged += (send, obj) =>
+                    objCard.m_cboPrint.CheckedChanged += (send, obj) =>
                     {
                         CheckBox check = send as CheckBox;
-                        clsUcl_ImageSelect obj1234 = check.Parent.Parent as clsUcl_ImageSelect;
+                        clsUcl_ImageSelect objClickedCard = check.Parent.Parent as clsUcl_ImageSelect;
 
-                        if (obj1234 != null && obj1234.CurrentVO != null && obj1234.CurrentVO is clsRISImageInfo
+                        if (objClickedCard != null && objClickedCard.CurrentVO != null && objClickedCard.CurrentVO is clsRISImageInfo
                             && m_lstImage != null && m_lstImage.Count > 0)
                         {
 
-                            var vo = obj1234.CurrentVO as clsRISImageInfo;
+                            var vo = objClickedCard.CurrentVO as clsRISImageInfo;
                             if (vo != null)
                             {
                                 // Ticking Print updates the matching entries in both m_lstImage
@@ -253,7 +253,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     };
                     // The stored check state is set after the CheckedChanged handler is attached,
                     // so loading a checked image also pushes the flag to the matching lists.
-                    temp.m_cboPrint.Checked = p_blnIsCheceked;
+                    objCard.m_cboPrint.Checked = p_blnIsCheceked;
                     // Invoke runs the panel changes on the viewer's UI thread, so this method may
                     // be called from a worker thread.
                     m_objViewer.Invoke(new Action(() =>
@@ -273,7 +273,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         if (p_objImageInfo.m_intCaptureType == 0)
                         {
                             clsUcl_ImageSelect objImageSelect = null;
-                            temp.m_cboPrint.Tag = "Doc";//标记为文保人员获取
+                            objCard.m_cboPrint.Tag = "Doc";//标记为文保人员获取
                             bool flag = true;
                             for (int i = 0; i < flowLayout.Controls.Count; i++)
                             {
@@ -288,21 +288,21 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                         flag = false;
                                         // Add puts the card last and SetChildIndex then moves it
                                         // to position i, ahead of the first "BS" card.
-                                        flowLayout.Controls.Add(temp);
-                                        flowLayout.Controls.SetChildIndex(temp, i);
+                                        flowLayout.Controls.Add(objCard);
+                                        flowLayout.Controls.SetChildIndex(objCard, i);
                                         break;
                                     }
                                 }
                             }
                             if (flag)
                             {
-                                flowLayout.Controls.Add(temp);
+                                flowLayout.Controls.Add(objCard);
                             }
                         }
                         else
                         {
-                            temp.m_cboPrint.Tag = "BS";
-                            flowLayout.Controls.Add(temp); //放在后面
+                            objCard.m_cboPrint.Tag = "BS";
+                            flowLayout.Controls.Add(objCard); //放在后面
                         }
                         flowLayout.Refresh();
                     }));
@@ -401,23 +401,23 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     return;
                 }
 
-                clsUcl_ImageSelect temp = new clsUcl_ImageSelect();
-                temp.BackColor = Color.FromArgb(65, 65, 65);
-                temp.CurrentVO = p_objImageInfo;
-                temp.m_pboImage.Image = Img;
-                temp.m_likDelete.Text = "删除";
-                temp.m_likDelete.Tag = p_objImageInfo.m_strFileName;
+                clsUcl_ImageSelect objCard = new clsUcl_ImageSelect();
+                objCard.BackColor = Color.FromArgb(65, 65, 65);
+                objCard.CurrentVO = p_objImageInfo;
+                objCard.m_pboImage.Image = Img;
+                objCard.m_likDelete.Text = "删除";
+                objCard.m_likDelete.Tag = p_objImageInfo.m_strFileName;
                 bool isLeft = false;
                 if (p_objImageInfo.m_strFileName.Contains(".L."))
                 {
-                    temp.m_labelLR.Text = "左";
-                    temp.m_labelLR.ForeColor = Color.FromArgb(255, 0, 0);
+                    objCard.m_labelLR.Text = "左";
+                    objCard.m_labelLR.ForeColor = Color.FromArgb(255, 0, 0);
                     isLeft = true;
                 }
                 else if (p_objImageInfo.m_strFileName.Contains(".R."))
                 {
-                    temp.m_labelLR.Text = "右";
-                    temp.m_labelLR.ForeColor = Color.FromArgb(255, 255, 0);
+                    objCard.m_labelLR.Text = "右";
+                    objCard.m_labelLR.ForeColor = Color.FromArgb(255, 255, 0);
                     isLeft = false;
                 }
                 //这里添加病灶的信息
@@ -429,40 +429,40 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     Rect lesionRect = p_objImageInfo.m_AIAnalysisResult.LessionRects[0];
                     // Pixel sizes are divided by m_flEquivalent and rounded to one decimal, for
                     // example a width of 84 with m_flEquivalent 12 gives 7.0mm.
-                    double bp = Math.Round(lesionRect.w / m_objViewer.m_flEquivalent,1);
-                    double bd = Math.Round(lesionRect.h / m_objViewer.m_flEquivalent, 1);
-                    temp.m_labelInfo.Text = string.Format("{0}:{1}mmx{2}mm", lesionInfo, bp, bd);
+                    double dblWidthMm = Math.Round(lesionRect.w / m_objViewer.m_flEquivalent,1);
+                    double dblHeightMm = Math.Round(lesionRect.h / m_objViewer.m_flEquivalent, 1);
+                    objCard.m_labelInfo.Text = string.Format("{0}:{1}mmx{2}mm", lesionInfo, dblWidthMm, dblHeightMm);
                 }
                 else
                 {
-                    string ss = "";
+                    string strSizes = "";
                     // With zero lesions the label stays empty; each lesion gets its own line.
                     for (int i = 0; i < numLesion; i++)
                     {
                         LessionType lesionType = p_objImageInfo.m_AIAnalysisResult.LessionTypes[i];
                         string lesionInfo = m_objViewer.m_mthConvLesionName(lesionType);
                         Rect lesionRect = p_objImageInfo.m_AIAnalysisResult.LessionRects[i];
-                        double bp = Math.Round(lesionRect.w / m_objViewer.m_flEquivalent, 1);
-                        double bd = Math.Round(lesionRect.h / m_objViewer.m_flEquivalent, 1);
-                        ss+=string.Format("{0}:{1}mmx{2}mm\n", lesionInfo, bp, bd);
+                        double dblWidthMm = Math.Round(lesionRect.w / m_objViewer.m_flEquivalent, 1);
+                        double dblHeightMm = Math.Round(lesionRect.h / m_objViewer.m_flEquivalent, 1);
+                        strSizes+=string.Format("{0}:{1}mmx{2}mm\n", lesionInfo, dblWidthMm, dblHeightMm);
                     }
-                    temp.m_labelInfo.Text = ss;
+                    objCard.m_labelInfo.Text = strSizes;
 
                 }
-                temp.m_likDelete.LinkClicked += (send, obj) =>
+                objCard.m_likDelete.LinkClicked += (send, obj) =>
                 {
                     LinkLabel link = send as LinkLabel;
-                    clsUcl_ImageSelect obj1234 = link.Parent.Parent as clsUcl_ImageSelect;
+                    clsUcl_ImageSelect objClickedCard = link.Parent.Parent as clsUcl_ImageSelect;
 
                     if (MessageBox.Show("是否删除", "是否删除", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         // As with the other card type, deletion only removes the card from the
                         // left panel and changes no stored list or record.
-                        m_objViewer.flowLayoutPanel1.Controls.Remove(obj1234);
-                        obj1234.Dispose();
+                        m_objViewer.flowLayoutPanel1.Controls.Remove(objClickedCard);
+                        objClickedCard.Dispose();
                     }
                 };
-                temp.m_pboImage.MouseClick += (sender, e) =>
+                objCard.m_pboImage.MouseClick += (sender, e) =>
                 {
                     if (e.Button == MouseButtons.Right)
                     {
@@ -475,10 +475,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         ctxMenStrip.Items.Add(oriImage);
                         ctxMenStrip.Items.Add(tagImage);
                         ctxMenStrip.Items.Add(traImage);
-                        ctxMenStrip.Show(temp.PointToScreen(e.Location));
+                        ctxMenStrip.Show(objCard.PointToScreen(e.Location));
                     }
                 };
-                temp.m_pboImage.MouseDoubleClick += (sender, e) =>
+                objCard.m_pboImage.MouseDoubleClick += (sender, e) =>
                 {
                     if (File.Exists(p_objImageInfo.m_strFileName))
                     {
@@ -487,14 +487,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         m_objViewer.ctlViewBox1.m_mthShowBigImage(p_objImageInfo.m_strFileName, sortIndex);
                     }
                 };
-                temp.m_cboPrint.CheckedChanged += (send, obj) =>
+                objCard.m_cboPrint.CheckedChanged += (send, obj) =>
                 {
                     CheckBox check = send as CheckBox;
-                    clsUcl_ImageSelect obj1234 = check.Parent.Parent as clsUcl_ImageSelect;
+                    clsUcl_ImageSelect objClickedCard = check.Parent.Parent as clsUcl_ImageSelect;
 
-                    if (obj1234 != null && obj1234.CurrentVO != null && obj1234.CurrentVO is clsRISImageInfo)
+                    if (objClickedCard != null && objClickedCard.CurrentVO != null && objClickedCard.CurrentVO is clsRISImageInfo)
                     {
-                        var vo = obj1234.CurrentVO as clsRISImageInfo;
+                        var vo = objClickedCard.CurrentVO as clsRISImageInfo;
                         if (vo != null)
                         {
                             // Here matching uses report ID and capture time only, so every image
@@ -512,7 +512,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         }
                     }
                 };
-                temp.m_cboPrint.Checked = p_blnIsCheceked;
+                objCard.m_cboPrint.Checked = p_blnIsCheceked;
                 m_objViewer.Invoke(new Action(() =>
                 {
                     FlowLayoutPanel flowLayout = null;
@@ -525,8 +525,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         flowLayout = m_objViewer.flowLayoutPanel2;
                     }
 
-                    temp.m_cboPrint.Tag = "BS";
-                    flowLayout.Controls.Add(temp); //放在后面
+                    objCard.m_cboPrint.Tag = "BS";
+                    flowLayout.Controls.Add(objCard); //放在后面
 
                     flowLayout.Refresh();
                 }));

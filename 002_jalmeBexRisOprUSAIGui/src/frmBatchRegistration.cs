@@ -30,7 +30,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// <summary>
         /// WM_NCLBUTTONDOWN message value, sent with the HTCAPTION hit-test code.
         /// </summary>
-        const int VM_NCLBUTTONDOWN = 0XA1;
+        const int WM_NCLBUTTONDOWN = 0XA1;
         const int HTCAPTION = 2;
 
         bool m_blnHasFile = false;
@@ -535,7 +535,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // Releasing capture and sending a non-client button-down on the caption makes Windows
             // drag the form, which has no border of its own.
             ReleaseCapture();
-            SendMessage(this.Handle, VM_NCLBUTTONDOWN, HTCAPTION, 0);
+            SendMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
         }
 
         private void button_close_Click(object sender, EventArgs e)

@@ -343,15 +343,15 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
             else
             {
-                string s1 = strIn.Substring(0, findex);
-                string s2 = strIn.Substring(findex + 1);
-                string x1 = System.Text.RegularExpressions.Regex.Replace(s1, "[^0-9]+", ""); // [^0-9]表示非数字  
-                string x2 = System.Text.RegularExpressions.Regex.Replace(s2, "[^0-9]+", "");
-                if (!string.IsNullOrWhiteSpace(x1) && !string.IsNullOrWhiteSpace(x2))
+                string strDone = strIn.Substring(0, findex);
+                string strTotal = strIn.Substring(findex + 1);
+                string strDoneDigits = System.Text.RegularExpressions.Regex.Replace(strDone, "[^0-9]+", ""); // [^0-9]表示非数字  
+                string strTotalDigits = System.Text.RegularExpressions.Regex.Replace(strTotal, "[^0-9]+", "");
+                if (!string.IsNullOrWhiteSpace(strDoneDigits) && !string.IsNullOrWhiteSpace(strTotalDigits))
                 {
-                    int i1 = int.Parse(x1) + 1;
-                    int i2 = int.Parse(x2) + 1;
-                    strOut = string.Format("{0} {1}/{2}", strFlag, i1, i2);
+                    int intDone = int.Parse(strDoneDigits) + 1;
+                    int intTotal = int.Parse(strTotalDigits) + 1;
+                    strOut = string.Format("{0} {1}/{2}", strFlag, intDone, intTotal);
 
                     clsCtlBultrasoundWorkStation_AI ctl = ((clsCtlBultrasoundWorkStation_AI)objController);
                     ctl._filePreprocessor._intFileCounter += 1;

@@ -341,16 +341,16 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             string patientID = "";
 
-            // i1 selects which list the infection update reads. Only the apply list takes the ID
+            // m_intCurrentList selects which list the infection update reads. Only the apply list takes the ID
             // from sub-item column 2; the other two use m_txtApplyID.
-            if (i1 == 0 && lsvApplyList.SelectedItems.Count > 0)
+            if (m_intCurrentList == 0 && lsvApplyList.SelectedItems.Count > 0)
             {
                 patientID = ((clsCtlBultrasoundWorkStation_AI)objController).m_strGetPatientIdByApplyID(lsvApplyList.SelectedItems[0].SubItems[2].Text.ToString().Trim());
                 // An empty patient ID from the lookup skips the update.
                 if (patientID != "")
                     ((clsCtlBultrasoundWorkStation_AI)objController).m_mthUpdateWinInfection(patientID, "");
             }
-            else if (i1 == 1 && lsvRegisterList.SelectedItems.Count > 0)
+            else if (m_intCurrentList == 1 && lsvRegisterList.SelectedItems.Count > 0)
             {
                 if (m_txtApplyID.Text.Trim() != "")
                 {
@@ -359,7 +359,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         ((clsCtlBultrasoundWorkStation_AI)objController).m_mthUpdateWinInfection(patientID, "");
                 }
             }
-            else if (i1 == 2 && lsvFinishList.SelectedItems.Count > 0)
+            else if (m_intCurrentList == 2 && lsvFinishList.SelectedItems.Count > 0)
             {
                 if (m_txtApplyID.Text.Trim() != "")
                 {

@@ -124,7 +124,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         internal string m_strReportID = "";
         public bool m_blnFlag = false;
 
-        int i1 = -1;
+        int m_intCurrentList = -1;
         #endregion
 
         #region 内部窗体对象

@@ -528,9 +528,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// <param name="e"></param>
         public void lsvApplyList_Click(object sender, EventArgs e)
         {
-            // i1 records which list was used: 0 for requests, 1 for registered, 2 for finished.
+            // m_intCurrentList records which list was used: 0 for requests, 1 for registered, 2 for finished.
             // The report ID is cleared because a request has no report yet.
-            i1 = 0;
+            m_intCurrentList = 0;
             m_strReportID = String.Empty;
             try
             {
@@ -549,7 +549,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 listView_Quadrant.Items.Clear();
                 listView_Healthy.Items.Clear();
                 this.Cursor = Cursors.Default;
-                // The band index matches i1. It is set only when all three bands exist.
+                // The band index matches m_intCurrentList. It is set only when all three bands exist.
                 if (outlookBar.Bands.Count >= 3)
                 {
                     outlookBar.SetCurrentBand(0);
@@ -573,7 +573,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 try
                 {
-                    i1 = 1;
+                    m_intCurrentList = 1;
                     // This repeats the outer check, so an empty selection still skips the loading.
                     if (this.lsvRegisterList.SelectedItems != null && this.lsvRegisterList.SelectedItems.Count > 0)
                     {
@@ -623,7 +623,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 try
                 {
-                    i1 = 2;
+                    m_intCurrentList = 2;
                     if (this.lsvFinishList != null && this.lsvFinishList.SelectedItems.Count > 0)
                     {
                         m_objCurrentItem = this.lsvFinishList.SelectedItems[0];

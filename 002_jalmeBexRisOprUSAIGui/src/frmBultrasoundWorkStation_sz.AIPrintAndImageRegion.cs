@@ -67,7 +67,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     DateTime bgnDate = m_dtpReportDate.Value;
                     DateTime endOfDate = m_datCurrentDate;
                     TimeSpan span = endOfDate.Subtract(bgnDate);
-                    int times = span.Days;
+                    int intDaysElapsed = span.Days;
                     bool weekend = false;
                     int ai12 = 0;
                     if (!string.IsNullOrWhiteSpace(this.strAI12))
@@ -106,15 +106,15 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             }
                         }
                     }
-                    if (times < ai12)
+                    if (intDaysElapsed < ai12)
                     {
                         // The suffix tells the user that the total shown already includes the
                         // weekend days, so it can differ from the configured AI12 value.
-                        string bank = weekend ? " (已加周末)" : "";
-                        string tips = string.Format("设定查报告等待总天数是 {0} 天{1}，尚未到时间，请等待！", ai12, bank);
+                        string strWeekendNote = weekend ? " (已加周末)" : "";
+                        string tips = string.Format("设定查报告等待总天数是 {0} 天{1}，尚未到时间，请等待！", ai12, strWeekendNote);
 
                         m_strRptTips = string.Format("检查日期是 {0}, 当前日期是 {1}, 时间间隔 {2} 天。{3}",
-                            bgnDate.ToShortDateString(), endOfDate.ToShortDateString(), times.ToString(), tips);
+                            bgnDate.ToShortDateString(), endOfDate.ToShortDateString(), intDaysElapsed.ToString(), tips);
                         MessageBox.Show(m_strRptTips, "温馨提示");
                         return;
                     }

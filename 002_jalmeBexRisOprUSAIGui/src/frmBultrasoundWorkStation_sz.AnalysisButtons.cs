@@ -223,24 +223,23 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         // the fifth at least 18 characters long; the first 18 characters are the
                         // key used to look up the probe position. A shorter name throws and is
                         // logged by the catch below.
-                        string tmpFileName1 = strFilePath.Substring(strFilePath.LastIndexOf('\\') + 1);
-                        string tmpFileName = tmpFileName1;
-                        string[] ae2 = tmpFileName.Split(new char[] { '.' });
-                        tmpFileName = ae2[4];
-                        tmpFileName = tmpFileName.Substring(0, 18);
+                        string strImageName = strFilePath.Substring(strFilePath.LastIndexOf('\\') + 1);
+                        string[] arrNameParts = strImageName.Split(new char[] { '.' });
+                        string strPositionKey = arrNameParts[4];
+                        strPositionKey = strPositionKey.Substring(0, 18);
 
                         int intX = 0;
                         int intY = 0;
                         int intAngle1024 = 0;
-                        int intFlag2 = 0;
-                        clsImageFileManager.m_lngGetProbeSituationFromDB(m_strReportID, tmpFileName, out intX, out intY, out intAngle1024, out intFlag2);
+                        int intPositionFlag = 0;
+                        clsImageFileManager.m_lngGetProbeSituationFromDB(m_strReportID, strPositionKey, out intX, out intY, out intAngle1024, out intPositionFlag);
                         // A positive flag means a position record exists; zero X or Y means the
                         // coordinates were not captured.
-                        if (intFlag2 > 0)
+                        if (intPositionFlag > 0)
                         {
                             if (intX == 0 || intY == 0)
                             {
-                                DialogResult DLGREsult1 = MessageBox.Show("图像 " + tmpFileName + " 无法获取探头坐标，\n请根据轨迹跟踪图，在时钟图上标注探头位置", "", MessageBoxButtons.OKCancel);
+                                MessageBox.Show("图像 " + strPositionKey + " 无法获取探头坐标，\n请根据轨迹跟踪图，在时钟图上标注探头位置", "", MessageBoxButtons.OKCancel);
 
                                 {
                                     // The user marks the probe on a copy named with "-bak" before
@@ -252,7 +251,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                                     this.blnAdd2VBoxDirectly = true;
                                     this.m_ctcSupport.SelectTab("m_tbpTrack");
-                                    this.textBox_ImageUID.Text = tmpFileName1;
+                                    this.textBox_ImageUID.Text = strImageName;
                                 }
                             }
                             else

@@ -736,7 +736,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             clsRISImageInfo objPicWithMacInfo = null;
             clsRISImageInfo objPicWithMacAyncInfo = null;
-            string tmp = string.Empty;
+            string strSavedPath = string.Empty;
             try
             {
                 if (m_objManager == null)
@@ -762,10 +762,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                 p_strDateUTC = p_strDateUTC + ".R";
                             }
 
-                            // tmp receives the saved file path and the async info is the record
+                            // strSavedPath receives the saved file path and the async info is the record
                             // still to be written. Both are used after this call.
                             objPicWithMacInfo = m_objManager.m_objSaveImageInfoWithMac(this.m_strReportID, (m_objCurrentItem.Tag as clsUltraSoundReport).m_strPatientID,
-                                "US", m_dtpRecordDate.Value, image, out tmp, out objPicWithMacAyncInfo, 1, p_strDateUTC, p_intType);
+                                "US", m_dtpRecordDate.Value, image, out strSavedPath, out objPicWithMacAyncInfo, 1, p_strDateUTC, p_intType);
                             // The record is queued on the thread pool when one exists; otherwise
                             // it is written to the database synchronously.
                             if (objPicWithMacAyncInfo != null && m_objThreadPool != null)
@@ -794,7 +794,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             {
                 // The AI is sent the image only when the file was actually written and the save
                 // returned info. A failure above therefore sends nothing.
-                if (!String.IsNullOrEmpty(tmp) && objPicWithMacInfo != null && System.IO.File.Exists(tmp))
+                if (!String.IsNullOrEmpty(strSavedPath) && objPicWithMacInfo != null && System.IO.File.Exists(strSavedPath))
                 {
                     //调用用AI方法，发送数据
                     ((clsCtlBultrasoundWorkStation_AI)this.objController).m_mthCreateImageVO(new AIclsRISImageInfo(objPicWithMacInfo));
@@ -812,7 +812,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             clsRISImageInfo objPicWithMacInfo = null;
             clsRISImageInfo objPicWithMacAyncInfo = null;
-            string tmp = string.Empty;
+            string strSavedPath = string.Empty;
 
             // BI-RADS and print settings are initialised before saving, outside the try, so an
             // exception there is not caught here.
@@ -841,7 +841,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             }
 
                             objPicWithMacInfo = m_objManager.m_objSaveImageInfoWithMacEX(this.m_strReportID, (m_objCurrentItem.Tag as clsUltraSoundReport).m_strPatientID,
-                                "US", m_dtpRecordDate.Value, image, out tmp, out objPicWithMacAyncInfo, 1, p_strDateUTC, p_intType, p_BUAnalysisResult);
+                                "US", m_dtpRecordDate.Value, image, out strSavedPath, out objPicWithMacAyncInfo, 1, p_strDateUTC, p_intType, p_BUAnalysisResult);
                             if (objPicWithMacAyncInfo != null && m_objThreadPool != null)
                             {
                                 m_objThreadPool.m_mthAddToQueueEX(objPicWithMacAyncInfo);
@@ -872,7 +872,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
             finally
             {
-                if (!String.IsNullOrEmpty(tmp) && objPicWithMacInfo != null && System.IO.File.Exists(tmp))
+                if (!String.IsNullOrEmpty(strSavedPath) && objPicWithMacInfo != null && System.IO.File.Exists(strSavedPath))
                 {
                     //调用用AI方法，发送数据
                     ((clsCtlBultrasoundWorkStation_AI)this.objController).m_mthCreateImageVO(new AIclsRISImageInfo(objPicWithMacInfo));
@@ -898,7 +898,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         {
             clsRISImageInfo objPicWithMacInfo = null;
             clsRISImageInfo objPicWithMacAyncInfo = null;
-            string tmp = string.Empty;
+            string strSavedPath = string.Empty;
 
             try
             {
@@ -920,7 +920,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                             p_strDateUTC = p_strDateUTC + ".R";
                         }
                         objPicWithMacInfo = m_objManager.m_objSaveImageInfoWithMacEX(this.m_strReportID, (m_objCurrentItem.Tag as clsUltraSoundReport).m_strPatientID,
-                                "US", m_dtpRecordDate.Value, p_image, out tmp, out objPicWithMacAyncInfo, 1, p_strDateUTC, p_intType, p_BUAnalysisResult);
+                                "US", m_dtpRecordDate.Value, p_image, out strSavedPath, out objPicWithMacAyncInfo, 1, p_strDateUTC, p_intType, p_BUAnalysisResult);
                         if (objPicWithMacAyncInfo != null && m_objThreadPool != null)
                         {
                             m_objThreadPool.m_mthAddToQueueEX(objPicWithMacAyncInfo);
@@ -947,7 +947,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             }
             finally
             {
-                if (!String.IsNullOrEmpty(tmp) && objPicWithMacInfo != null && System.IO.File.Exists(tmp))
+                if (!String.IsNullOrEmpty(strSavedPath) && objPicWithMacInfo != null && System.IO.File.Exists(strSavedPath))
                 {
                     //调用用AI方法，发送数据
                     ((clsCtlBultrasoundWorkStation_AI)this.objController).m_mthCreateImageVO(new AIclsRISImageInfo(objPicWithMacInfo));

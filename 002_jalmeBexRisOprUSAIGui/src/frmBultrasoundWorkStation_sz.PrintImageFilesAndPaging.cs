@@ -388,8 +388,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             p_lstNegativeImage = new List<clsRISImageInfo>();
             // The table must come back non-empty with a positive return value. Otherwise the
             // output list stays empty.
-            long tmpReturn1 = clsImageFileManager.m_lngQueryQuadrantImage(p_strReportID, out DataTable imageTable);
-            if (tmpReturn1 > 0 && imageTable != null && imageTable.Rows.Count > 0)
+            long lngRes = clsImageFileManager.m_lngQueryQuadrantImage(p_strReportID, out DataTable imageTable);
+            if (lngRes > 0 && imageTable != null && imageTable.Rows.Count > 0)
             {
                 int outCnt = 0;
                 #region Down load image from file server

@@ -151,7 +151,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // Days counts only whole days, so a gap of 1 day and 23 hours counts as 1. When
                 // the report date is later than the current date, the count is negative and
                 // printing is blocked whenever the wait is positive.
-                int s = TimeSpanPrintRpt.Days;
+                int intDaysElapsed = TimeSpanPrintRpt.Days;
 
                 #region 增加判断是否为周末
                 bool isWeekend = false;
@@ -194,13 +194,13 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
                 #endregion
                 
-                // A zero wait always lets printing go ahead because s is never below zero when the
+                // A zero wait always lets printing go ahead because intDaysElapsed is never below zero when the
                 // current date is on or after the report date.
-                if(s < day_span)
+                if(intDaysElapsed < day_span)
                 {
                     string strWeekend = isWeekend ? " (已加周末)" : "";
                     string strMsg = $"设定查报告等待总天数是 {day_span} 天{strWeekend}，尚未到时间，请等待！";
-                    m_strRptTips = $"检查日期是 {datRptDate.ToShortDateString()}, 当前日期是 {datCurDate.ToShortDateString()}, 时间间隔 {s} 天。{strMsg}";
+                    m_strRptTips = $"检查日期是 {datRptDate.ToShortDateString()}, 当前日期是 {datCurDate.ToShortDateString()}, 时间间隔 {intDaysElapsed} 天。{strMsg}";
                     MessageBox.Show(m_strRptTips, "温馨提示");
                     return;
                 }

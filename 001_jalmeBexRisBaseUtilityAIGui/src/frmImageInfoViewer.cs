@@ -151,7 +151,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     var d_h = Math.Round(rect.h / dPixcel2mm, 1);
                     strCLSInfo += string.Format("{0}:{1}mmx{2}mm\n", les_name, d_w, d_h);
                 }
-                label_Info.Text = strCLSInfo ?? "";
+                label_Info.Text = strCLSInfo;
             }
         }
 
@@ -317,7 +317,6 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     var rectCrop = objImageInfo.m_AIAnalysisResult.rCropRect;
                     // Crop rectangle as "r x y w h".
                     string strCIS = string.Format("r {0} {1} {2} {3}", rectCrop.x, rectCrop.y, rectCrop.w, rectCrop.h);
-                    string strCLR = "";
                     string strCLS = "";
                     for (int i = 0; i < len; i++)
                     {
@@ -327,7 +326,6 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                         // Each lesion is "code x y w h;", for example "CLS_CT 10 20 30 40;".
                         strCLS += string.Format("{0} {1} {2} {3} {4};", strName, rectLesion.x, rectLesion.y, rectLesion.w, rectLesion.h);
                     }
-                    strCLR = strCLS ?? "";
                     // The count sent is lesions plus one. With two lesions the list carries "3",
                     // matching the crop plus two lesion rectangles.
                     ++len;
@@ -339,7 +337,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     strListOut.Add(strPic);
                     strListOut.Add(len.ToString());
                     strListOut.Add(strCIS);
-                    strListOut.Add(strCLR);
+                    strListOut.Add(strCLS);
                     // The view field for the active mode must have been set through
                     // SetTaskExecuter, or this call throws NullReferenceException.
                     switch(actAnalysis)

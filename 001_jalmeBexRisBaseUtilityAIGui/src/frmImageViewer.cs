@@ -227,7 +227,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             btn_NextImage.Enabled = false;
         }
 
-        void m_timer_Elapsed(object h, ElapsedEventArgs f)
+        void m_timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             m_idx++;
             // Wraps to the first frame after the last, so playback loops until Stop.

@@ -624,17 +624,16 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
         public void m_mthInitHSV()
         {
-            // Defaults: saturation 141–255 and value 46–255, both on a 0–255 scale. They match the
-            // SATURATION_ and VALUE_ constants.
-            this.m_rtbSaturationRange.Maximum = 255;
-            this.m_rtbSaturationRange.Minimum = 0;
-            this.m_rtbSaturationRange.UpperValue = 255;
-            this.m_rtbSaturationRange.LowerValue = 141;
+            // Defaults: saturation 141–255 and value 46–255, both on a 0–255 scale.
+            this.m_rtbSaturationRange.Maximum = SATURATION_MAX;
+            this.m_rtbSaturationRange.Minimum = SATURATION_MIN;
+            this.m_rtbSaturationRange.UpperValue = SATURATION_UPPER;
+            this.m_rtbSaturationRange.LowerValue = SATURATION_LOWER;
 
-            this.m_rtbLuminanceRange.Maximum = 255;
-            this.m_rtbLuminanceRange.Minimum = 0;
-            this.m_rtbLuminanceRange.UpperValue = 255;
-            this.m_rtbLuminanceRange.LowerValue = 46;
+            this.m_rtbLuminanceRange.Maximum = VALUE_MAX;
+            this.m_rtbLuminanceRange.Minimum = VALUE_MIN;
+            this.m_rtbLuminanceRange.UpperValue = VALUE_UPPER;
+            this.m_rtbLuminanceRange.LowerValue = VALUE_LOWER;
         }
 
 

@@ -858,9 +858,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 return false;
             }
 
-            // Opens with flags 0x42; a busy or locked file makes _lopen fail with HFILE_ERROR, so
-            // a false result here means the file is present but cannot be opened right now.
-            IntPtr intPtr = _lopen(filePath, 0x42);
+            // Opens for read and write without denying sharing; a busy or locked file makes _lopen
+            // fail with HFILE_ERROR, so a false result here means the file is present but cannot be
+            // opened right now.
+            IntPtr intPtr = _lopen(filePath, OF_READWRITE | OF_SHARE_DENY_NONE);
             if (unchecked((int)intPtr.ToInt64()) == HFILE_ERROR.ToInt32())
             {
                 return false;
@@ -888,7 +889,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
             // Same open-and-close probe as IsFileCanUse, but a missing file counts as usable
             // because the name is still free to be written.
-            IntPtr intPtr = _lopen(filePath, 0x42);
+            IntPtr intPtr = _lopen(filePath, OF_READWRITE | OF_SHARE_DENY_NONE);
             if (unchecked((int)intPtr.ToInt64()) == HFILE_ERROR.ToInt32())
             {
                 //被使用时不可用

@@ -90,10 +90,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
             // MV and qhyfx are read through Text rather than Value. They print whatever text the
             // control currently shows.
-            e.Graphics.DrawString("MV形态:" + m_objViewer.m_objForm.MV.Text.ToString(), objFontNormal, System.Drawing.Brushes.Black, e.PageBounds.Width * 0.07f, m_intY);
+            e.Graphics.DrawString("MV形态:" + m_objViewer.m_objForm.MV.Text, objFontNormal, System.Drawing.Brushes.Black, e.PageBounds.Width * 0.07f, m_intY);
             m_intY += 20;
 
-            e.Graphics.DrawString("前后叶方向:" + m_objViewer.m_objForm.qhyfx.Text.ToString(), objFontNormal, System.Drawing.Brushes.Black, e.PageBounds.Width * 0.07f, m_intY);
+            e.Graphics.DrawString("前后叶方向:" + m_objViewer.m_objForm.qhyfx.Text, objFontNormal, System.Drawing.Brushes.Black, e.PageBounds.Width * 0.07f, m_intY);
             m_intY += 20;
 
             e.Graphics.DrawString("EPSS:" + m_objViewer.m_objForm.EPSS.Value.ToString(), objFontNormal, System.Drawing.Brushes.Black, e.PageBounds.Width * 0.07f, m_intY);

@@ -303,7 +303,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 if (blnAllDownLoaded)
                 {
                     m_lstReportImageInfo = lst_ImageInfoReport;
-                    clsCtlBultrasoundWorkStation_AI objCtl = (clsCtlBultrasoundWorkStation_AI)(object)objController;
+                    clsCtlBultrasoundWorkStation_AI objCtl = (clsCtlBultrasoundWorkStation_AI)objController;
                     objCtl.m_mthSendImageToReportNew(m_lstReportImageInfo, true);
                 }
             }

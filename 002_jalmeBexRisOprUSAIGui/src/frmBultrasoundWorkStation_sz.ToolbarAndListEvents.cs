@@ -345,7 +345,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             // from sub-item column 2; the other two use m_txtApplyID.
             if (m_intCurrentList == 0 && lsvApplyList.SelectedItems.Count > 0)
             {
-                patientID = ((clsCtlBultrasoundWorkStation_AI)objController).m_strGetPatientIdByApplyID(lsvApplyList.SelectedItems[0].SubItems[2].Text.ToString().Trim());
+                patientID = ((clsCtlBultrasoundWorkStation_AI)objController).m_strGetPatientIdByApplyID(lsvApplyList.SelectedItems[0].SubItems[2].Text.Trim());
                 // An empty patient ID from the lookup skips the update.
                 if (patientID != "")
                     ((clsCtlBultrasoundWorkStation_AI)objController).m_mthUpdateWinInfection(patientID, "");

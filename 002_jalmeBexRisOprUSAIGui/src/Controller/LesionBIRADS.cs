@@ -480,29 +480,27 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui.Controller
         /// </summary>
         public static string ToStringChinese(this LesionType lesionType)
         {
-            Type t = typeof(LesionType);
             var field = lesionType.ToString();
             FieldInfo fi = lesionType.GetType().GetField(field);
             object[] objs = fi.GetCustomAttributes(typeof(FullNameAttribute), false);
             if (objs.Length == 0) return field;
             else
             {
-                FullNameAttribute aa = (FullNameAttribute)objs[0];
-                return aa.ChineseName;
+                FullNameAttribute objAttr = (FullNameAttribute)objs[0];
+                return objAttr.ChineseName;
             }
         }
 
         public static string ToStringEnglish(this LesionType lesionType)
         {
-            Type t = typeof(LesionType);
             var field = lesionType.ToString();
             FieldInfo fi = lesionType.GetType().GetField(field);
             object[] objs = fi.GetCustomAttributes(typeof(FullNameAttribute), false);
             if (objs.Length == 0) return field;
             else
             {
-                FullNameAttribute aa = (FullNameAttribute)objs[0];
-                return aa.EnglishName;
+                FullNameAttribute objAttr = (FullNameAttribute)objs[0];
+                return objAttr.EnglishName;
             }
         }
     }

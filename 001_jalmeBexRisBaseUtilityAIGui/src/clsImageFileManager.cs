@@ -597,25 +597,25 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     string strKey = item.Key;
                     string strValue = item.Value;
 
-                    string[] array1 = strKey.Split(new char[] { ' ' });
-                    string[] array2 = strValue.Split(new char[] { ' ' });
-                    left = int.Parse(array1[1]);
-                    top = int.Parse(array1[2]);
-                    right = int.Parse(array1[3]);
-                    bottom = int.Parse(array1[4]);
+                    string[] arrNew = strKey.Split(new char[] { ' ' });
+                    string[] arrOld = strValue.Split(new char[] { ' ' });
+                    left = int.Parse(arrNew[1]);
+                    top = int.Parse(arrNew[2]);
+                    right = int.Parse(arrNew[3]);
+                    bottom = int.Parse(arrNew[4]);
 
                     //根据文件ID和病灶坐标: 查找病灶ID
-                    proxy.m_lngGetLesionIDWithLesionInfo(fileid, int.Parse(array2[1]), int.Parse(array2[2]), out lesionid);
+                    proxy.m_lngGetLesionIDWithLesionInfo(fileid, int.Parse(arrOld[1]), int.Parse(arrOld[2]), out lesionid);
 
-                    enumLesionType lesion_type1 = MappingLesionType(array1[0]);
-                    clsLesionDetail obj1 = new clsLesionDetail(fileid, lesionid, lesion_type1, left, top, right, bottom, strHospitalID, reportid, checkdate);
-                    lstLesionDetail.Add(obj1);
+                    enumLesionType enmNewType = MappingLesionType(arrNew[0]);
+                    clsLesionDetail objNewDetail = new clsLesionDetail(fileid, lesionid, enmNewType, left, top, right, bottom, strHospitalID, reportid, checkdate);
+                    lstLesionDetail.Add(objNewDetail);
 
                     // Both detail records carry the same coordinates and lesion ID and differ only
                     // in class: the first gets the new class, the second the old.
-                    enumLesionType lesion_type2 = MappingLesionType(array2[0]);
-                    clsLesionDetail obj2 = new clsLesionDetail(fileid, lesionid, lesion_type2, left, top, right, bottom, strHospitalID, reportid, checkdate);
-                    lstLesionDetailU.Add(obj2);
+                    enumLesionType enmOldType = MappingLesionType(arrOld[0]);
+                    clsLesionDetail objOldDetail = new clsLesionDetail(fileid, lesionid, enmOldType, left, top, right, bottom, strHospitalID, reportid, checkdate);
+                    lstLesionDetailU.Add(objOldDetail);
                 }
 
                 string strEmpID = clsGlobalValueTool.m_ObjGlobalEmployee.m_strEMPID_CHR;
@@ -1689,20 +1689,20 @@ string p_strDateUTC, int p_intType)
             MemoryStream stream = new MemoryStream();
             // Sent as BMP bytes, whatever the name says.
             p_objImage.Save(stream, ImageFormat.Bmp);
-            bool flag = false;
+            bool blnSaved = false;
             // The image is sent to every configured server; a server with no endpoint or a failed
             // save does not stop the rest.
-            foreach (string str in this.m_lstFileServer)
+            foreach (string strServer in this.m_lstFileServer)
             {
                 ScuFileService service = new ScuFileService();
-                string str2 = "tcp://" + str + @":5203/hi";
-                service.ScpLocation = str2;
+                string strScpLocation = "tcp://" + strServer + @":5203/hi";
+                service.ScpLocation = strScpLocation;
                 StoreLib.FileReceiver scp = service.GetScp();
                 if (scp != null)
                 {
-                    flag = scp.SaveFile(strFileName, stream.ToArray());
+                    blnSaved = scp.SaveFile(strFileName, stream.ToArray());
                 }
-                if (!flag)
+                if (!blnSaved)
                 {
                     new clsLogText();
                 }
@@ -1711,11 +1711,11 @@ string p_strDateUTC, int p_intType)
 
         public void m_mthFileImage(byte[] p_bytImage, string strFileName)
         {
-            foreach (string str in this.m_lstFileServer)
+            foreach (string strServer in this.m_lstFileServer)
             {
                 ScuFileService service = new ScuFileService();
-                string str2 = "tcp://" + str + @":5203/hi";
-                service.ScpLocation = str2;
+                string strScpLocation = "tcp://" + strServer + @":5203/hi";
+                service.ScpLocation = strScpLocation;
                 StoreLib.FileReceiver scp = service.GetScp();
                 if (scp != null)
                 {
@@ -1743,11 +1743,11 @@ string p_strDateUTC, int p_intType)
                 // The files with this UID in the month folder, whatever their extension, are removed
                 // before the server record is deleted.
                 string searchPattern = p_strImageUID + ".*";
-                foreach (string str2 in Directory.GetFiles(builder.ToString(), searchPattern, SearchOption.AllDirectories))
+                foreach (string strFile in Directory.GetFiles(builder.ToString(), searchPattern, SearchOption.AllDirectories))
                 {
-                    if (File.Exists(str2))
+                    if (File.Exists(strFile))
                     {
-                        File.Delete(str2);
+                        File.Delete(strFile);
                     }
                 }
                 Inf_clsFileService service = clsServiceProxyFactory.Create<Inf_clsFileService>();
@@ -1981,15 +1981,15 @@ string p_strDateUTC, int p_intType)
         {
             // The study UID is the fixed root plus "yyyyMMdd.HHmmss", so two studies started in
             // the same second share a folder.
-            string str = p_dtmAcquisition.ToString("yyyyMMdd.HHmmss");
-            string str2 = s_strStudyRoot + str;        //StudyRoot 所有研究所在的创建机构的UID. 64位以内
+            string strTime = p_dtmAcquisition.ToString("yyyyMMdd.HHmmss");
+            string strStudyUID = s_strStudyRoot + strTime;        //StudyRoot 所有研究所在的创建机构的UID. 64位以内
             // Identifiers of this kind are limited to 64 characters; this root plus the
             // 15-character time comes to 35, so the cut only matters if the root grows.
-            if (str2.Length > 64)
+            if (strStudyUID.Length > 64)
             {
-                str2 = str2.Substring(0, 64);
+                strStudyUID = strStudyUID.Substring(0, 64);
             }
-            return str2;
+            return strStudyUID;
         }
 
         //概述: Series 是由多个图像组成的序列,比如表示一个器官的由多个切面组成的序列
@@ -2728,9 +2728,9 @@ string p_strDateUTC, int p_intType)
             long llReaded = 0;
             // Each part holds at most 50 MiB (52,428,800 bytes); a 120 MiB file gives part0 and
             // part1 at 50 MiB each and part2 at 20 MiB.
-            const int r = 50 * 1024 * 1024;   // 读写进度，目前的分割方案是50M
+            const int c_intPartSize = 50 * 1024 * 1024;   // 读写进度，目前的分割方案是50M
             int n = 0;
-            byte[] arrByte = new byte[r];
+            byte[] arrByte = new byte[c_intPartSize];
             
             string runtimedir = Path.GetDirectoryName(p_strSrcFile);
             string filname = Path.GetFileName(p_strSrcFile);

@@ -109,7 +109,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 czfWidthX += p_intWidth + 10;
                 if (i + 1 < m_objPicArr.Length)
                 {
-                    if (790 - czfWidthX < p_intWidth)
+                    if (clsPrintPosition.c_intRightLineX - czfWidthX < p_intWidth)
                     {
                         czfWidthX = p_intPosX;
                         p_intPosY += p_intHeight + 5;
@@ -146,7 +146,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 intHeight = m_intGetMaxHeight(0);
                 // Nothing is drawn if the first row would pass y 1080. y is pushed past the row
                 // and true asks the caller for a new page, with m_intCurrentPic unchanged.
-                if (p_intPosY + intHeight > 1080)
+                if (p_intPosY + intHeight > clsPrintPosition.c_intBottomY)
                 {
                     p_intPosY = p_intPosY + intHeight;
                     return true;
@@ -173,12 +173,12 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 {
                     // Wraps when the next image does not fit before 790. For example, m_intLeft
                     // 600 and next width 200 gives 190 < 200, so a new row starts.
-                    if (790 - m_intLeft < m_objPicArr[i + 1].intWidth)//横坐标增加小于长度需换行
+                    if (clsPrintPosition.c_intRightLineX - m_intLeft < m_objPicArr[i + 1].intWidth)//横坐标增加小于长度需换行
                     {
                         m_intLeft = 40;
                         // Before starting the new row, checks that its tallest image fits above
                         // 1080. If not, it saves the next start index and returns true.
-                        if (p_intPosY + intHeight + 5 + m_intGetMaxHeight(i + 1) > 1080)//新行的高度加上原来的高度超过换页标准
+                        if (p_intPosY + intHeight + 5 + m_intGetMaxHeight(i + 1) > clsPrintPosition.c_intBottomY)//新行的高度加上原来的高度超过换页标准
                         {
                             p_intPosY += intHeight;
                             m_intCurrentPic = i + 1;//下一页图片的起始图
@@ -223,7 +223,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             #region 计算行的最大高度，判断是否换页
             if (m_blnIsFirstPrint)
             {
-                if (p_intPosY + intHeight > 1080)//原来的高度超过换页标准
+                if (p_intPosY + intHeight > clsPrintPosition.c_intBottomY)//原来的高度超过换页标准
                 {
                     p_intPosY = p_intPosY + intHeight;
                     return true;
@@ -243,10 +243,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 if (i + 1 < m_objPicArr.Length && m_blnPagesMore)
                 {
 
-                    if (790 - m_intLeft < intWidth)//横坐标增加小于长度需换行
+                    if (clsPrintPosition.c_intRightLineX - m_intLeft < intWidth)//横坐标增加小于长度需换行
                     {
                         m_intLeft = p_intPosX;
-                        if (p_intPosY + intHeight + 5 + intHeight > 1080)//新行的高度加上原来的高度超过换页标准
+                        if (p_intPosY + intHeight + 5 + intHeight > clsPrintPosition.c_intBottomY)//新行的高度加上原来的高度超过换页标准
                         {
                             p_intPosY += intHeight;
                             m_intCurrentPic = i + 1;//下一页图片的起始图
@@ -286,7 +286,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             for (int i = p_intIndex; i < m_objPicArr.Length; i++)
             {
                 intLength += m_objPicArr[i].intWidth;
-                if (intLength < 790)
+                if (intLength < clsPrintPosition.c_intRightLineX)
                     intHeight = Math.Max(intHeight, m_objPicArr[i].intHeight);
                 else
                 {

@@ -92,7 +92,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             if (!m_blnIsPrinted)
             {
                 intY += 20;
-                e.Graphics.DrawLine(m_penDash, intX, intY, 790, intY - 3);
+                e.Graphics.DrawLine(m_penDash, intX, intY, clsPrintPosition.c_intRightLineX, intY - 3);
                 e.Graphics.DrawString("姓名:", m_fntContent, Brushes.Black, intX, intY + 5);
                 intX = intX + intX1;
                 e.Graphics.DrawString(m_obj_T_VO.m_StrPatientName, m_fntContent, Brushes.Black, intX, intY + 5);
@@ -130,11 +130,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 e.Graphics.DrawString("临床诊断:", m_fntContent, Brushes.Black, intX, intY + 5);
                 e.Graphics.DrawString(m_obj_T_VO.m_StrClinicDiagnose, m_fntContent, Brushes.Black, intX + 80, intY + 5);
                 intY += intY1;
-                e.Graphics.DrawLine(m_penDash, 40, intY, 790, intY);
+                e.Graphics.DrawLine(m_penDash, 40, intY, clsPrintPosition.c_intRightLineX, intY);
                 intX = 40;
                 intY = intY + 30;
                 e.Graphics.DrawString("超声所见:", new Font("宋体", 15, FontStyle.Bold), Brushes.Black, intX, intY + 5);
-                e.Graphics.DrawString(m_obj_T_VO.m_StrEyesSaw, m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 30, 790 - (intX + 40), 250));
+                e.Graphics.DrawString(m_obj_T_VO.m_StrEyesSaw, m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 30, clsPrintPosition.c_intRightLineX - (intX + 40), 250));
                 intY += 120;
                 intY += 10;
                 m_blnIsPrinted = true;
@@ -153,9 +153,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 intY = Convert.ToInt32(e.PageBounds.Height * 0.65);
                 e.Graphics.DrawString(m_strDiagTitle + ":", new Font("宋体", 15, FontStyle.Bold), Brushes.Black, intX, intY + 10);
                 intY = intY + intY1 + 5;
-                e.Graphics.DrawString(m_obj_T_VO.m_StrPathologyDiag, m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 5, 790 - (intX + 40), 250));
+                e.Graphics.DrawString(m_obj_T_VO.m_StrPathologyDiag, m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 5, clsPrintPosition.c_intRightLineX - (intX + 40), 250));
                 intY = Convert.ToInt32(e.PageBounds.Height * 0.93);
-                e.Graphics.DrawLine(m_penDash, intX, intY, 790, intY);
+                e.Graphics.DrawLine(m_penDash, intX, intY, clsPrintPosition.c_intRightLineX, intY);
                 e.Graphics.DrawString("  此报告单仅供临床参考！", m_fntContent, Brushes.Black, intX, intY + 9);
                 e.Graphics.DrawString("检查医师:", m_fntContent, Brushes.Black, intX + 500, intY + 9);
                 e.Graphics.DrawString(m_obj_T_VO.m_StrDoctor, m_fntContent, Brushes.Black, intX + 580, intY + 9);

@@ -79,7 +79,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 //打印报告内容
                 #region 打印信息
                 intY += 20;
-                e.Graphics.DrawLine(this.m_penDash, intX, intY, 790, intY - 3);
+                e.Graphics.DrawLine(this.m_penDash, intX, intY, clsPrintPosition.c_intRightLineX, intY - 3);
                 intY += 5;
                 e.Graphics.DrawString("姓名:", this.m_fntContent, Brushes.Black, intX, intY);
                 intX += intInfoXStep;
@@ -119,14 +119,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 e.Graphics.DrawString(((jalmeBex.Ris.ValueObject.clsApplyReportBase_VO)this.m_obj_T_VO).m_StrClinicDiagnose, this.m_fntContent, Brushes.Black, intX + 80, intY);
 
                 intY += conRowStep - 5;
-                e.Graphics.DrawLine(this.m_penDash, 40, intY, 790, intY);
+                e.Graphics.DrawLine(this.m_penDash, 40, intY, clsPrintPosition.c_intRightLineX, intY);
                 intX = 40;
                 intY += 30;
                 e.Graphics.DrawString("超声所见:", new Font("宋体", 15, FontStyle.Bold), Brushes.Black, intX, intY + 5);
                 // The findings box is clipped at 250 units high. intY then moves 4 × 30 + 10 =
                 // 130, which is less than the box height, so the next content can overlap long
                 // findings.
-                e.Graphics.DrawString(m_obj_T_VO.m_StrEyesSaw, this.m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 30, 790 - (intX + 40), 250));
+                e.Graphics.DrawString(m_obj_T_VO.m_StrEyesSaw, this.m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 30, clsPrintPosition.c_intRightLineX - (intX + 40), 250));
                 
                 intY += conRowStep * 4;               
                 intY += 10;
@@ -147,11 +147,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 //内镜诊断                
                 e.Graphics.DrawString(m_strDiagTitle + ":", new Font("宋体", 15, FontStyle.Bold), Brushes.Black, intX, intY + 10);
                 intY += conRowStep + 5;
-                e.Graphics.DrawString(m_obj_T_VO.m_StrPathologyDiag, this.m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 5, 790 - (intX + 40), 250));
+                e.Graphics.DrawString(m_obj_T_VO.m_StrPathologyDiag, this.m_fntContent, Brushes.Black, new RectangleF(intX + 40, intY + 5, clsPrintPosition.c_intRightLineX - (intX + 40), 250));
 
                 //最后
                 intY = System.Convert.ToInt32(e.PageBounds.Height * 0.93f);
-                e.Graphics.DrawLine(this.m_penDash, intX, intY, 790, intY);
+                e.Graphics.DrawLine(this.m_penDash, intX, intY, clsPrintPosition.c_intRightLineX, intY);
                 e.Graphics.DrawString("  此报告单仅供临床参考！", this.m_fntContent, Brushes.Black, intX, intY + 9);
                 e.Graphics.DrawString("检查医师:", this.m_fntContent, Brushes.Black, intX + 500, intY + 9);
                 e.Graphics.DrawString(((jalmeBex.Ris.ValueObject.clsApplyReportBase_VO)this.m_obj_T_VO).m_StrDoctor, this.m_fntContent, Brushes.Black, intX + 580, intY + 9);

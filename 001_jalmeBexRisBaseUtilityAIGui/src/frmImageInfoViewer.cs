@@ -81,11 +81,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             label_ImageUID.Text = strPic2.Split('\\').Last();
             if (File.Exists(strPic2))
             {
-                using (FileStream fs2 = new FileStream(strPic2, FileMode.Open, FileAccess.Read))
-                {
-                    using (Image imgTmp = Image.FromStream(fs2))
-                        picBox.Image = new Bitmap(imgTmp);
-                }
+                picBox.Image = new clsPublic().GetImageCopy(strPic2);
             }
         }
         /// <summary>
@@ -304,11 +300,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             label_ImageUID.Text = strPic.Split('\\').Last();
             if (File.Exists(strPic))
             {
-                FileStream fs2 = new FileStream(strPic, FileMode.Open, FileAccess.Read);
-                Image img;
-                using (Image imgTmp = Image.FromStream(fs2))
-                    img = new Bitmap(imgTmp);
-                fs2.Close();
+                Image img = new clsPublic().GetImageCopy(strPic);
                 // Images narrower than 200 px are treated as crops. Their highlights are redrawn
                 // by the active view before the ".2." file is read again.
                 if (img.Width < 200)
@@ -356,10 +348,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                     strPic = strPic.Replace(".1.", ".2.");
                     // The ".2." file must exist by now. Unlike the first read, there is no
                     // File.Exists check, so a missing file throws.
-                    FileStream fs3 = new FileStream(strPic, FileMode.Open, FileAccess.Read);
-                    using (Image imgTmp = Image.FromStream(fs3))
-                        img = new Bitmap(imgTmp);
-                    fs3.Close();
+                    img = new clsPublic().GetImageCopy(strPic);
                 }
                 picBox.Image = img;
             }

@@ -125,19 +125,13 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                         int offsetX = nCount * (4 + height);
                         nCount++;
                         pbox.Location = new Point(startPoint.X + offsetX, startPoint.Y);
-                        using (System.IO.FileStream fs = new System.IO.FileStream(f, System.IO.FileMode.Open))
-                        {
-                            using (Image imgTmp = Image.FromStream(fs)) pbox.Image = new Bitmap(imgTmp);
-                        }
+                        pbox.Image = new clsPublic().GetImageCopy(f);
                         panel_up.Controls.Add(pbox);
                     }
                 }
             }
 
-            using (System.IO.FileStream fs = new System.IO.FileStream(strFileName, System.IO.FileMode.Open))
-            {
-                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
-            }
+            pictureBox1.Image = new clsPublic().GetImageCopy(strFileName);
             // Each new image restarts at the first matching frame.
             m_idx = 0;
             m_cnt = m_lstVideoFrames.Count;
@@ -165,10 +159,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
 
         void PictureBox_MouseClick(object sender, MouseEventArgs e)
         {
-            using (System.IO.FileStream fs = new System.IO.FileStream((sender as PictureBox).Tag as string, System.IO.FileMode.Open))
-            {
-                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
-            }
+            pictureBox1.Image = new clsPublic().GetImageCopy((sender as PictureBox).Tag as string);
         }
 
         void PictureBox_MouseLeave(object sender, EventArgs e)
@@ -190,11 +181,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_idx--;
             // Clamps at the first frame; stepping back never wraps.
             m_idx = m_idx < 0 ? 0 : m_idx;
-            using (System.IO.FileStream fs = new System.IO.FileStream(m_lstVideoFrames[m_idx], System.IO.FileMode.Open))
-            {
-                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
-                this.Invalidate();
-            }
+            pictureBox1.Image = new clsPublic().GetImageCopy(m_lstVideoFrames[m_idx]);
+            this.Invalidate();
         }
 
         void btn_NextImage_Click(object sender, EventArgs e)
@@ -207,11 +195,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             // Clamps at the last frame. m_cnt must equal the list count set in m_mthSetImagePath.
             m_idx = (m_idx == m_cnt) ? (m_idx - 1) : m_idx;
 
-            using (System.IO.FileStream fs = new System.IO.FileStream(m_lstVideoFrames[m_idx], System.IO.FileMode.Open))
-            {
-                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
-                this.Invalidate();
-            }
+            pictureBox1.Image = new clsPublic().GetImageCopy(m_lstVideoFrames[m_idx]);
+            this.Invalidate();
         }
 
         void btn_Play_Click(object sender, EventArgs e)
@@ -232,10 +217,7 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
             m_idx++;
             // Wraps to the first frame after the last, so playback loops until Stop.
             m_idx = (m_idx == m_cnt) ? 0 : m_idx;
-            using (System.IO.FileStream fs = new System.IO.FileStream(m_lstVideoFrames[m_idx], System.IO.FileMode.Open))
-            {
-                using (Image imgTmp = Image.FromStream(fs)) pictureBox1.Image = new Bitmap(imgTmp);
-            }
+            pictureBox1.Image = new clsPublic().GetImageCopy(m_lstVideoFrames[m_idx]);
         }
 
         void btn_Stop_Click(object sender, EventArgs e)

@@ -682,13 +682,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                     {
                         AIclsRISImageInfo item = p_lstImageInfo[idx];
                         if (_isCancel) { break; }
-                        //已存在
-                        if (File.Exists(item.m_strFileName))
-                        {
-                            cntFileWant++;
-                            continue;
-                        }
-                        if (_dicGiveUpFile.ContainsKey(item.m_strFileName))
+                        //已存在，或下載已放棄
+                        if (File.Exists(item.m_strFileName) || _dicGiveUpFile.ContainsKey(item.m_strFileName))
                         {
                             cntFileWant++;
                             continue;

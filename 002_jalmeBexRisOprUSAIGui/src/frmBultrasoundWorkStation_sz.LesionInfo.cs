@@ -188,12 +188,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 // The list numbers only the lesions that are shown, while the drawing index counts
                 // every record in the lesion string. Each item keeps the position of its record in
                 // the lesion string, and that position is used as the drawing index.
-                string _StrLesionId = listView_LesionInfo.SelectedItems[0].SubItems[0].Text;
                 bool _blnBool = false;
-                // int.Parse throws if the first column is not numeric; this column is always
-                // filled from the running counter in GetLesionInfoFromDB.
-                int _intInDex = int.Parse(_StrLesionId) - 1;
-                _intInDex = (int)listView_LesionInfo.SelectedItems[0].Tag;
+                int _intInDex = (int)listView_LesionInfo.SelectedItems[0].Tag;
                 
                 //如果需要强制缩小则改为100
                 _intInDex = m_bReduction ? 100 : _intInDex;
@@ -330,10 +326,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
             listView_LesionInfo.BeginUpdate();
 
             string _strAllLesionInfo = string.Empty;
-            // Reset for each image. Only
-            // records skipped by an unchecked kind are counted. Records dropped by the size filter
-            // or with the wrong field count are not counted.
-            m_intNotInterestCnt = 0;
             int index = 1;
             // The lesion string is ';'-separated records, each "CLS x y w h" with single spaces,
             // for example "CLS_CT 120 80 60 40". Records without exactly five fields, including
@@ -357,7 +349,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         case "CLS_MT": //"恶性肿块"
                             if (!checkBox_cls1.Checked)
                             {
-                                m_intNotInterestCnt++;
                                 continue;
                             }
                             _strText = "恶性肿块";
@@ -365,7 +356,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         case "CLS_LG":// //"淋巴结"
                             if (!checkBox_cls2.Checked)
                             {
-                                m_intNotInterestCnt++;
                                 continue;
                             }
                             _strText = "淋巴结";
@@ -373,7 +363,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         case "CLS_BT":// //"肿块"
                             if (!checkBox_cls3.Checked)
                             {
-                                m_intNotInterestCnt++;
                                 continue;
                             }
                             _strText = "肿块";
@@ -381,7 +370,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         case "CLS_CT":// //"囊肿"
                             if (!checkBox_cls4.Checked)
                             {
-                                m_intNotInterestCnt++;
                                 continue;
                             }
                             _strText = "囊肿";
@@ -389,7 +377,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         case "CLS_HP": //"增生"
                             if (!checkBox_cls5.Checked)
                             {
-                                m_intNotInterestCnt++;
                                 continue;
                             }
                             _strText = "增生";
@@ -424,7 +411,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         case "CLS_JJ":// //"结节"
                             if (!checkBox_cls5.Checked)
                             {
-                                m_intNotInterestCnt++;
                                 continue;
                             }
                             _strText = "结节";

@@ -164,7 +164,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private bool m_blnIsClosing = false;
         private string m_strCurrentImagePath = string.Empty;
         private List<string> m_lstLesionsInfo = new List<string>();
-        private int m_intNotInterestCnt = 0;
         private int m_intHighlightIndex = 0;
         private ListViewItem m_lvi = new ListViewItem();
         private string m_strCurrentLesionsInfo = string.Empty;

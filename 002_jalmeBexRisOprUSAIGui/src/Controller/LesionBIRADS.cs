@@ -119,8 +119,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui.Controller
         private static string _type = "";
         private static double _size = 0;
         /// <summary>
-        /// Later checks overwrite earlier ones, so the order of precedence is LG, then CT, then BT,
-        /// then MT. HP and YX never set a type and fall back to "CLS_NO".
+        /// The first type found wins, so the order of precedence is MT, then BT, then CT, then LG.
+        /// HP and YX never set a type and fall back to "CLS_NO".
         /// </summary>
         public static string GetWorstType()
         {
@@ -128,11 +128,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui.Controller
 
             if (subCategorySet["CLS_MT"] > 0)
             { result = "CLS_MT"; }
-            if (subCategorySet["CLS_BT"] > 0 || subCategorySet["CLS_JJ"] > 0 || subCategorySet["CLS_XWXL"] > 0)
+            else if (subCategorySet["CLS_BT"] > 0 || subCategorySet["CLS_JJ"] > 0 || subCategorySet["CLS_XWXL"] > 0)
             { result = "CLS_BT"; }
-            if (subCategorySet["CLS_CT"] > 0 || subCategorySet["CLS_DGKZ"] > 0)
+            else if (subCategorySet["CLS_CT"] > 0 || subCategorySet["CLS_DGKZ"] > 0)
             { result = "CLS_CT"; }
-            if (subCategorySet["CLS_LG"] > 0)
+            else if (subCategorySet["CLS_LG"] > 0)
             { result = "CLS_LG"; }
 
             // Reached when no counted type is present, including an image with no lesions.
@@ -154,11 +154,11 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui.Controller
 
             if (subCategorySizeDict["CLS_MT"] > 0)
             { maxSize = subCategorySizeDict["CLS_MT"]; }
-            if (subCategorySizeDict["CLS_BT"] > 0 || subCategorySizeDict["CLS_JJ"] > 0 || subCategorySizeDict["CLS_XWXL"] > 0)
+            else if (subCategorySizeDict["CLS_BT"] > 0 || subCategorySizeDict["CLS_JJ"] > 0 || subCategorySizeDict["CLS_XWXL"] > 0)
             { maxSize = Math.Max(subCategorySizeDict["CLS_BT"], Math.Max(subCategorySizeDict["CLS_JJ"], subCategorySizeDict["CLS_XWXL"])); }
-            if (subCategorySizeDict["CLS_CT"] > 0 || subCategorySizeDict["CLS_DGKZ"] > 0)
+            else if (subCategorySizeDict["CLS_CT"] > 0 || subCategorySizeDict["CLS_DGKZ"] > 0)
             { maxSize = Math.Max(subCategorySizeDict["CLS_CT"], subCategorySizeDict["CLS_DGKZ"]); }
-            if (subCategorySizeDict["CLS_LG"] > 0)
+            else if (subCategorySizeDict["CLS_LG"] > 0)
             { maxSize = subCategorySizeDict["CLS_LG"]; }
 
             RefreshSubcategorySize();

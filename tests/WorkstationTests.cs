@@ -147,6 +147,49 @@ namespace jalmeBex.Ris.Tests
             }
         }
 
+        [Fact]
+        public void NewReport_CardAndApplyIDStopAtTheirLength_ButBackspacePasses()
+        {
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            Timer timOK = clsUi.m_timCloseMessageBoxes();
+            try
+            {
+                clsUi.Click(frm.m_btnNew);
+                foreach (TextBox txt in new[] { frm.m_txtCardID, frm.m_txtApplyID })
+                {
+                    txt.Text = new string('1', txt == frm.m_txtCardID ? 18 : 20);
+                    KeyPressEventArgs objDigit = new KeyPressEventArgs('2'), objBack = new KeyPressEventArgs('\b');
+                    clsUi.Raise(txt, "OnKeyPress", objDigit);
+                    clsUi.Raise(txt, "OnKeyPress", objBack);
+                    Assert.True(objDigit.Handled, txt.Name);
+                    Assert.False(objBack.Handled, txt.Name);
+                }
+            }
+            finally
+            {
+                timOK.Stop();
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void AutoSave_SwitchedOffThenOn_SavesAgain()
+        {
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            try
+            {
+                // While off, the save timer only counts what waits; once on again, its next tick saves.
+                frm._AutoSave = false;
+                Assert.True(clsUi.Wait(() => frm.label_Save.Text.EndsWith("个数据待保存"), 10));
+                frm._AutoSave = true;
+                Assert.True(clsUi.Wait(() => frm.label_Save.Text == "数据已全部保存", 10));
+            }
+            finally
+            {
+                frm.Close();
+            }
+        }
+
         private static void m_mthNewReport(frmBultrasoundWorkStation_sz frm, string p_strName)
         {
             clsUi.Click(frm.m_btnNew);

@@ -37,10 +37,10 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 || OldBIRADSImagePathStack == null)
                 return;
 
-            // This casts the base controller field to the AI controller. A missing controller or
-            // report image list also returns before anything is deleted.
+            // This casts the base controller field to the AI controller. A missing controller,
+            // report image list or image list also returns before anything is deleted.
             clsCtlBultrasoundWorkStation_AI objController = (clsCtlBultrasoundWorkStation_AI)this.objController;
-            if (objController == null || objController.reportImageList == null)
+            if (objController == null || objController.reportImageList == null || objController.m_lstImage == null)
             {
                 return;
             }
@@ -129,8 +129,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 //存放必打的图
                 List<clsRISImageInfo> printedImageList = new List<clsRISImageInfo>();
                 #endregion
-                // This returns without sending any images, even though the old records were
-                // already deleted above.
                 if (objController.m_lstImage == null)
                 {
                     return;
@@ -432,8 +430,8 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 {
                     m_cboLeftBI_RADS_Manual.SelectedIndex = iLeftBreastBIRADS + 1;
                     m_cboRightBI_RADS_Manual.SelectedIndex = iRightBreastBIRADS + 1;
-                    HandSetLeftBreastBIRADS = iLeftBreastBIRADS + 1;
-                    HandSetRightBreastBIRADS = iRightBreastBIRADS + 1;
+                    HandSetLeftBreastBIRADS = iLeftBreastBIRADS;
+                    HandSetRightBreastBIRADS = iRightBreastBIRADS;
                 }
                 //手动评级为无
                 if (lngRes == 2)
@@ -487,8 +485,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         }
         private void m_txtCardID_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // This blocks further key input once the trimmed text reaches 18 characters.
-            if (m_txtCardID.Text.Trim().Length >= 18)
+            // This blocks further typed characters once the trimmed text reaches 18 characters;
+            // control keys such as backspace still pass.
+            if (m_txtCardID.Text.Trim().Length >= 18 && !char.IsControl(e.KeyChar))
             {
                 m_mthSetTips(m_txtCardID, "诊疗卡号最长18位,请确认.");
                 e.Handled = true;
@@ -497,7 +496,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private void m_txtApplyID_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // The limit for this field is 20 characters.
-            if (m_txtApplyID.Text.Trim().Length >= 20)
+            if (m_txtApplyID.Text.Trim().Length >= 20 && !char.IsControl(e.KeyChar))
             {
                 m_mthSetTips(m_txtApplyID, "筛查档案编号/申请单号最长20位,请确认.");
                 e.Handled = true;

@@ -365,7 +365,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         private void timer_SaveData_Tick(object sender, EventArgs e)
         {
             //如果处于资源空闲状态且要求自动保存
-            if (Interlocked.Exchange(ref _usingResource, 1) == 0 && _AutoSave)
+            if (_AutoSave && Interlocked.Exchange(ref _usingResource, 1) == 0)
             {
                 if (_ThreadSaveData != null)
                 {

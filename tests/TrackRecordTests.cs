@@ -53,6 +53,10 @@ namespace jalmeBex.Ris.Tests
                 using (Bitmap bmpFrame = new Bitmap(strFrame))
                     foreach (Point pt in new[] { new Point(5, 5), new Point(320, 240), new Point(600, 60), new Point(500, 300), new Point(639, 479) })
                         Assert.Equal(bmpFrame.GetPixel(pt.X, pt.Y).ToArgb(), ((Bitmap)frmTR.CurrentImage).GetPixel(pt.X, pt.Y).ToArgb());
+                // A frame that the next one replaces on screen is released.
+                Image objShown = frmTR.CurrentImage;
+                Assert.True(clsUi.Wait(() => frmTR.CurrentImage != objShown, 5));
+                Assert.ThrowsAny<ArgumentException>(() => objShown.Width);
 
                 // A capture then saves the probe-position picture through the linked image box.
                 clsUcl_ImageBoxBase objBox = (clsUcl_ImageBoxBase)frm.m_objUSBConvexProbeView ?? frm.m_objOKImgView ?? (clsUcl_ImageBoxBase)frm.m_objAIImageBox;
@@ -81,6 +85,33 @@ namespace jalmeBex.Ris.Tests
             finally
             {
                 if (frmTR != null) frmTR.CameraOpen = false;
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void TrackImageWithoutProbePosition_CancelShowsItUnmarked()
+        {
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            Timer timCancel = clsUi.m_timCloseMessageBoxes();
+            try
+            {
+                // A tracking picture whose position record has no X: its prompt is answered Cancel.
+                frm.m_strReportID = "T" + DateTime.Now.Ticks;
+                string strKey = DateTime.Now.ToFileTimeUtc().ToString();
+                string strFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "US.P001.3.0." + strKey + "_Type_3.png");
+                using (Bitmap bmp = new Bitmap(360, 360))
+                    bmp.Save(strFile, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.Equal(1, clsImageFileManager.m_lngSaveProbeSituationToDB(frm.m_strReportID, strKey.Substring(0, 18), 0, 120, 0));
+                AIclsRISImageInfo objInfo = new AIclsRISImageInfo { m_strFileName = strFile, m_intImageType = 3, m_strImageUID = strKey };
+                typeof(frmBultrasoundWorkStation_sz).GetMethod("Picture_MouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(frm, new object[] { new PictureBox { Tag = objInfo }, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.False(System.IO.File.Exists(strFile.Insert(strFile.Length - 4, "-bak")));
+                Assert.NotEqual("m_tbpTrack", frm.m_ctcSupport.SelectedTab.Name);
+            }
+            finally
+            {
+                timCancel.Stop();
                 frm.Close();
             }
         }

@@ -664,8 +664,12 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                 }
                 else
                 {
+                    // The frame it replaces is released here, on the UI thread, once nothing paints it.
+                    Image objOld = ((PictureBox)p_objControl).Image;
                     ((PictureBox)p_objControl).Image = p_objImage;
                     ((PictureBox)p_objControl).SizeMode = PictureBoxSizeMode.Zoom;
+                    if (objOld != null && objOld != p_objImage && objOld != ((PictureBox)p_objControl).ErrorImage)
+                        objOld.Dispose();
                 }
             }
         }
@@ -927,8 +931,8 @@ namespace jalmeBex.Ris.Base.Utility_AI.Gui
                             // The third out value is passed as the row stride, and the layout is
                             // fixed at 24 bits per pixel. The frame is copied out of the native
                             // buffer at hCameraHandle, which the camera reuses for the next frame.
-                            this.m_objImage = new Bitmap(intW, intH, intN, System.Drawing.Imaging.PixelFormat.Format24bppRgb, this.hCameraHandle)
-                                .Clone(new Rectangle(0, 0, intW, intH), System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+                            using (Bitmap objFrame = new Bitmap(intW, intH, intN, System.Drawing.Imaging.PixelFormat.Format24bppRgb, this.hCameraHandle))
+                                this.m_objImage = objFrame.Clone(new Rectangle(0, 0, intW, intH), System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 
                             if (this.m_objImage != null)
                             {

@@ -167,9 +167,9 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// </summary>
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // An empty size keeps 0 and a non-numeric size falls back to 12. A size of 0 or below
-            // is passed to the Font constructor as is.
-            float strString = 0F;
+            // An empty or non-numeric size falls back to 12. A size of 0 or below is passed to the
+            // Font constructor as is.
+            float strString = 12F;
             try
             {
                 if (!string.IsNullOrEmpty(this.m_cboShowSize.Text))
@@ -239,8 +239,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                         {
                             if (intX == 0 || intY == 0)
                             {
-                                MessageBox.Show("图像 " + strPositionKey + " 无法获取探头坐标，\n请根据轨迹跟踪图，在时钟图上标注探头位置", "", MessageBoxButtons.OKCancel);
-
+                                if (MessageBox.Show("图像 " + strPositionKey + " 无法获取探头坐标，\n请根据轨迹跟踪图，在时钟图上标注探头位置", "", MessageBoxButtons.OKCancel) == DialogResult.OK)
                                 {
                                     // The user marks the probe on a copy named with "-bak" before
                                     // the four-character extension (e.g. a.jpg becomes a-bak.jpg),

@@ -92,6 +92,35 @@ namespace jalmeBex.Ris.Tests
         }
 
         [Fact]
+        public void Download_CutShort_LeavesNoFile()
+        {
+            // A server that announces 100000 bytes and closes after 5000.
+            TcpListener objListener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            objListener.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using (TcpClient objClient = objListener.AcceptTcpClient())
+                {
+                    NetworkStream s = objClient.GetStream();
+                    s.Read(new byte[4096], 0, 4096);
+                    byte[] arrHead = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100000\r\n\r\n");
+                    s.Write(arrHead, 0, arrHead.Length);
+                    s.Write(new byte[5000], 0, 5000);
+                }
+            });
+            string strFile = Path.Combine(Path.GetTempPath(), "ris-cut-" + DateTime.Now.Ticks, "a.png.zip");
+            try
+            {
+                clsCommon.m_mthDownloadFile("http://127.0.0.1:" + ((System.Net.IPEndPoint)objListener.LocalEndpoint).Port + "/a.png.zip", strFile);
+                Assert.False(File.Exists(strFile));
+            }
+            finally
+            {
+                objListener.Stop();
+            }
+        }
+
+        [Fact]
         public void LesionRegionAdjusted_ReachesTheDatabaseWithHistory()
         {
             Assert.NotNull(clsTestSession.Main);
@@ -121,6 +150,48 @@ namespace jalmeBex.Ris.Tests
 
                 Assert.Equal("CLS_BT 40 40 60 40;CLS_CT 280 180 90 80;", clsDbHelper.Scalar("select lesionsrect_vchr from t_ris_imagelesion where reportid_vchr = ?", strReportID));
                 Assert.Equal("CLS_BT 40 40 60 40;CLS_CT 300 200 50 40;", clsDbHelper.Scalar("select h.lesionsrect_vchr from t_ris_imagelesion_his h join t_ris_imagelesion l on l.fileid_int = h.fileid_int where l.reportid_vchr = ?", strReportID));
+            }
+            finally
+            {
+                timClose.Stop();
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void LesionRetypedAsHealthy_LeavesTheReportImageList()
+        {
+            frmBultrasoundWorkStation_sz frm = clsTestSession.Open<frmBultrasoundWorkStation_sz>();
+            Timer timClose = clsUi.m_timCloseMessageBoxes();
+            try
+            {
+                // An analysed frame with one mass, in the report, shown with its lesion list (as the thumbnail's click shows it).
+                frm.m_strReportID = "T" + DateTime.Now.Ticks;
+                string strOriginal;
+                clsRISImageInfo objCopy;
+                clsImageFileManager objManager = new clsImageFileManager();
+                clsRISImageInfo objSaved = objManager.m_objSaveImageInfoWithMacEX(frm.m_strReportID, "P001", "US", DateTime.Now, new Bitmap(400, 300), out strOriginal, out objCopy, 1,
+                    DateTime.Now.ToFileTimeUtc() + "_Type_", 1, new BUAnalysisResult());
+                Assert.Equal(1, objManager.m_lngSaveImageInfoWithMacToDBEX(objSaved));
+                Assert.Equal(1, clsImageFileManager.m_lngSaveLesionInfoToDB(2, frm.m_strReportID, strOriginal, "r 0 0 400 300", "CLS_BT 40 40 60 40;"));
+                int intCount;
+                string strRegion, strLesions;
+                clsImageFileManager.m_lngGetLesionsInfoFromDB(frm.m_strReportID, strOriginal, out intCount, out strRegion, out strLesions);
+                AIclsRISImageInfo objImage = new AIclsRISImageInfo(objSaved) { m_intIsPositive = 1 };
+                clsCtlBultrasoundWorkStation_AI objCtl = (clsCtlBultrasoundWorkStation_AI)frm.objController;
+                objCtl.m_lstImage = new List<AIclsRISImageInfo> { objImage };
+                objCtl.m_lstImageTemp = new List<AIclsRISImageInfo> { objImage };
+                objCtl.reportImageList = new List<AIclsRISImageInfo> { new AIclsRISImageInfo(objImage) };
+                frm._activatedImageInfo = objImage;
+                System.Reflection.BindingFlags enmPrivate = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(frmBultrasoundWorkStation_sz).GetMethod("GetLesionInfoFromDB", enmPrivate).Invoke(frm, new object[] { strOriginal.Replace(".1.", ".2.") });
+                typeof(frmBultrasoundWorkStation_sz).GetField("m_strCurrentLesionsInfo", enmPrivate).SetValue(frm, strLesions);
+                typeof(frmBultrasoundWorkStation_sz).GetField("m_lvi", enmPrivate).SetValue(frm, new ListViewItem(new[] { "1", "肿块", "40,40,60,40" }));
+
+                // The mass is retyped as 健康: the lesion is saved, and the image leaves the report.
+                frm.comboBox_alter.SelectedIndex = frm.comboBox_alter.Items.IndexOf("健康");
+                Assert.Equal("CLS_NO 40 40 60 40;", clsDbHelper.Scalar("select lesionsrect_vchr from t_ris_imagelesion where reportid_vchr = ?", frm.m_strReportID));
+                Assert.Empty(objCtl.reportImageList);
             }
             finally
             {

@@ -197,6 +197,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
         /// </summary>
         public static void m_mthDownloadFile(string URL, string filename)
         {
+            Stream fs = null;
             try
             {
                 // Everything up to the last path separator is the target folder, created before the
@@ -210,7 +211,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 HttpWebRequest httpReq;
                 HttpWebResponse httpResp;
                 Stream respStream;
-                Stream fs;
                 httpReq = (HttpWebRequest)WebRequest.Create(URL);
                 httpResp = (HttpWebResponse)httpReq.GetResponse();
                 long total = httpResp.ContentLength;
@@ -229,9 +229,19 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 }
                 fs.Close();
                 respStream.Close();
+                // A stream that ends before its announced length was cut short.
+                if (total >= 0 && new FileInfo(filename).Length < total) throw new IOException("下载中断: " + URL);
             }
-            catch (Exception)
+            catch (Exception objEx)
             {
+                // A file cut short is removed, so the caller, which checks that the file exists,
+                // downloads it again.
+                if (fs != null)
+                {
+                    fs.Close();
+                    File.Delete(filename);
+                }
+                new jalmeBex.Pub.Utility.clsLogText().LogError(objEx);
             }
         }
         #endregion

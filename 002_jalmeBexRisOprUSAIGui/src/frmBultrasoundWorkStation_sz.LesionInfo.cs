@@ -711,14 +711,14 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                                     if (activeImgName == firstImgName)
                                        objc.reportImageList[i].m_intIsPositive = intPositive ;
 
-                                    // The report list keeps only images that are not marked 2. It
-                                    // is replaced, and its panels are cleared, only when the new
-                                    // state is 2.
-                                    if (objc.reportImageList[i].m_intIsPositive != 2)
+                                    // The report list keeps only images that are not marked 0 or
+                                    // 2. It is replaced, and its panels are cleared, only when the
+                                    // new state is 0 or 2.
+                                    if (objc.reportImageList[i].m_intIsPositive != 2 && objc.reportImageList[i].m_intIsPositive != 0)
                                         reportImageListCopy.Add(objc.reportImageList[i]);
                                 }
 
-                                if (intPositive == 2)
+                                if (intPositive == 2 || intPositive == 0)
                                 {
                                     objc.NeedRefreshReportImageList = true;
                                     objc.reportImageList.Clear();

@@ -142,6 +142,7 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
 
         internal void pdc_BeginPrint(object sender, PrintEventArgs e)
         {
+            m_intFormNO = 0;
             if (m_objPrintTool != null)
             {
                 m_objPrintTool.m_mthBeginprint(sender, e);

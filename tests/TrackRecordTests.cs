@@ -85,7 +85,9 @@ namespace jalmeBex.Ris.Tests
             finally
             {
                 if (frmTR != null) frmTR.CameraOpen = false;
-                frm.Close();
+                // The workstation refuses to close while the probe position waits for its save
+                // timer; left open, its upload loop would go on into later tests.
+                clsUi.Wait(() => { frm.Close(); return frm.IsDisposed; });
             }
         }
 

@@ -129,10 +129,6 @@ namespace jalmeBex.Ris.Opr.US_AI.Gui
                 //存放必打的图
                 List<clsRISImageInfo> printedImageList = new List<clsRISImageInfo>();
                 #endregion
-                if (objController.m_lstImage == null)
-                {
-                    return;
-                }
                 //通知生产本次操作中的真实图片文件。
                 HashSet<string> destDcmPath;
                 GenerateReportImageFile(out destDcmPath);
